@@ -1,0 +1,16 @@
+using DevComponents.DotNetBar;
+using GeoScene.Data;
+using GeoScene.Globe;
+
+namespace Zallavo
+{
+    /// <summary>
+    /// Opened by MainFrm.buttonItemFX6_1_Click (job A21); its behaviour comes with a later issue.
+    /// </summary>
+    public class FrmBufferAnalysisBSQ : Office2007Form
+    {
+        public FrmBufferAnalysisBSQ(GSOGlobeControl globeControl, GSOLayer tempLayer, GSOGeoPoint3D centre)
+        {
+        }
+    }
+}

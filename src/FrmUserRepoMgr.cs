@@ -1,0 +1,11 @@
+using DevComponents.DotNetBar;
+
+namespace Zallavo
+{
+    /// <summary>
+    /// Declared so that MainFrm.buttonItem111_Click compiles; reachable from no job.
+    /// </summary>
+    public class FrmUserRepoMgr : Office2007Form
+    {
+    }
+}
