@@ -7,11 +7,8 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
-using Zallavo.Base;
-using Zallavo.Base.Gis;
 using GeoScene.Engine;
 using GeoScene.Globe;
-using GeoScene.GlobeAdapter;
 
 namespace Zallavo
 {

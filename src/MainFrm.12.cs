@@ -4,7 +4,6 @@ namespace Zallavo
     using GeoScene.Data;
     using GeoScene.Engine;
     using GeoScene.Globe;
-    using GeoScene.SysFrm;
     using System;
     using System.Collections.Generic;
     using System.Data;

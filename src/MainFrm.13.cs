@@ -13,10 +13,6 @@ using Point = GeoScene.Data.GSOPoint3d;
 using RectangleF = System.Drawing.RectangleF;
 using DevData = GeoScene.Data;
 using DevGlobe = GeoScene.Globe;
-using Utilities;
-using BaseClass;
-using AnalysisUtilities;
-using CommonUtilities;
 
 namespace Zallavo
 {

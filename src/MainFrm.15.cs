@@ -7,14 +7,8 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar.Rendering;
-using GeoScene.ArcEngine.DataSource;
-using GeoScene.Comm;
 using GeoScene.Data;
 using GeoScene.Globe;
-using GeoScene.Globe.DataFocusTool;
-using GeoScene.Net;
-using GeoScene.Utility.Mathematics;
-using GeoScene.Controls.WinFormUI;
 
 namespace Zallavo
 {

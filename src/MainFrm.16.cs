@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Metro;
-using GeoScene.Config.Entity;
 using DevComponents.Schedule.Model;
 using DevComponents.DotNetBar.Controls;
 
@@ -11,38 +10,18 @@ using GeoScene.Data;
 using GeoScene.Globe;
 using WHC.Pager.Entity;
 using WHC.Pager.WinControl;
-using GeoScene.Geo.Utility;
-using GeoScene.Spatial.Geometries;
 using GeoScene;
-using GeoScene.GLogistics;
 using System.Net.Sockets;
-using GeoScene.Geo.Wnd.Shape;
-using GeoScene.Geo.Ruler;
-using ThoughtWorks.QRCode.Codec;
-using ZXing;
 using System.Data.OracleClient;    //引入程序集OracleClient.dll 
-using GeoScene.Geo.Utility.MobileSrvCfg;
-using GeoScene.Geo.Base;
-using GeoScene.Geo.Layer;
-using D3;
-using OperatorClass;
-using GeoScene.Geo.Midware.Config;
-using Center.MQ;
-using GSPday;
 
 
 using System.Web;
 using System.Windows.Forms.DataVisualization.Charting;
-using GeoScene.Geo.Wnd;
 using System.Data.OleDb;
 
-using Model;
 using System.Management;
-using DbgView;
 using System.Xml.Linq;
 using System.Linq;
-using System.Windows.Controls;
-using FaceRecognitionWithOpenCvSharp;
 
 namespace Zallavo
 {

@@ -3,7 +3,6 @@ using DevComponents.DotNetBar.Rendering;
 using System;
 using System.Windows.Forms;
 using System.Web.Services.Protocols;
-using GSTopLib;
 using GeoScene.Data;
 using GeoScene.Engine;
 using GeoScene.Globe;
@@ -11,10 +10,6 @@ using System.Data.OleDb;
 using MySql.Data.MySqlClient;
 using DevComponents.DotNetBar.Ribbon;
 using Zallavo;
-using Zallavo.Modules;
-using GeoScene.Desktop.Controls;
-using GeoScene.Hook;
-using GeoScene.Analysis;
 using System.Security.Cryptography;
 
 namespace Zallavo

@@ -10,24 +10,13 @@ namespace Zallavo
     using System.Windows.Forms;
     using System.Xml;
 
-    using Zallavo.Classes;
-    using Zallavo.EMS_Forms;
     using GeoScene;
     using GeoScene.Data;
     using GeoScene.Engine;
     using GeoScene.Globe;
     using MySql.Data.MySqlClient;
-    using Zallavo.Classes.Workflow;
-    using Zallavo.RoleMange;
     using System.Runtime.InteropServices;
-    using GeoScene.Resourcename;
-    using Zallavo.Analysis;
-    using cn.galvevik.pbt.message;
-    using Zallavo.Resource;
-    using GeoScene.ImportExport;
-    using Zallavo.DecPlan.Report;
     using System.Drawing;
-    using WHC.OrmLite;
 
 
     public partial class MainFrm : Office2007Form
@@ -439,7 +428,6 @@ namespace Zallavo
             public string hxName;
         }
 
-        private delegate void LoadDataForGlobalControl();
     }
 }
 

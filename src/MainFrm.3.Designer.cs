@@ -1,15 +1,4 @@
 using System.Windows.Forms;
-using GSpatialKernelModelDotNet;
-using GSpatialTableServcie.Table;
-using GSpatialToolsDotNet;
-using Zallavo.Report;
-using Zallavo.Report.LayerPropertyOperator;
-using Zallavo.Report.Enum;
-using Zallavo.Report.Button;
-using Zallavo.Report.ModelClass.DictionaryManager;
-using Zallavo.Report.ModelClass.SpatialQueryParamter;
-using Zallavo.Report.ModelClass.UserManage;
-using SerVice;
 using Zallavo.Properties;
 
 namespace Zallavo
@@ -195,7 +184,7 @@ namespace Zallavo
             this.buttonItem36.SubItemsExpandWidth = 14;
             this.buttonItem36.Text = "红线工具";
             this.buttonItem36.Visible = false;
-            this.buttonItem36.Click += new System.EventHandler(this.buttonItem36_Click);
+            this.buttonItem36.Click += new System.EventHandler(this.buttonItemBZ10_Click);
             // 
             // buttonItem77
             // 

@@ -11,7 +11,6 @@ using System.Collections.Generic;
 using MySql.Data.MySqlClient;
 using WHC.Pager.Entity;
 using WHC.Pager.WinControl;
-using GSBalloonExDotNet;
 
 namespace Zallavo
 {

@@ -15,11 +15,6 @@ namespace Zallavo
 {
 	public partial class MainFrm : DevComponents.DotNetBar.Office2007Form
 	{
-        /// <summary>
-        /// When set, a finished polyline with no analysis tool checked becomes a distance label in
-        /// the "距离标注" layer.
-        /// </summary>
-        private bool distanceMarker;
 
         /// <summary>
         /// Mirrors the feature tree into TreeNodes, recursing into folders. Each node's Tag holds

@@ -1,6 +1,5 @@
 using System;
 using GeoScene.Data;
-using GeoScene.Globe.Overlay;
 using System.Windows.Forms;
 using GeoScene.Globe;
 

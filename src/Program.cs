@@ -15,6 +15,7 @@ namespace Zallavo
             Application.SetCompatibleTextRenderingDefault(false);
             if (new FrmLogin().ShowDialog() == DialogResult.OK)
             {
+                Application.Run(new MainFrm());
             }
         }
     }

@@ -9,7 +9,6 @@ using System.Data.Common;
 using Zallavo.PAS_logicfile;
 using Zallavo;
 using System.IO;
-using GSGlobeDotNet;
 using DevComponents.DotNetBar;
 using Zallavo.udfiles;
 namespace Zallavo.PAS_Forms

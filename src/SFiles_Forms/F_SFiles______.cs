@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.IO;
-using SFiles.ImageManageControls;
-using SFiles.ImageManageControls.Controls;
 using Zallavo.SFiles_logicfile;
 using Zallavo.udfiles;
 using DevComponents.DotNetBar;
