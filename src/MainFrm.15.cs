@@ -315,7 +315,7 @@ namespace Zallavo
 			// Nothing is counted here. This only records the mode in trackflag and starts manual
 			// polygon drawing.
 			trackflag = "PipelineDistanceStatistics";
-			globeControl1.Globe.Action = EnumAction3D.geTrackPolygon;
+			globeControl1.Globe.Action = EnumAction3D.TrackPolygon;
 			globeControl1.Globe.TrackPolygonTool.TrackMode = EnumTrackMode.geManualTrack;
 		}
 
@@ -347,7 +347,7 @@ namespace Zallavo
 		{
 			LogManager.saveLog(Utility.userName, "阀门数量统计");
 			trackflag = "valvequery";
-			globeControl1.Globe.Action = EnumAction3D.geTrackPolygon;
+			globeControl1.Globe.Action = EnumAction3D.TrackPolygon;
 			globeControl1.Globe.TrackPolygonTool.TrackMode = EnumTrackMode.geManualTrack;
 		}
 
@@ -390,7 +390,7 @@ namespace Zallavo
 		{
 			LogManager.saveLog(Utility.userName, "井盖数量统计");
 			trackflag = "workwellquery";
-			globeControl1.Globe.Action = EnumAction3D.geTrackPolygon;
+			globeControl1.Globe.Action = EnumAction3D.TrackPolygon;
 			globeControl1.Globe.TrackPolygonTool.TrackMode = EnumTrackMode.geManualTrack;
 		}
 

@@ -624,7 +624,7 @@ namespace Zallavo
             // The pit outline is tracked as a polygon held to a 2D plane, so its vertices are
             // taken in plan without terrain height.
             trackflag = "pit";
-            globeControl1.Globe.Action = EnumAction3D.emPolygonTrack;
+            globeControl1.Globe.Action = EnumAction3D.TrackPolygon;
             ((GSOTrackTool)globeControl1.Globe.TrackPolygonTool).TrackMode = EnumTrackMode.emLimit2DPlane;
         }
 
@@ -633,7 +633,7 @@ namespace Zallavo
         {
                                 LogManager.saveLog(Utility.userName, buttonItemFX4_2.Text);
             trackflag = "digFillAnalysis";
-            globeControl1.Globe.Action = EnumAction3D.emPolygonTrack;
+            globeControl1.Globe.Action = EnumAction3D.TrackPolygon;
             ((GSOTrackTool)globeControl1.Globe.TrackPolygonTool).TrackMode = EnumTrackMode.emLimit2DPlane;
             ActionToolMenuChecked();
         }
@@ -676,7 +676,7 @@ namespace Zallavo
         {
             // Polyline drawing is switched on even when the tunnel layer is missing and the
             // message below is shown.
-            globeControl1.Globe.Action = EnumAction3D.emPolylineTool;
+            globeControl1.Globe.Action = EnumAction3D.DrawPolyLine;
             GeoScene.Globe.GSOLayer layer = globeControl1.Globe.Layers.GetLayerByCaption("隧道");
             if (layer != null)
             {
@@ -815,7 +815,7 @@ namespace Zallavo
         private void buttonItemFX6_3_Click(object sender, EventArgs e)
         {
                                 LogManager.saveLog(Utility.userName, buttonItemFX6_3.Text);
-            globeControl1.Globe.Action = EnumAction3D.emPolygonTrack;
+            globeControl1.Globe.Action = EnumAction3D.TrackPolygon;
             trackflag = "FloodAnalysis";
         }
 
@@ -862,7 +862,7 @@ namespace Zallavo
             buttonItemLS5.Checked = !buttonItemLS5.Checked;
             if (buttonItemLS5.Checked)
             {
-                globeControl1.Globe.Action = EnumAction3D.emDraft;
+                globeControl1.Globe.Action = EnumAction3D.SelectObject;
             }
         }
 

@@ -469,10 +469,10 @@ namespace Zallavo
             {
                 pLayerHongxian.Visible = true;
                 // The target layer and editability are set before the draw action starts, so
-                // freehand polygons are added to the red-line layer.
+                // drawn polygons are added to the red-line layer.
                 this.globeControl1.Globe.DestLayerFeatureAdd = pLayerHongxian;
                 pLayerHongxian.Editable = true;
-                this.globeControl1.Globe.Action = EnumAction3D.DrawPolygonFree;
+                this.globeControl1.Globe.Action = EnumAction3D.DrawPolygon;
                 // m_isDrawRedPology marks that the current polygon drawing belongs to the red-line
                 // tool.
                 m_isDrawRedPology = true;

@@ -207,10 +207,10 @@ namespace Zallavo
 
         private void 标识器分类统计ToolStripMenuItem1_Click_1(object sender, EventArgs e)
         {
-            // This only arms the pick by setting the tag and switching to O3Pick. No form opens
+            // This only arms the pick by setting the tag and switching to polygon tracking. No form opens
             // here.
             trackflag = "BSQDuoBianXiangStatis";
-            globeControl1.Globe.Action = EnumAction3D.O3Pick;
+            globeControl1.Globe.Action = EnumAction3D.TrackPolygon;
         }
 
         private void btn_constructMap_Click(object sender, EventArgs e)
@@ -377,7 +377,7 @@ namespace Zallavo
         private void 标识器街道统计ToolStripMenuItem1_Click(object sender, EventArgs e)
         {
             trackflag = "BSQDuoBianXingStreet";
-            globeControl1.Globe.Action = EnumAction3D.O3Pick;
+            globeControl1.Globe.Action = EnumAction3D.TrackPolygon;
         }
 
 

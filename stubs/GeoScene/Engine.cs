@@ -1,7 +1,7 @@
 // Stand-in for the GeoScene globe engine (3D engine, not served): namespace GeoScene.Engine, the datasets and data
 // sources. A data source "host/service" is the SQLite database of the Oracle stand-in; every table with a GEOMETRY
 // column is a feature dataset (ID INTEGER PRIMARY KEY → feature ID, NAME → Name, GEOMETRY = WKT with z, the other
-// columns → fields).
+// columns → fields; RADIUS gives a line its pipe style).
 using System;
 using System.Collections.Generic;
 using System.Data.OracleClient;
@@ -74,7 +74,7 @@ namespace GeoScene.Engine
                     for (int i = 0; i < names.Count; i++)
                     {
                         string n = names[i].ToUpperInvariant();
-                        object v = n == "ID" ? f.ID : n == "NAME" ? f.Name : n == "GEOMETRY" ? (object)GSOWkt.Write(f.Geometry) : f.IsFieldValueNull(names[i]) ? null : f.GetValue(names[i]);
+                        object v = n == "ID" ? f.ID : n == "NAME" ? f.Name : n == "GEOMETRY" ? (object)GSOWkt.Write(f.Geometry) : n == "RADIUS" ? (f.Geometry != null && f.Geometry.Style is GSOPipeLineStyle3D ? (object)((GSOPipeLineStyle3D)f.Geometry.Style).Radius : null) : f.IsFieldValueNull(names[i]) ? null : f.GetValue(names[i]);
                         if (v is DateTime) v = ((DateTime)v).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
                         cmd.Parameters.AddWithValue(":p" + i, v ?? DBNull.Value);
                     }
@@ -147,12 +147,13 @@ namespace GeoScene.Engine
                     if (!cols.Any(c => c.Key.Equals("GEOMETRY", StringComparison.OrdinalIgnoreCase))) continue;
                     var ds = new GSOFeatureDataset { Name = table, Caption = table, Table = table, DataSource = this };
                     foreach (var c in cols)
-                        if (!new[] { "ID", "NAME", "GEOMETRY" }.Contains(c.Key.ToUpperInvariant()))
+                        if (!new[] { "ID", "NAME", "GEOMETRY", "RADIUS" }.Contains(c.Key.ToUpperInvariant()))
                             ds.Fields.Add(new GSOFieldDefn { Name = c.Key, Type = FieldType(c.Value) });
                     using (var r = new OracleCommand("SELECT * FROM \"" + table + "\"", conn).ExecuteReader())
                         while (r.Read())
                         {
                             var f = new GSOFeature();
+                            object radius = null;
                             for (int i = 0; i < r.FieldCount; i++)
                             {
                                 string n = r.GetName(i);
@@ -162,6 +163,7 @@ namespace GeoScene.Engine
                                     case "ID": f.ID = Convert.ToInt32(v); break;
                                     case "NAME": f.Name = v == null ? "" : v.ToString(); break;
                                     case "GEOMETRY": f.Geometry = GSOWkt.Read(v as string); break;
+                                    case "RADIUS": radius = v; break;
                                     default:
                                         var d = ds.Fields.First(o => o.Name == n);
                                         DateTime dt;
@@ -171,6 +173,7 @@ namespace GeoScene.Engine
                                         break;
                                 }
                             }
+                            if (radius != null && f.Geometry != null) f.Geometry.Style = new GSOPipeLineStyle3D { Radius = Convert.ToDouble(radius) };
                             ds.AddFeature(f);
                         }
                     Datasets.Add(ds);

@@ -154,7 +154,7 @@ namespace GeoScene.Globe
         public bool WidthFixed { get; set; }
         public int MinOpaque { get; set; }
         public int MaxOpaque { get; set; }
-        public void SetImage(string path) { Image = System.IO.File.Exists(path) ? Image.FromFile(path) : null; }
+        public void SetImage(string path) { path = path.Replace('\\', '/'); Image = System.IO.File.Exists(path) ? Image.FromFile(path) : null; }
         public void SetOffset(int x, int y) { Offset = new Point(x, y); }
 
         internal Rectangle Bounds(Size view)
