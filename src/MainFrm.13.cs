@@ -597,7 +597,7 @@ namespace Zallavo
 
         private void 绘制城市七线buttonItem140_Click(object sender, EventArgs e)
         {
-            FrmCitySevenLineType frm = new FrmCitySevenLineType();
+            Forms.FrmCitySevenLineType frm = new Forms.FrmCitySevenLineType();
             if (frm.ShowDialog() == DialogResult.OK)
             {
                 // The draw flags are set before the switch. A line type outside the seven cases

@@ -609,7 +609,7 @@ namespace Zallavo
         private void 标识器分类统计ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             this.globeControl1.Globe.Action = EnumAction3D.DoNothing;
-            Zallavo.Forms.FrmBSQStatis frm = new Zallavo.Forms.FrmBSQStatis();
+            FrmBSQStatis frm = new FrmBSQStatis();
             frm.Show(this);
         }
 
