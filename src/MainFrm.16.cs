@@ -656,7 +656,7 @@ namespace Zallavo
                     m_bDigPitByDepth = frm.m_bDigPitByDepth;
                     m_dDigPitWidthAlongLine = frm.m_dDigPitWidthAlongLine;
                     trackflag = "LineDigPit";
-                    globeControl1.Globe.Action = EnumAction3D.emPolylineTrack;
+                    globeControl1.Globe.Action = EnumAction3D.TrackPolyline;
                     globeControl1.Globe.TrackPolylineTool.VerticalLineVisible = true;
                     ((GSOTrackTool)globeControl1.Globe.TrackPolylineTool).TrackMode = EnumTrackMode.emLimit2DPlane;
                     buttonItemFX4_3.Checked = true;
@@ -749,9 +749,9 @@ namespace Zallavo
         private void buttonItemFX5_1_Click(object sender, EventArgs e)
         {
                                 LogManager.saveLog(Utility.userName, buttonItemFX5_1.Text);
-            // The same button switches underground mode on and off.
-            if (globeControl1.Globe.Action != EnumAction3D.emUnderGround)
-                globeControl1.Globe.Action = EnumAction3D.emUnderGround;
+            // The same button switches the line-of-sight tool on and off.
+            if (globeControl1.Globe.Action != EnumAction3D.MeasureLength)
+                globeControl1.Globe.Action = EnumAction3D.MeasureLength;
             else globeControl1.Globe.Action = EnumAction3D.emNone;
         }
 

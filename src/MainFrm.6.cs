@@ -569,13 +569,15 @@ namespace Zallavo
                 {
                     if (buttonItemFX4_3.Checked)//挖方
                     {
-                        // The buffer's area divided by its width gives the trench length, and area
-                        // times m_dDigPitValue gives the volume. A width of 2 and an area of 50
-                        // give a length of 25, and with a value of 3 a volume of 150. A width of 0
-                        // makes the length divide by zero.
-                        GeoScene.Data.GSOGeoPolygon3D digPitWidthAlongLine = e.Polyline.CreateBuffer(m_dDigPitWidthAlongLine,false,0,false,false);
+                        // The buffer reaches half the width on each side of the line. Its area
+                        // divided by the width gives the trench length, and area times the depth
+                        // (the value, or the ground height less the bottom altitude) gives the
+                        // volume. A width of 2 and an area of 50 give a length of 25, and with a
+                        // depth of 3 a volume of 150. A width of 0 makes the length divide by zero.
+                        GeoScene.Data.GSOGeoPolygon3D digPitWidthAlongLine = e.Polyline.CreateBuffer(m_dDigPitWidthAlongLine / 2,false,0,false,false);
+                        double digDepth = m_bDigPitByDepth ? m_dDigPitValue : globeControl1.Globe.GetZ(e.Polyline[0][0].X, e.Polyline[0][0].Y) - m_dDigPitValue;
                         GeoScene.Data.GSOLabel label = new GeoScene.Data.GSOLabel();
-                        label.Text = "挖深(米)：" + m_dDigPitValue + "\r\n" + "长度(米)：" + ((double)digPitWidthAlongLine.Area / m_dDigPitWidthAlongLine).ToString("F2") + "\r\n" + "面积(平方米)：" + digPitWidthAlongLine.Area.ToString("F2") + "\r\n" + "挖方量(立方米):" + (digPitWidthAlongLine.Area * m_dDigPitValue).ToString("F2");
+                        label.Text = "挖深(米)：" + digDepth + "\r\n" + "长度(米)：" + ((double)digPitWidthAlongLine.Area / m_dDigPitWidthAlongLine).ToString("F2") + "\r\n" + "面积(平方米)：" + digPitWidthAlongLine.Area.ToString("F2") + "\r\n" + "挖方量(立方米):" + (digPitWidthAlongLine.Area * digDepth).ToString("F2");
 
                         label.Style = new GeoScene.Data.GSOLabelStyle();
                         label.Style.Opaque = 0.8;

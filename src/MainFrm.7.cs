@@ -689,10 +689,10 @@ namespace Zallavo
 						GSOPoint3d point;
 						point.X = hitpoint.X;
 						point.Y = hitpoint.Y;
-						// The line runs from the hit height minus the ground height up to the hit
-						// point, and the label shows the difference. For example, a hit at 25.30
-						// over ground at 20.00 gives "高度：5.30米".
-						point.Z = hitpoint.Z - Z;
+						// The line runs from the ground up to the hit point, and the label shows
+						// the difference. For example, a hit at 25.30 over ground at 20.00 gives
+						// "高度：5.30米".
+						point.Z = Z;
 						pts.Add(point);
 						pts.Add(hitpoint);
 						polyline.AddPart(pts);

@@ -60,9 +60,9 @@ namespace GeoScene.Data
             double lat0 = ring.Average(p => p.Y), s = 0;
             for (int i = 0; i < ring.Count; i++)
             {
-                double x1 = Rad(ring[i].X) * R * Math.Cos(Rad(lat0)), y1 = Rad(ring[i].Y) * R;
+                double x1 = Rad(ring[i].X - ring[0].X) * R * Math.Cos(Rad(lat0)), y1 = Rad(ring[i].Y - ring[0].Y) * R;
                 var q = ring[(i + 1) % ring.Count];
-                double x2 = Rad(q.X) * R * Math.Cos(Rad(lat0)), y2 = Rad(q.Y) * R;
+                double x2 = Rad(q.X - ring[0].X) * R * Math.Cos(Rad(lat0)), y2 = Rad(q.Y - ring[0].Y) * R;
                 s += x1 * y2 - x2 * y1;
             }
             return Math.Abs(s) / 2;
@@ -336,13 +336,13 @@ namespace GeoScene.Data
             if (whole) return pts.All(p => ContainsPoint(p.X, p.Y));
             if (pts.Any(p => ContainsPoint(p.X, p.Y))) return true;
             var other = g as GSOGeoParts;
+            if (g is GSOGeoPolygon3D && Parts[0].Count > 0 && ((GSOGeoPolygon3D)g).ContainsPoint(Parts[0][0].X, Parts[0][0].Y)) return true;
             if (BufferOf != null)
             {
                 GSOPoint3d a, b;
                 double angle;
                 return other != null && Geo.Closest(BufferOf, other, out a, out b, out angle) <= BufferWidth;
             }
-            if (g is GSOGeoPolygon3D && ((GSOGeoPolygon3D)g).ContainsPoint(Parts[0][0].X, Parts[0][0].Y)) return true;
             if (other == null) return false;
             return other.Segments().Any(a => Segments().Any(b => Geo.SegmentsCross(a.Item1, a.Item2, b.Item1, b.Item2)));
         }
