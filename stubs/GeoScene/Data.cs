@@ -49,10 +49,10 @@ namespace GeoScene.Data
             double g = Ground(a, b, r), dz = b.Z - a.Z;
             return Math.Sqrt(g * g + dz * dz);
         }
-        /// <summary>Local metric plane (x east, y north) around a reference latitude.</summary>
-        public static PointF Local(GSOPoint3d p, double lat0)
+        /// <summary>Local metric plane (x east, y north) with its origin at o (small values, so floats keep centimetres).</summary>
+        public static PointF Local(GSOPoint3d p, GSOPoint3d o)
         {
-            return new PointF((float)(Rad(p.X) * R * Math.Cos(Rad(lat0))), (float)(Rad(p.Y) * R));
+            return new PointF((float)(Rad(p.X - o.X) * R * Math.Cos(Rad(o.Y))), (float)(Rad(p.Y - o.Y) * R));
         }
         public static double Area(IList<GSOPoint3d> ring)
         {
@@ -92,7 +92,7 @@ namespace GeoScene.Data
         /// <summary>Distance in metres from p to segment ab (plan), with the parameter t of the nearest point.</summary>
         public static double ToSegment(GSOPoint3d p, GSOPoint3d a, GSOPoint3d b, out double t)
         {
-            PointF pp = Local(p, p.Y), pa = Local(a, p.Y), pb = Local(b, p.Y);
+            PointF pp = Local(p, p), pa = Local(a, p), pb = Local(b, p);
             double dx = pb.X - pa.X, dy = pb.Y - pa.Y, l2 = dx * dx + dy * dy;
             t = l2 == 0 ? 0 : Math.Max(0, Math.Min(1, ((pp.X - pa.X) * dx + (pp.Y - pa.Y) * dy) / l2));
             double x = pa.X + t * dx - pp.X, y = pa.Y + t * dy - pp.Y;
@@ -106,8 +106,7 @@ namespace GeoScene.Data
         /// <summary>Closest points in plan of two segments (z interpolated on each); returns their plan distance in metres.</summary>
         public static double Closest(GSOPoint3d a, GSOPoint3d b, GSOPoint3d c, GSOPoint3d d, out GSOPoint3d onAB, out GSOPoint3d onCD)
         {
-            double lat0 = (a.Y + c.Y) / 2;
-            PointF pa = Local(a, lat0), pb = Local(b, lat0), pc = Local(c, lat0), pd = Local(d, lat0);
+            PointF pa = Local(a, a), pb = Local(b, a), pc = Local(c, a), pd = Local(d, a);
             double rx = pb.X - pa.X, ry = pb.Y - pa.Y, sx = pd.X - pc.X, sy = pd.Y - pc.Y, den = rx * sy - ry * sx;
             if (den != 0)
             {
