@@ -1,24 +1,32 @@
 using System.Collections;
-using DevComponents.DotNetBar;
 using GeoScene.Data;
 using GeoScene.Globe;
 
 namespace Zallavo
 {
     /// <summary>
-    /// Opened by MainFrm.globeControl1_TrackPolylineEndEvent (job A3); its behaviour comes with a later issue.
+    /// 道路断面分析（详细分析）：在横断面的基础上画出各管线的管径范围，并列出相邻管线间的水平净距和垂直净距
     /// </summary>
-    public class FrmRoadHDM : Office2007Form
+    public class FrmRoadHDM : FrmHDMAnalysis3
     {
-        public bool isShowFirst;
+        private static FrmRoadHDM form;
 
-        public static FrmRoadHDM GetForm(ArrayList controlPoints, ArrayList features, GSOGeoPolyline3D line, GSOGlobeControl globeControl)
+        public FrmRoadHDM()
         {
-            return new FrmRoadHDM();
+            this.Name = "FrmRoadHDM";
+            this.Text = "道路断面分析";
         }
 
-        public void LoadChartEvent()
+        public static new FrmRoadHDM GetForm(ArrayList controlPoints, ArrayList features, GSOGeoPolyline3D line, GSOGlobeControl globeControl)
         {
+            if (form == null || form.IsDisposed) form = new FrmRoadHDM();
+            form.SetSection(controlPoints, features, line, globeControl.Globe);
+            return form;
+        }
+
+        public override void LoadChartEvent()
+        {
+            ShowSection(true);
         }
     }
 }

@@ -589,11 +589,11 @@ namespace Zallavo
 			if (!buttonItemFX2_1.Checked)
 			{
 				trackflag = "PolylineAnalysis";
-				globeControl1.Globe.Action = EnumAction3D.geTrackPolyline;
+				globeControl1.Globe.Action = EnumAction3D.TrackPolyline;
 				globeControl1.Globe.TrackPolylineTool.VerticalLineVisible = true;
 				globeControl1.Globe.TrackPolylineTool.TrackMode = EnumTrackMode.geManualTrack;
 				buttonItemFX2_1.Checked = true;
-				buttonItemFX3_6.Checked = false;
+				buttonItemFX2_3.Checked = false;
 				buttonItemFX2_4.Checked = false;
 			}
 			else

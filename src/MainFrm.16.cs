@@ -38,7 +38,7 @@ namespace Zallavo
         /// </summary>
         private void buttonItemFX2_2_Click(object sender, EventArgs e)
         {
-                                LogManager.saveLog(Utility.userName, buttonItemFX4_5.Text);
+                                LogManager.saveLog(Utility.userName, buttonItemFX2_2.Text);
             if (globeControl1.Globe.SelObjectCount < 1)
             {
                 MessageBox.Show("请选择一条或者多条管线！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -346,7 +346,7 @@ namespace Zallavo
                 trackflag = "RoadPolylineAnalysis";
                 // Vertical lines are shown only while this tool tracks and are hidden again when
                 // it is switched off.
-                globeControl1.Globe.Action = EnumAction3D.emPolylineTrack;
+                globeControl1.Globe.Action = EnumAction3D.TrackPolyline;
                 globeControl1.Globe.TrackPolylineTool.VerticalLineVisible = true;
                 buttonItemFX2_3.Checked = true;
                 buttonItemFX2_1.Checked = false;
@@ -371,10 +371,10 @@ namespace Zallavo
             {
                 // Unlike the 3D route detail tool, this one does not set trackflag, so trackflag
                 // keeps the value left by the last tool that set it.
-                globeControl1.Globe.Action = EnumAction3D.emPolylineTrack;
+                globeControl1.Globe.Action = EnumAction3D.TrackPolyline;
                 globeControl1.Globe.TrackPolylineTool.VerticalLineVisible = true;
                 buttonItemFX2_4.Checked = true;
-                buttonItemFX3_6.Checked = false;
+                buttonItemFX2_3.Checked = false;
                 buttonItemFX2_1.Checked = false;
             }
             else
@@ -656,7 +656,7 @@ namespace Zallavo
                     m_bDigPitByDepth = frm.m_bDigPitByDepth;
                     m_dDigPitWidthAlongLine = frm.m_dDigPitWidthAlongLine;
                     trackflag = "LineDigPit";
-                    globeControl1.Globe.Action = EnumAction3D.emPolylineTrack;
+                    globeControl1.Globe.Action = EnumAction3D.TrackPolyline;
                     globeControl1.Globe.TrackPolylineTool.VerticalLineVisible = true;
                     ((GSOTrackTool)globeControl1.Globe.TrackPolylineTool).TrackMode = EnumTrackMode.emLimit2DPlane;
                     buttonItemFX4_3.Checked = true;

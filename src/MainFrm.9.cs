@@ -564,7 +564,7 @@ namespace Zallavo
         {
             // Each group of buttons belongs to one globe action. They are unchecked whenever the
             // globe is in any other action.
-            if (globeControl1.Globe.Action != EnumAction3D.TrackPolygon)
+            if (globeControl1.Globe.Action != EnumAction3D.TrackPolyline)
             {
                 buttonItemFX2_1.Checked = false;
                 buttonItemFX2_4.Checked = false;
@@ -583,7 +583,7 @@ namespace Zallavo
 
                 ClearCloseValvesAnalysis();
             }
-            if (globeControl1.Globe.Action != EnumAction3D.TrackPolyline)
+            if (globeControl1.Globe.Action != EnumAction3D.TrackPolygon)
             {
                 buttonItemFX4_2.Checked = false;
                 buttonItemFX4_1.Checked = false;
