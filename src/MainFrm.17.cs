@@ -329,7 +329,7 @@ namespace Zallavo
                         GSOFeature cordLabelFeature = new GSOFeature();
                         cordLabelFeature.Name = labelName;
                         GSOGeoPolyline3D cordPolyline = new GSOGeoPolyline3D();
-                        cordPolyline.AltitudeMode = EnumAltitudeMode.RelativeToGround;
+                        cordPolyline.AltitudeMode = EnumAltitudeMode.Absolute;
                         GSOPoint3ds cordPart = new GSOPoint3ds();
                         cordPart.Add(pPoints[cordIndex]);
                         cordPart.Add(new GSOPoint3d(gsoPoint3d.X, gsoPoint3d.Y, gsoPoint3d.Z));
@@ -382,7 +382,7 @@ namespace Zallavo
                             string labelValue = "坡度：" + pMgsFeature.GetFieldAsFloat("管径_毫米");//管线标注
                             radiusMarkerFeature = new GSOFeature();
                             GSOPoint2d pt3D = new GSOPoint2d(0, 70);//标注方式参数
-                            radiusMarkerFeature = createLabel(pMarkerLabels, radiusMarkerFeature, labelpt, "坡度：" + percent.ToString("0.0000") + "度   坡角:" + angle.ToString("0.0000") + "度", (getLabelName(pMarkerLabels) + 1).ToString(), pt3D);
+                            radiusMarkerFeature = createLabel(pMarkerLabels, radiusMarkerFeature, labelpt, "坡度：" + percent.ToString("0.0000") + "   坡角:" + angle.ToString("0.0000") + "度", (getLabelName(pMarkerLabels) + 1).ToString(), pt3D);
                             pMarkerLabels.AddFeature(radiusMarkerFeature);
                             this.globeControl1.Refresh();
                         }

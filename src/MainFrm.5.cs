@@ -681,7 +681,7 @@ namespace Zallavo
             markerNode.Text = "标注管理";
             layerMarkerTree.Nodes.Add(markerNode);
 
-            string[] names = new string[] { "标高标注", "管径标注", "埋深标注", "坐标标注", "坡度标注", "属性标注", "自定义标注", "距离标注", "扯旗标注"  };
+            string[] names = new string[] { "标高标注", "管径标注", "埋深标注", "坐标标注", "坡度标注", "属性标注", "自定义标注", "距离标注", "红线工具", "扯旗标注"  };
 
 
             for (int i = 0; i < names.Length; i++)

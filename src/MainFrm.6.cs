@@ -611,6 +611,7 @@ namespace Zallavo
                     }
                     else if(distanceMarker)
                     {
+                        distanceMarker = false;
                         setMarkerLayerUnVisible("距离标注");
                         GeoScene.Globe.GSOLayer layer = globeControl1.Globe.Layers.GetLayerByCaption("距离标注");
                         if (layer != null)
