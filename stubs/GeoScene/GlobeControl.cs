@@ -220,11 +220,32 @@ namespace GeoScene.Globe
 
         public void ConnectServer(string ip, int port, string user, string password) { }
         public void ClearMeasure() { }
-        public void InsertJointPipeline(bool unused) { }
+        /// <summary>Joins each selected pipe to the next: a copy of the first, in its layer, between their nearest end points.</summary>
+        public void InsertJointPipeline(bool unused)
+        {
+            for (int i = 1; i < Selection.Count; i++)
+            {
+                var first = Selection[i - 1];
+                var l1 = first.Key.Geometry as GSOGeoPolyline3D;
+                var l2 = Selection[i].Key.Geometry as GSOGeoPolyline3D;
+                if (first.Value == null || l1 == null || l2 == null || !l1.AllPoints.Any() || !l2.AllPoints.Any()) continue;
+                var ends = (from p in new[] { l1.AllPoints.First(), l1.AllPoints.Last() }
+                            from q in new[] { l2.AllPoints.First(), l2.AllPoints.Last() }
+                            orderby Geo.Ground(p, q) select new[] { p, q }).First();
+                if (Geo.Ground(ends[0], ends[1]) == 0) continue;
+                var joint = first.Key.Clone();
+                var line = new GSOGeoPolyline3D { Style = l1.Style, AltitudeMode = l1.AltitudeMode };
+                line.AddPart(new GSOPoint3ds(ends));
+                joint.Geometry = line;
+                joint.Name = first.Key.Name + "-" + Selection[i].Key.Name;
+                first.Value.AddFeature(joint);
+            }
+            Changed();
+        }
         public void FlyEyeAlongWithLine(GSOGeoPolyline3D line, double above, double tilt, bool unused1, double unused2, bool unused3) { }
         public void FlyAroundEye(double angle, EnumFlyRepeatValueType repeat) { }
         public void FlyAroundCenter(double angle, EnumFlyRepeatValueType repeat) { }
-        public void FlyToPosition(GSOPoint3d p, EnumAltitudeMode mode, double heading, double tilt, double distance) { JumpToPosition(p, mode); }
+        public void FlyToPosition(GSOPoint3d p, EnumAltitudeMode mode, double heading, double tilt, double distance) { JumpToPosition(p, mode, distance); }
         public void FlyToFeature(GSOFeature f, double heading, double tilt, double distance) { JumpToFeature(f); }
 
         /// <summary>Clears the engine's own analysis displays: pits and the last tracked shape.</summary>
