@@ -226,7 +226,7 @@ namespace Zallavo
             Graphics g = Graphics.FromImage(img);
             // CopyFromScreen reads screen pixels, so any window covering the panel is captured
             // too.
-            g.CopyFromScreen(p, new Point(0, 0), new Size(endx, endy));
+            g.CopyFromScreen(p, new Point(0, 0), new Size(width, height));
 
 
             SaveFileDialog tsddSaveDlg = new SaveFileDialog();
@@ -235,9 +235,8 @@ namespace Zallavo
             if (DialogResult.OK == tsddSaveDlg.ShowDialog())
             {
                 string fileType = Path.GetExtension(tsddSaveDlg.FileName);
-                // The extension is matched exactly, so any other spelling, such as ".JPG", writes
-                // no file.
-                switch (fileType)
+                // The extension is matched in any case, so ".JPG" writes a JPEG too.
+                switch (fileType.ToLower())
                 {
                     case ".jpg":
                         img.Save(tsddSaveDlg.FileName, System.Drawing.Imaging.ImageFormat.Jpeg);
@@ -404,7 +403,7 @@ namespace Zallavo
                 // IndexOf("|") of -1 makes j -2, meaning the text has no "|".
                 if (j == -2)
                 {
-                    j = this.toolStripNumbers.Text.Trim().Length;
+                    j = this.toolStripNumbers.Text.Length - 1;
                 }
                 string aaa = "";
                 aaa = this.toolStripNumbers.Text.Substring(i + 1, j - i);

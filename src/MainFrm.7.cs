@@ -812,7 +812,7 @@ namespace Zallavo
                     // requests before the balloon appears.
                     if (RemoteFileExists(Utility.PicRootURL + (feature.GetValue("图片编码")).ToString()))
                     {
-                        info += "<img width='440' height='350' src='" + Utility.PicRootURL + (feature.GetValue("图?片?编括?码?")).ToString() + "' />";
+                        info += "<img width='440' height='350' src='" + Utility.PicRootURL + (feature.GetValue("图片编码")).ToString() + "' />";
                     }
                     else if (RemoteFileExists(Utility.PicDefaultURL))
                     {

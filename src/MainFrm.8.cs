@@ -49,6 +49,7 @@ namespace Zallavo
                     }
                 }
             }
+            isFeatureContainsBianhao(feature);
             info += "<tr><th colspan=4 style=\"font-size:medium; text-align:center;border-bottom:1px solid #6678B1;color:#003399;font-weight:normal;padding:10px 8px;\">" + caption + "   " + feature.GetFieldAsString(featureIDFieldName) + "</th></tr>";
             int iFieldCount = feature.GetFieldCount();
             string layname = feature.Dataset.Name;
@@ -70,6 +71,7 @@ namespace Zallavo
             {
                 // Comma-separated, with empty entries dropped, so "A,,B," yields A and B.
                 fieldArry = strFields.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+                iFieldCount = fieldArry.Length;
                 for (int fieldIndex = 0; fieldIndex < fieldArry.Length; fieldIndex++)
                 {
                     string currentField;
@@ -81,13 +83,13 @@ namespace Zallavo
                     value1 = "";
                     if (field != null)
                     {
-                        while (1 == 1)
+                        while (field != null)
                         {
                             // These picture, object and model-path fields are never shown in the
                             // balloon.
                             if (field.Name == "图片编码" || field.Name == "对象编号" || field.Name == "对象类型" || field.Name == "对象名称" || field.Name == "模型路径")
                             {
-                                fieldIndex++;
+                                if (++fieldIndex >= iFieldCount) break;
                                 currentField = fieldArry[fieldIndex].Trim();
                                 field = feature.GetFieldDefn(currentField);
                                 continue;
@@ -101,17 +103,16 @@ namespace Zallavo
                                 break;
                             }
                         }
-                        if (fieldIndex < iFieldCount)
+                        if (field != null && fieldIndex < iFieldCount)
                         {
-                            field = feature.GetFieldDefn(fieldIndex);
                             key1 = field.Name;
                             switch (field.Type)
                             {
                                 case GeoScene.Data.EnumFieldType.SLTString:
-                                    value1 = feature.GetFieldAsString(fieldIndex);
+                                    value1 = feature.GetFieldAsString(key1);
                                     break;
                                 case GeoScene.Data.EnumFieldType.SLTDateTime:
-                                    DateTime dateValue = Convert.ToDateTime(feature.GetFieldAsDataTime(fieldIndex));
+                                    DateTime dateValue = Convert.ToDateTime(feature.GetFieldAsDataTime(key1));
                                     // An unset date comes back at year 1, so any year of 1 or less
                                     // shows as an empty cell.
                                     if (dateValue.Year <= 1)
@@ -125,16 +126,16 @@ namespace Zallavo
 
                                     break;
                                 case GeoScene.Data.EnumFieldType.SLTDouble:
-                                    double geoDouble = feature.GetFieldAsDouble(fieldIndex);
+                                    double geoDouble = feature.GetFieldAsDouble(key1);
                                     // Doubles are shown with two decimals, e.g. 3.456 shows as
                                     // 3.46 and 2 as 2.00.
                                     value1 = geoDouble.ToString("0.00");
                                     break;
                                 default:
                                     // Null values leave the cell empty, not the text of a null.
-                                    if (!feature.IsFieldValueNull(fieldIndex))
+                                    if (!feature.IsFieldValueNull(key1))
                                     {
-                                        value1 = feature.GetValue(fieldIndex).ToString();
+                                        value1 = feature.GetValue(key1).ToString();
                                     }
                                     break;
                             }
@@ -146,15 +147,15 @@ namespace Zallavo
                     value2_next = "";
                     if (fieldIndex + 1 < iFieldCount)
                     {
-                        GeoScene.Data.GSOFieldDefn field2 = feature.GetFieldDefn(fieldIndex + 1);
+                        GeoScene.Data.GSOFieldDefn field2 = feature.GetFieldDefn(fieldArry[fieldIndex + 1].Trim());
                         if (field2 != null)
                         {
-                            while (1 == 1)
+                            while (field2 != null)
                             {
                                 if (field2.Name == "图片编码" || field2.Name == "对象编号" || field2.Name == "对象类型" || field2.Name == "对象名称" || field2.Name == "模型路径")
                                 {
                                     fieldIndex++;
-                                    field2 = feature.GetFieldDefn(fieldIndex + 1);
+                                    field2 = fieldIndex + 1 < iFieldCount ? feature.GetFieldDefn(fieldArry[fieldIndex + 1].Trim()) : null;
                                     continue;
                                 }
                                 else if (fieldIndex + 1 >= iFieldCount)
@@ -166,17 +167,16 @@ namespace Zallavo
                                     break;
                                 }
                             }
-                            if (fieldIndex + 1 < iFieldCount)
+                            if (field2 != null && fieldIndex + 1 < iFieldCount)
                             {
-                                field2 = feature.GetFieldDefn(fieldIndex + 1);
                                 key2_next = field2.Name;
                                 switch (field2.Type)
                                 {
                                     case GeoScene.Data.EnumFieldType.SLTString:
-                                        value2_next = feature.GetFieldAsString(fieldIndex + 1);
+                                        value2_next = feature.GetFieldAsString(key2_next);
                                         break;
                                     case GeoScene.Data.EnumFieldType.SLTDateTime:
-                                        DateTime dateValue = Convert.ToDateTime(feature.GetFieldAsDataTime(fieldIndex + 1));
+                                        DateTime dateValue = Convert.ToDateTime(feature.GetFieldAsDataTime(key2_next));
                                         if (dateValue.Year <= 1)
                                         {
                                             value2_next = "";
@@ -188,13 +188,13 @@ namespace Zallavo
 
                                         break;
                                     case GeoScene.Data.EnumFieldType.SLTDouble:
-                                        double geoDouble = feature.GetFieldAsDouble(fieldIndex + 1);
+                                        double geoDouble = feature.GetFieldAsDouble(key2_next);
                                         value2_next = geoDouble.ToString("0.00");
                                         break;
                                     default:
-                                        if (!feature.IsFieldValueNull(fieldIndex + 1))
+                                        if (!feature.IsFieldValueNull(key2_next))
                                         {
-                                            value2_next = feature.GetValue(fieldIndex + 1).ToString();
+                                            value2_next = feature.GetValue(key2_next).ToString();
                                         }
                                         break;
                                 }
@@ -597,10 +597,10 @@ namespace Zallavo
                 }
                 else
                 {
-                    // Mirrors the tilt about 90 degrees to flip the view, e.g. a tilt of 60
-                    // becomes 120. Near 90 the mirror would hardly move the camera (88 becomes
-                    // 92), so that band is pinned to 85 instead.
-                    state.Tilt = 180 - globeControl1.Globe.CameraState.Tilt;
+                    // A tilt below the ground is mirrored about 90 degrees to flip the view, e.g.
+                    // 120 becomes 60; one above it is kept. Near 90 the mirror would hardly move
+                    // the camera (92 becomes 88), so that band is pinned to 85 instead.
+                    state.Tilt = Math.Min(globeControl1.Globe.CameraState.Tilt, 180 - globeControl1.Globe.CameraState.Tilt);
                 }
                 globeControl1.Globe.JumpToCameraState(state);
             }
@@ -628,16 +628,16 @@ namespace Zallavo
                         state.Heading = globeControl1.Globe.CameraState.Heading;
                         state.Latitude = globeControl1.Globe.CameraState.Latitude;
                         state.Longitude = globeControl1.Globe.CameraState.Longitude;
-                        // Same mirror as the plan-view button, e.g. 60 becomes 120. Inside the
-                        // 85–95 band the tilt is pinned to 95, the other side of 90 from the
-                        // plan-view button's 85.
+                        // Same mirror as the plan-view button the other way, e.g. 60 becomes
+                        // 120 and 120 is kept. Inside the 85–95 band the tilt is pinned to 95,
+                        // the other side of 90 from the plan-view button's 85.
                         if (globeControl1.Globe.CameraState.Tilt < 95 && globeControl1.Globe.CameraState.Tilt > 85)
                         {
                             state.Tilt = 95;
                         }
                         else
                         {
-                            state.Tilt = 180 - globeControl1.Globe.CameraState.Tilt;
+                            state.Tilt = Math.Max(globeControl1.Globe.CameraState.Tilt, 180 - globeControl1.Globe.CameraState.Tilt);
                         }
                         globeControl1.Globe.JumpToCameraState(state);
                         break;

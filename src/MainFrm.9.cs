@@ -319,8 +319,9 @@ namespace Zallavo
 
                                     globeControl1.Globe.FlyToPosition(point, EnumAltitudeMode.RelativeToGround, 0.0, 45.0, 5.0);
 
-                                    // Flashing uses the feature stored in contextMenuStrip1.Tag by
-                                    // the last right-click. Only the polyline branch starts it.
+                                    // The double-clicked feature becomes the one that flashes.
+                                    // Only the polyline branch starts the flashing.
+                                    contextMenuStrip1.Tag = feature;
                                     LightMenu_Click(sender, e);
                                 }
                                 else

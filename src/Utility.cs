@@ -201,7 +201,7 @@ namespace Zallavo
             for (int i = 0; i < table.Rows.Count; i++)
             {
                 DataRow row = table.Rows[i];
-                string name = row["编号"].ToString();
+                string name = row[table.Columns.Contains("编号") ? "编号" : "标识器编号"].ToString();
                 name = name.Trim();
                 GSOLayer jdLayer = globeControl1.Globe.Layers.GetLayerByCaption(currentQueryLayer); 
                 GSOFeatures features = jdLayer.GetFeatureByName(name, false);
