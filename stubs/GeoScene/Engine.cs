@@ -96,7 +96,7 @@ namespace GeoScene.Engine
         public string Password { get; set; }
     }
 
-    public class GSODataSource
+    public partial class GSODataSource
     {
         internal readonly List<GSODataset> Datasets = new List<GSODataset>();
         internal GSODataSourceCnn Cnn;
@@ -178,6 +178,7 @@ namespace GeoScene.Engine
                         }
                     Datasets.Add(ds);
                 }
+                LoadNetworks(conn, tables);
             }
         }
     }
@@ -205,24 +206,6 @@ namespace GeoScene.Engine
             ds.Load();
             sources.Add(ds);
             return ds;
-        }
-    }
-
-    /// <summary>The pipe network of a line dataset (its name is the line dataset's name + "Network").
-    /// The analyses are a later stage: declared here, they throw NotImplementedException.</summary>
-    public class GSONetworkDataset : GSODataset
-    {
-        public void ConnexityAnalysis(int fromID, int toID, out int[] linkIDs, bool ignoreValves, bool ignoreDirection)
-        {
-            throw new NotImplementedException("network analysis: later stage");
-        }
-        public void TraceUpDownAnalysis(int linkID, out int[] linkIDs, bool up, bool ignoreValves, bool ignoreDirection)
-        {
-            throw new NotImplementedException("network analysis: later stage");
-        }
-        public void CloseValveAnalysis(int linkID, out int[] junctionIDs, out int[] valveIDs, bool ignoreValves, bool ignoreDirection)
-        {
-            throw new NotImplementedException("network analysis: later stage");
         }
     }
 
