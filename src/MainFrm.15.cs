@@ -229,6 +229,8 @@ namespace Zallavo
 			buttonClearAnalysisResult_Click(null, null);
 			ClearConnexityAnalysis();
 			ClearCloseValvesAnalysis();
+			ClearBoosterValvesAnalysis();
+			ClearAffectedPipeLine();
 			// An ID of 0 is treated as never added to the memory layer, so no removal is
 			// attempted.
 			if (disFeature != null)
