@@ -1,17 +1,28 @@
 using System.Collections.Generic;
-using DevComponents.DotNetBar;
 using GeoScene.Globe;
 
 namespace Zallavo
 {
     /// <summary>
-    /// Opened by MainFrm.buttonItemTJ8_ALL_Click and MainFrm.buttonItemTJ8_DRAW_Click (job T8); its behaviour comes with a later issue.
+    /// 附属物分类统计（T8）：附属物图层的附属物按名称计数，全区域或绘制区域；统计表和柱状图。
     /// </summary>
-    public class FrmAccessoriesgather : Office2007Form
+    public class FrmAccessoriesgather : FrmStatisBase
     {
+        private static FrmAccessoriesgather frm;
+
+        public FrmAccessoriesgather()
+        {
+            this.Text = "附属物分类统计";
+            classTitle = "附属物名称";
+            field = "附属物名称";
+            withLength = false;
+        }
+
         public static void ShowForm(GSOGlobeControl globeControl, List<string> layerNames, int mode)
         {
-            new FrmAccessoriesgather().Show();
+            if (frm == null || frm.IsDisposed)
+                frm = new FrmAccessoriesgather();
+            frm.Start(globeControl, layerNames, mode);
         }
     }
 }

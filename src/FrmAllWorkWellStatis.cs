@@ -8,12 +8,14 @@ using GeoScene.Globe;
 namespace Zallavo
 {
     /// <summary>
-    /// Opened by MainFrm.buttonItemTJ3_ALL_Click and MainFrm.globeControl1_TrackPolygonEndEvent (job T3); its behaviour comes with a later issue.
+    /// 井盖数量统计（T3）：每个管网每种井的个数（键“给水检查井”等）；选中一行时把这些井列到主窗口的结果表格中。
     /// </summary>
-    public class FrmAllWorkWellStatis : Office2007Form
+    public class FrmAllWorkWellStatis : FrmStatisBase
     {
         public FrmAllWorkWellStatis(Dictionary<string, int> counts, List<GSOFeatures> features, DataGridViewX grid, ToolStripStatusLabel countLabel, GSOGlobeControl globeControl, PanelEx tablePanel)
         {
+            this.Text = "井盖数量统计";
+            ShowCounts("井类型", counts, features, grid, countLabel, tablePanel);
         }
     }
 }

@@ -8,12 +8,14 @@ using GeoScene.Globe;
 namespace Zallavo
 {
     /// <summary>
-    /// Opened by MainFrm.buttonItemTJ2_ALL_Click and MainFrm.globeControl1_TrackPolygonEndEvent (job T2); its behaviour comes with a later issue.
+    /// 阀门数量统计（T2）：每个管网的阀门井个数（键“给水阀门”等）；选中一行时把这些阀门井列到主窗口的结果表格中。
     /// </summary>
-    public class FrmValveStatistics : Office2007Form
+    public class FrmValveStatistics : FrmStatisBase
     {
         public FrmValveStatistics(Dictionary<string, int> counts, List<GSOFeatures> features, DataGridViewX grid, ToolStripStatusLabel countLabel, GSOGlobeControl globeControl, PanelEx tablePanel)
         {
+            this.Text = "阀门数量统计";
+            ShowCounts("阀门类型", counts, features, grid, countLabel, tablePanel);
         }
     }
 }

@@ -1,17 +1,28 @@
 using System.Collections.Generic;
-using DevComponents.DotNetBar;
 using GeoScene.Globe;
 
 namespace Zallavo
 {
     /// <summary>
-    /// Opened by MainFrm.buttonItemTJ5_ALL_Click and MainFrm.buttonItemTJ5_DRAW_Click (job T5); its behaviour comes with a later issue.
+    /// 埋深分段统计（T5）：管线按埋深分段统计条数和长度（米），全区域或绘制区域；统计表和柱状图。
     /// </summary>
-    public class FrmpipeDeepstatis : Office2007Form
+    public class FrmpipeDeepstatis : FrmStatisBase
     {
+        private static FrmpipeDeepstatis frm;
+
+        public FrmpipeDeepstatis()
+        {
+            this.Text = "埋深分段统计";
+            classTitle = "埋深范围(米)";
+            field = "埋深";
+            bounds = new double[] { 1, 1.5, 2, 3 };
+        }
+
         public static void ShowForm(GSOGlobeControl globeControl, List<string> layerNames, int mode)
         {
-            new FrmpipeDeepstatis().Show();
+            if (frm == null || frm.IsDisposed)
+                frm = new FrmpipeDeepstatis();
+            frm.Start(globeControl, layerNames, mode);
         }
     }
 }

@@ -1,17 +1,27 @@
 using System.Collections.Generic;
-using DevComponents.DotNetBar;
 using GeoScene.Globe;
 
 namespace Zallavo
 {
     /// <summary>
-    /// Opened by MainFrm.buttonItemTJ6_ALL_Click and MainFrm.buttonItemTJ6_DRAW_Click (job T6); its behaviour comes with a later issue.
+    /// 管径分类统计（T6）：管线按管径_毫米分类统计条数和长度（米），全区域或绘制区域；统计表和柱状图。
     /// </summary>
-    public class FrmpipeDiametergather : Office2007Form
+    public class FrmpipeDiametergather : FrmStatisBase
     {
+        private static FrmpipeDiametergather frm;
+
+        public FrmpipeDiametergather()
+        {
+            this.Text = "管径分类统计";
+            classTitle = "管径(毫米)";
+            field = "管径_毫米";
+        }
+
         public static void ShowForm(GSOGlobeControl globeControl, List<string> layerNames, int mode)
         {
-            new FrmpipeDiametergather().Show();
+            if (frm == null || frm.IsDisposed)
+                frm = new FrmpipeDiametergather();
+            frm.Start(globeControl, layerNames, mode);
         }
     }
 }

@@ -1,17 +1,27 @@
 using System.Collections.Generic;
-using DevComponents.DotNetBar;
 using GeoScene.Globe;
 
 namespace Zallavo
 {
     /// <summary>
-    /// Opened by MainFrm.buttonItemTJ7_ALL_Click and MainFrm.buttonItemTJ7_DRAW_Click (job T7); its behaviour comes with a later issue.
+    /// 材质分类统计（T7）：管线按材质分类统计条数和长度（米），全区域或绘制区域；统计表和柱状图。
     /// </summary>
-    public class FrmpipeMaterialGather : Office2007Form
+    public class FrmpipeMaterialGather : FrmStatisBase
     {
+        private static FrmpipeMaterialGather frm;
+
+        public FrmpipeMaterialGather()
+        {
+            this.Text = "材质分类统计";
+            classTitle = "材质";
+            field = "材质";
+        }
+
         public static void ShowForm(GSOGlobeControl globeControl, List<string> layerNames, int mode)
         {
-            new FrmpipeMaterialGather().Show();
+            if (frm == null || frm.IsDisposed)
+                frm = new FrmpipeMaterialGather();
+            frm.Start(globeControl, layerNames, mode);
         }
     }
 }

@@ -1,17 +1,28 @@
 using System.Collections.Generic;
-using DevComponents.DotNetBar;
 using GeoScene.Globe;
 
 namespace Zallavo
 {
     /// <summary>
-    /// Opened by MainFrm.buttonItemTJ4_ALL_Click and MainFrm.buttonItemTJ4_DRAW_Click (job T4); its behaviour comes with a later issue.
+    /// 管径分段统计（T4）：管线按管径_毫米分段统计条数和长度（米），全区域或绘制区域；统计表和柱状图。
     /// </summary>
-    public class Frmpipediameterstatis : Office2007Form
+    public class Frmpipediameterstatis : FrmStatisBase
     {
+        private static Frmpipediameterstatis frm;
+
+        public Frmpipediameterstatis()
+        {
+            this.Text = "管径分段统计";
+            classTitle = "管径范围(毫米)";
+            field = "管径_毫米";
+            bounds = new double[] { 100, 200, 300, 500, 1000 };
+        }
+
         public static void ShowForm(GSOGlobeControl globeControl, List<string> layerNames, int mode)
         {
-            new Frmpipediameterstatis().Show();
+            if (frm == null || frm.IsDisposed)
+                frm = new Frmpipediameterstatis();
+            frm.Start(globeControl, layerNames, mode);
         }
     }
 }

@@ -369,10 +369,8 @@ namespace Zallavo
 						for (int j = 0; j < dataSet.Tables[0].Rows.Count; j++)
 						{
 							string text = dataSet.Tables[0].Rows[j][0].ToString();
-							// IndexOf > 0 requires the character after the first position. For
-							// example, "检查井" gives 2 and is counted, while a name starting with
-							// "井" gives 0 and is skipped.
-							if (text.IndexOf("井") > 0 || text.IndexOf("孔") > 0 || text.IndexOf("篦") > 0)
+							// Every name holding 井, 孔 or 篦 is counted, also one starting with it ("井盖").
+							if (text.IndexOf("井") >= 0 || text.IndexOf("孔") >= 0 || text.IndexOf("篦") >= 0)
 							{
 								GSOFeatures item = this.Intersect_PointLayerByType(null, layerNames, dataSet.Tables[0].Rows[j][0].ToString());
 								list.Add(item);

@@ -409,25 +409,25 @@ namespace Zallavo
             else
             {
                 if (Utility.userRole.IndexOf("全区域管线长度统计") < 0)
-                    this.绘制区域统计ToolStripMenuItem.DropDownItems.Remove(this.管线长度统计ToolStripMenuItem);
+                    this.全区域统计ToolStripMenuItem.DropDownItems.Remove(this.管线长度统计ToolStripMenuItem);
                 if (Utility.userRole.IndexOf("全区域阀门数量统计") < 0)
-                    this.绘制区域统计ToolStripMenuItem.DropDownItems.Remove(this.阀门数量统计ToolStripMenuItem);
+                    this.全区域统计ToolStripMenuItem.DropDownItems.Remove(this.阀门数量统计ToolStripMenuItem);
                 if (Utility.userRole.IndexOf("全区域井盖数量统计") < 0)
-                    this.绘制区域统计ToolStripMenuItem.DropDownItems.Remove(this.井盖数量统计ToolStripMenuItem);
+                    this.全区域统计ToolStripMenuItem.DropDownItems.Remove(this.井盖数量统计ToolStripMenuItem);
                 if (Utility.userRole.IndexOf("全区域管径分段统计") < 0)
-                    this.绘制区域统计ToolStripMenuItem.DropDownItems.Remove(this.管径分段统计ToolStripMenuItem);
+                    this.全区域统计ToolStripMenuItem.DropDownItems.Remove(this.管径分段统计ToolStripMenuItem);
                 if (Utility.userRole.IndexOf("全区域埋深分段统计") < 0)
-                    this.绘制区域统计ToolStripMenuItem.DropDownItems.Remove(this.埋深分段统计ToolStripMenuItem);
+                    this.全区域统计ToolStripMenuItem.DropDownItems.Remove(this.埋深分段统计ToolStripMenuItem);
                 if (Utility.userRole.IndexOf("全区域管径分类统计") < 0)
-                    this.绘制区域统计ToolStripMenuItem.DropDownItems.Remove(this.管径分类统计ToolStripMenuItem);
+                    this.全区域统计ToolStripMenuItem.DropDownItems.Remove(this.管径分类统计ToolStripMenuItem);
                 if (Utility.userRole.IndexOf("全区域材质分类统计") < 0)
-                    this.绘制区域统计ToolStripMenuItem.DropDownItems.Remove(this.材质分类统计ToolStripMenuItem);
+                    this.全区域统计ToolStripMenuItem.DropDownItems.Remove(this.材质分类统计ToolStripMenuItem);
                 if (Utility.userRole.IndexOf("全区域附属物分类统计") < 0)
-                    this.绘制区域统计ToolStripMenuItem.DropDownItems.Remove(this.附属物分类统计ToolStripMenuItem);
+                    this.全区域统计ToolStripMenuItem.DropDownItems.Remove(this.附属物分类统计ToolStripMenuItem);
                 if (Utility.userRole.IndexOf("全区域标识器分类统计") < 0)
-                    this.绘制区域统计ToolStripMenuItem.DropDownItems.Remove(this.标识器分类统计ToolStripMenuItem);
+                    this.全区域统计ToolStripMenuItem.DropDownItems.Remove(this.标识器分类统计ToolStripMenuItem);
                 if (Utility.userRole.IndexOf("全区域标识器街道统计") < 0)
-                    this.绘制区域统计ToolStripMenuItem.DropDownItems.Remove(this.标识器街道统计ToolStripMenuItem);
+                    this.全区域统计ToolStripMenuItem.DropDownItems.Remove(this.标识器街道统计ToolStripMenuItem);
             }
             //查询
             if (Utility.userRole.IndexOf("查询") < 0)

@@ -123,10 +123,9 @@ namespace Zallavo
                                     for (int j = 0; j < datas.Tables[0].Rows.Count; j++)
                                     {
                                         string fuShuName = datas.Tables[0].Rows[j][0].ToString();
-                                        // IndexOf(...) > 0 matches only when the character appears
-                                        // after the first position, so a name that starts with 井,
-                                        // 孔 or 篦 is not counted as a well.
-                                        if (fuShuName.IndexOf("井")>0 || fuShuName.IndexOf("孔")>0 || fuShuName.IndexOf("篦")>0)
+                                        // Every name holding 井, 孔 or 篦 is counted as a well, also one
+                                        // starting with it.
+                                        if (fuShuName.IndexOf("井")>=0 || fuShuName.IndexOf("孔")>=0 || fuShuName.IndexOf("篦")>=0)
                                         {
                                             GSOFeatures f = Intersect_PointLayerByType(polygon, layerName, datas.Tables[0].Rows[j][0].ToString());
                                             if (f != null)
