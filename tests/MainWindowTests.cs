@@ -14,6 +14,9 @@ namespace Zallavo.Tests
         /// <summary>The start as Program runs it: the login, then the main window.</summary>
         internal static MainFrm Start(string role = null)
         {
+            // Each start stands for a new process: the settings tables SetParams fills are static.
+            Utility.Query_Fields.Clear();
+            Utility.Pipe_Code.Clear();
             FrmLogin login = new FrmLogin();
             login.Show();
             TestUi.Pump();
@@ -25,6 +28,13 @@ namespace Zallavo.Tests
             MainFrm main = new MainFrm();
             main.Show();
             TestUi.Pump();
+            // The layers load on a background thread.
+            GSOLayers layers = TestUi.Field<GSOGlobeControl>(main, "globeControl1").Globe.Layers;
+            for (int i = 0; i < 100 && Utility.LayerChilds.Any(c => layers.GetLayerByCaption(c.attriLabel) == null); i++)
+            {
+                System.Threading.Thread.Sleep(50);
+                TestUi.Pump();
+            }
             return main;
         }
 
@@ -46,6 +56,7 @@ namespace Zallavo.Tests
                 GSOGlobeControl globe = TestUi.Field<GSOGlobeControl>(main, "globeControl1");
                 var captions = Enumerable.Range(0, globe.Globe.Layers.Count).Select(i => globe.Globe.Layers[i].Caption).ToList();
                 var tree = All(TestUi.Field<TreeView>(main, "layerTree").Nodes).Select(n => n.Text).ToList();
+                Assert.NotEmpty(Utility.LayerChilds);
                 foreach (LayerChild child in Utility.LayerChilds)
                 {
                     Assert.Contains(child.attriLabel, captions);
