@@ -168,6 +168,8 @@ namespace GeoScene.Engine
                                         var d = ds.Fields.First(o => o.Name == n);
                                         DateTime dt;
                                         if (d.Type == EnumFieldType.SLTInt && v is long) v = Convert.ToInt32(v);
+                                        // The SQLite reader gives a REAL column as a float (1.8 → 1.7999999): read the stored double.
+                                        if (d.Type == EnumFieldType.SLTDouble && v is float) v = r.GetDouble(i);
                                         if (d.Type == EnumFieldType.SLTDateTime && v is string && DateTime.TryParse((string)v, CultureInfo.InvariantCulture, DateTimeStyles.None, out dt)) v = dt;
                                         if (v != null) f.Values[n] = v;
                                         break;
