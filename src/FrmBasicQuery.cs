@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
@@ -6,13 +7,18 @@ using GeoScene.Globe;
 namespace Zallavo
 {
     /// <summary>
-    /// Opened by MainFrm.buttonItemSearch6_Click (job Q6); its behaviour comes with a later issue.
+    /// 基本查询（Q6）：在 Config.xml 配置的任一图层中，按所选字段和条件查询要素。
     /// </summary>
-    public class FrmBasicQuery : Office2007Form
+    public class FrmBasicQuery : FrmQueryBase
     {
+        public FrmBasicQuery()
+        {
+            this.Text = "基本查询";
+        }
+
         public static void ShowForm(GSOGlobeControl globeControl, DataGridViewX grid, PanelEx tablePanel, ToolStripStatusLabel countLabel, ToolStripStatusLabel lengthLabel)
         {
-            new FrmBasicQuery().Show();
+            Open(new FrmBasicQuery(), globeControl, Utility.LayerChilds.Select(c => c.attriLabel), grid, tablePanel, countLabel, lengthLabel);
         }
     }
 }

@@ -7,13 +7,19 @@ using GeoScene.Globe;
 namespace Zallavo
 {
     /// <summary>
-    /// Opened by MainFrm.buttonItemSearch2_Click (job Q2); its behaviour comes with a later issue.
+    /// 编号查询（Q2）：按编号查询管线图层中的管线，编号从图层数据中读出，可等于或包含。
     /// </summary>
-    public class FrmCodingQuery : Office2007Form
+    public class FrmCodingQuery : FrmQueryBase
     {
+        public FrmCodingQuery()
+        {
+            this.Text = "编号查询";
+            queryField = "编号";
+        }
+
         public static void ShowForm(GSOGlobeControl globeControl, List<string> layerNames, DataGridViewX grid, PanelEx tablePanel, ToolStripStatusLabel countLabel, ToolStripStatusLabel lengthLabel)
         {
-            new FrmCodingQuery().Show();
+            Open(new FrmCodingQuery(), globeControl, layerNames, grid, tablePanel, countLabel, lengthLabel);
         }
     }
 }

@@ -7,13 +7,19 @@ using GeoScene.Globe;
 namespace Zallavo
 {
     /// <summary>
-    /// Opened by MainFrm.buttonItemSearch4_Click (job Q4); its behaviour comes with a later issue.
+    /// 管径查询（Q4）：按管径（毫米，数值比较：等于、大于、小于……）查询管线，管径列表从图层数据中读出。
     /// </summary>
-    public class FrmDiameterQuery : Office2007Form
+    public class FrmDiameterQuery : FrmQueryBase
     {
+        public FrmDiameterQuery()
+        {
+            this.Text = "管径查询";
+            queryField = "管径_毫米";
+        }
+
         public static void ShowForm(GSOGlobeControl globeControl, List<string> layerNames, DataGridViewX grid, PanelEx tablePanel, ToolStripStatusLabel countLabel, ToolStripStatusLabel lengthLabel)
         {
-            new FrmDiameterQuery().Show();
+            Open(new FrmDiameterQuery(), globeControl, layerNames, grid, tablePanel, countLabel, lengthLabel);
         }
     }
 }

@@ -7,13 +7,19 @@ using GeoScene.Globe;
 namespace Zallavo
 {
     /// <summary>
-    /// Opened by MainFrm.buttonItemSearch9_Click (job Q9); its behaviour comes with a later issue.
+    /// 关键字查询（Q9）：查询任一字段中含有关键字的管线。
     /// </summary>
-    public class FrmKeywordQuery : Office2007Form
+    public class FrmKeywordQuery : FrmQueryBase
     {
+        public FrmKeywordQuery()
+        {
+            this.Text = "关键字查询";
+            queryField = "";
+        }
+
         public static void ShowForm(GSOGlobeControl globeControl, List<string> layerNames, DataGridViewX grid, PanelEx tablePanel, ToolStripStatusLabel countLabel, ToolStripStatusLabel lengthLabel)
         {
-            new FrmKeywordQuery().Show();
+            Open(new FrmKeywordQuery(), globeControl, layerNames, grid, tablePanel, countLabel, lengthLabel);
         }
     }
 }

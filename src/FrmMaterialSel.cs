@@ -7,13 +7,19 @@ using GeoScene.Globe;
 namespace Zallavo
 {
     /// <summary>
-    /// Opened by MainFrm.buttonItemSearch5_Click (job Q5); its behaviour comes with a later issue.
+    /// 材质查询（Q5）：按材质查询管线，材质列表从图层数据中读出。
     /// </summary>
-    public class FrmMaterialSel : Office2007Form
+    public class FrmMaterialSel : FrmQueryBase
     {
+        public FrmMaterialSel()
+        {
+            this.Text = "材质查询";
+            queryField = "材质";
+        }
+
         public static void ShowForm(GSOGlobeControl globeControl, List<string> layerNames, DataGridViewX grid, PanelEx tablePanel, ToolStripStatusLabel countLabel, ToolStripStatusLabel lengthLabel)
         {
-            new FrmMaterialSel().Show();
+            Open(new FrmMaterialSel(), globeControl, layerNames, grid, tablePanel, countLabel, lengthLabel);
         }
     }
 }
