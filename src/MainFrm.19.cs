@@ -294,6 +294,15 @@ namespace Zallavo
             sys.ShowDialog();
         }
 
+        private void btn_resc_info_Click(object sender, EventArgs e)
+        {
+            if (!SysRescInfoManager.IS_OPEN)
+            {
+                SysRescInfoManager resc = new SysRescInfoManager();
+                resc.ShowDialog();
+            }
+        }
+
         private void btn_role_resc_Click(object sender, EventArgs e)
         {
             if (!FrmRoleRescManager.IS_OPEN)
@@ -348,7 +357,7 @@ namespace Zallavo
         {
             // The right is a substring match on the role text; without it the click is ignored
             // with no message.
-            if (Utility.userRole.IndexOf("密码重置") < 0)
+            if (Utility.userRole.IndexOf("重置密码") < 0)
             {
                 return;
             }

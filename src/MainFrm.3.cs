@@ -924,7 +924,12 @@ namespace Zallavo
             // 
             // btn_resc_info
             // 
+            this.btn_resc_info.Image = global::Zallavo.Properties.Resources._24x24icon_05_hover1;
+            this.btn_resc_info.ImagePosition = DevComponents.DotNetBar.eImagePosition.Top;
             this.btn_resc_info.Name = "btn_resc_info";
+            this.btn_resc_info.SubItemsExpandWidth = 14;
+            this.btn_resc_info.Text = "资源管理";
+            this.btn_resc_info.Click += new System.EventHandler(this.btn_resc_info_Click);
             // 
             // btn_role_resc
             // 

@@ -17,7 +17,7 @@ namespace Zallavo
             return "Data Source=" + server + "/" + database + ";User Id=" + user + ";Password=" + password;
         }
 
-        private static OracleCommand PrepareCommand(OracleConnection conn, CommandType cmdType, string cmdText)
+        private static OracleCommand PrepareCommand(OracleConnection conn, CommandType cmdType, string cmdText, OracleParameter[] commandParameters)
         {
             if (conn.State != ConnectionState.Open)
             {
@@ -25,15 +25,19 @@ namespace Zallavo
             }
             OracleCommand cmd = new OracleCommand(cmdText, conn);
             cmd.CommandType = cmdType;
+            foreach (OracleParameter p in commandParameters)
+            {
+                cmd.Parameters.Add(p);
+            }
             return cmd;
         }
 
-        public static OracleDataReader ExecuteReader(string connectionString, CommandType cmdType, string cmdText)
+        public static OracleDataReader ExecuteReader(string connectionString, CommandType cmdType, string cmdText, params OracleParameter[] commandParameters)
         {
             OracleConnection conn = new OracleConnection(connectionString);
             try
             {
-                return PrepareCommand(conn, cmdType, cmdText).ExecuteReader(CommandBehavior.CloseConnection);
+                return PrepareCommand(conn, cmdType, cmdText, commandParameters).ExecuteReader(CommandBehavior.CloseConnection);
             }
             catch
             {
@@ -42,21 +46,29 @@ namespace Zallavo
             }
         }
 
-        public static DataSet ExecuteDataset(string connectionString, CommandType cmdType, string cmdText)
+        public static DataSet ExecuteDataset(string connectionString, CommandType cmdType, string cmdText, params OracleParameter[] commandParameters)
         {
             using (OracleConnection conn = new OracleConnection(connectionString))
             {
                 DataSet ds = new DataSet();
-                new OracleDataAdapter(PrepareCommand(conn, cmdType, cmdText)).Fill(ds);
+                new OracleDataAdapter(PrepareCommand(conn, cmdType, cmdText, commandParameters)).Fill(ds);
                 return ds;
             }
         }
 
-        public static object ExecuteScalar(string connectionString, CommandType cmdType, string cmdText)
+        public static int ExecuteNonQuery(string connectionString, CommandType cmdType, string cmdText, params OracleParameter[] commandParameters)
         {
             using (OracleConnection conn = new OracleConnection(connectionString))
             {
-                return PrepareCommand(conn, cmdType, cmdText).ExecuteScalar();
+                return PrepareCommand(conn, cmdType, cmdText, commandParameters).ExecuteNonQuery();
+            }
+        }
+
+        public static object ExecuteScalar(string connectionString, CommandType cmdType, string cmdText, params OracleParameter[] commandParameters)
+        {
+            using (OracleConnection conn = new OracleConnection(connectionString))
+            {
+                return PrepareCommand(conn, cmdType, cmdText, commandParameters).ExecuteScalar();
             }
         }
     }

@@ -50,6 +50,10 @@ namespace Zallavo
             {             
                 btn_add.Visible = false;
             }
+            else
+            {
+                labelItem1.Visible = txt_resc_name.Visible = labelItem2.Visible = txt_resc_des.Visible = btn_add.Visible = true;
+            }
             if (Utility.userRole.IndexOf("资源删除") == -1)
             {
                 // Items[3] is the entry renamed to 删除 in initlizeDatagrid; it is hidden when the
@@ -172,9 +176,9 @@ namespace Zallavo
                             {
                                 while (odr.Read())
                                 {
-                                    // Strips "name," and then any bare occurrence of the name from
-                                    // gid, e.g. gid "A,B,C" with B deleted becomes "A,C".
-                                    updateList.Add(new KeyValuePair<string, string>(odr["id"].ToString(), odr["gid"].ToString().Replace(originAirport + ",", "").Replace(originAirport, "")));
+                                    // Drops the entries of gid equal to the name, e.g. gid "A,B,C" with B
+                                    // deleted becomes "A,C".
+                                    updateList.Add(new KeyValuePair<string, string>(odr["id"].ToString(), string.Join(",", Array.FindAll(odr["gid"].ToString().Split(','), r => r != originAirport))));
                                 }
                             }
                         }
@@ -218,6 +222,19 @@ namespace Zallavo
         }
 
         #endregion
+
+        private void btn_add_Click(object sender, EventArgs e)
+        {
+            if (txt_resc_name.Text.Trim() == "")
+            {
+                MessageBox.Show("请输入资源名称", "提示");
+                return;
+            }
+            OracleUtils.ExecuteNonQuery(OracleUtils.ConnectionString, CommandType.Text, "insert into raldeza_userresctest(resc,desp,sysname) values(:resc,:desp,'EMS')",
+                new OracleParameter("resc", txt_resc_name.Text.Trim()), new OracleParameter("desp", txt_resc_des.Text.Trim()));
+            txt_resc_name.Text = txt_resc_des.Text = "";
+            LoadData();
+        }
 
         #region 数据加载
         /// <summary>
@@ -368,6 +385,7 @@ namespace Zallavo
             this.btn_add.Name = "btn_add";
             this.btn_add.Text = "新增";
             this.btn_add.Visible = false;
+            this.btn_add.Click += new System.EventHandler(this.btn_add_Click);
             // 
             // winGridViewPager1
             // 

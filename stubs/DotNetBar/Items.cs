@@ -461,12 +461,16 @@ namespace DevComponents.DotNetBar
 
         internal override Control CreateView()
         {
-            return new TextBox();
+            TextBox box = new TextBox();
+            box.TextChanged += delegate { Text = box.Text; };
+            return box;
         }
 
         internal override void UpdateView(Control v)
         {
             v.Width = textBoxWidth;
+            if (v.Text != Text)
+                v.Text = Text;
         }
     }
 

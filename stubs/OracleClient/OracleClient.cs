@@ -90,8 +90,16 @@ namespace System.Data.OracleClient
         {
             Inner.AddWithValue(parameterName.StartsWith(":") ? parameterName : ":" + parameterName, value ?? DBNull.Value);
         }
+        public void Add(OracleParameter parameter) { AddWithValue(parameter.ParameterName, parameter.Value); }
         public int Count { get { return Inner.Count; } }
         public void Clear() { Inner.Clear(); }
+    }
+
+    public sealed class OracleParameter
+    {
+        public OracleParameter(string parameterName, object value) { ParameterName = parameterName; Value = value; }
+        public string ParameterName { get; set; }
+        public object Value { get; set; }
     }
 
     public sealed class OracleCommand : DbCommand

@@ -7,6 +7,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -42,6 +43,7 @@ namespace WHC.Pager.WinControl
                 AllowUserToDeleteRows = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect, RowHeadersVisible = false
             };
             dataGridView1.DataBindingComplete += (s, e) => ApplyColumns();
+            dataGridView1.DefaultCellStyleChanged += (s, e) => FillStyle(dataGridView1.DefaultCellStyle);
             dataGridView1.CellMouseDown += (s, e) =>
             {
                 if (e.Button == MouseButtons.Right && e.RowIndex >= 0 && !dataGridView1.Rows[e.RowIndex].Selected)
@@ -164,6 +166,17 @@ namespace WHC.Pager.WinControl
             {
                 if (dialog.ShowDialog(this) == DialogResult.OK) ExportTo(dialog.FileName, all);
             }
+        }
+
+        // A cell style given to the grid takes the values it leaves empty from the grid, as Windows Forms does (Mono paints
+        // with them as they are).
+        private void FillStyle(DataGridViewCellStyle style)
+        {
+            if (style.Font == null) style.Font = dataGridView1.Font;
+            if (style.BackColor.IsEmpty) style.BackColor = SystemColors.Window;
+            if (style.ForeColor.IsEmpty) style.ForeColor = SystemColors.ControlText;
+            if (style.SelectionBackColor.IsEmpty) style.SelectionBackColor = SystemColors.Highlight;
+            if (style.SelectionForeColor.IsEmpty) style.SelectionForeColor = SystemColors.HighlightText;
         }
 
         private void ExportTo(string file, bool all)
