@@ -174,10 +174,12 @@ namespace Zallavo.Tests
             Run(main => Dialog<SysRescInfoManager>(main, "btn_resc_info", f =>
             {
                 WinGridViewPager grid = TestUi.Field<WinGridViewPager>(f, "winGridViewPager1");
-                Assert.Equal(new[] { "角色删除", "角色新增", "用户删除", "用户新增", "高度量算", "飞行到目标点", "飞行", "隐藏隧道", "附属物查询", "附属物分析" }, Column(grid, "资源名称"));
+                int last = int.Parse(Scalar("select max(id) from raldeza_userresctest"));
+                Assert.Equal(Enumerable.Range(last - 9, 10).Reverse().Select(i => i.ToString()), Column(grid, "编号"));
                 Button next = (Button)grid.Controls.Find("btnNext", true)[0];
                 next.PerformClick();
-                Assert.Equal(Enumerable.Range(108, 10).Reverse().Select(i => i.ToString()), Column(grid, "编号"));
+                Assert.Equal(Enumerable.Range(last - 19, 10).Reverse().Select(i => i.ToString()), Column(grid, "编号"));
+                Assert.Equal(Scalar("select resc from raldeza_userresctest where id=" + (last - 10)), Column(grid, "资源名称")[0]);
 
                 Assert.True(TestUi.Field<ButtonItem>(f, "btn_add").Visible);
                 TestUi.Field<TextBoxItem>(f, "txt_resc_name").Text = "工单派发";

@@ -154,8 +154,8 @@ namespace System.Data.OracleClient
     {
         private readonly DbDataReader inner;
         internal OracleDataReader(DbDataReader inner) { this.inner = inner; }
-        public override object this[int ordinal] { get { return inner[ordinal]; } }
-        public override object this[string name] { get { return inner[name]; } }
+        public override object this[int ordinal] { get { return GetValue(ordinal); } }
+        public override object this[string name] { get { return GetValue(inner.GetOrdinal(name)); } }
         public override int Depth { get { return inner.Depth; } }
         public override int FieldCount { get { return inner.FieldCount; } }
         public override bool HasRows { get { return inner.HasRows; } }
@@ -171,7 +171,8 @@ namespace System.Data.OracleClient
         public override decimal GetDecimal(int ordinal) { return inner.GetDecimal(ordinal); }
         public override double GetDouble(int ordinal) { return inner.GetDouble(ordinal); }
         public override System.Collections.IEnumerator GetEnumerator() { return inner.GetEnumerator(); }
-        public override Type GetFieldType(int ordinal) { return inner.GetFieldType(ordinal); }
+        // SQLite reads a REAL column as float; Oracle's numbers keep the double read here.
+        public override Type GetFieldType(int ordinal) { Type t = inner.GetFieldType(ordinal); return t == typeof(float) ? typeof(double) : t; }
         public override float GetFloat(int ordinal) { return inner.GetFloat(ordinal); }
         public override Guid GetGuid(int ordinal) { return inner.GetGuid(ordinal); }
         public override short GetInt16(int ordinal) { return inner.GetInt16(ordinal); }
@@ -181,8 +182,8 @@ namespace System.Data.OracleClient
         public override int GetOrdinal(string name) { return inner.GetOrdinal(name); }
         public override DataTable GetSchemaTable() { return inner.GetSchemaTable(); }
         public override string GetString(int ordinal) { return inner.GetString(ordinal); }
-        public override object GetValue(int ordinal) { return inner.GetValue(ordinal); }
-        public override int GetValues(object[] values) { return inner.GetValues(values); }
+        public override object GetValue(int ordinal) { object v = inner.GetValue(ordinal); return v is float ? inner.GetDouble(ordinal) : v; }
+        public override int GetValues(object[] values) { int n = Math.Min(values.Length, FieldCount); for (int i = 0; i < n; i++) values[i] = GetValue(i); return n; }
         public override bool IsDBNull(int ordinal) { return inner.IsDBNull(ordinal); }
         public override bool NextResult() { return inner.NextResult(); }
         public override bool Read() { return inner.Read(); }
