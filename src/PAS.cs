@@ -398,7 +398,19 @@ namespace Zallavo
 
         private void PD_PASPrtDoc_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
         {
-
+            // Draws the chosen file, a picture, which PAS_Affair.Print names in DocumentName.
+            try
+            {
+                byte[] picture = new Zallavo.udfiles.UpDownFile(Utility.udserviceurl).Down(PD_PASPrtDoc.DocumentName);
+                using (Image img = Image.FromStream(new System.IO.MemoryStream(picture)))
+                {
+                    e.Graphics.DrawImage(img, e.MarginBounds.Location);
+                }
+            }
+            catch (Exception)
+            {
+                MessageBox.Show("请选择图片进行打印");
+            }
         }
 
         private void 返回ToolStripMenuItem_Click(object sender, EventArgs e)

@@ -131,7 +131,7 @@ namespace Zallavo
         private void LV_proj_DoubleClick(object sender, EventArgs e)
         {
 
-            if (LV_proj.SelectedItems != null)//若选择后
+            if (LV_proj.SelectedItems.Count > 0)//若选择后
             {
 
                 // BaseNode must hold the project name before ShowTree runs, because ShowTree reads

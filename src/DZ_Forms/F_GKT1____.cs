@@ -4,7 +4,7 @@ using System.Data;
 using System.IO;
 using System.Windows.Forms;
 
-using Zallavo.GKT1_logicfile;
+using GKT1_Affair = Zallavo.GKT_logicfile.GKT_Affair;
 using Zallavo.udfiles;
 using DevComponents.DotNetBar.Controls;
 
@@ -148,10 +148,10 @@ namespace Zallavo.DZ_Forms
                             if ( b == 0)
                             {
 
-                                str = "insert into raldeza_gkt1 (NODEPID,NODENAME,NODEPATH,NODETYPE,NODESIGN) values(" + i + ",'" + GKTAClass1.Files_Name(str, type).Replace("'", "''") + "','" + serverpathstr.Replace("'", "''") + "'," + type + ",'" + Utility.userName.Replace("'", "''") + "')";
+                                str = "insert into raldeza_gkt (NODEPID,NODENAME,NODEPATH,NODETYPE,NODESIGN) values(" + i + ",'" + GKTAClass1.Files_Name(str, type).Replace("'", "''") + "','" + serverpathstr.Replace("'", "''") + "'," + type + ",'" + Utility.userName.Replace("'", "''") + "')";
                                 OledbHelper.getsqlcom(str);
 
-                                DataSet ts = OledbHelper.getDataSet("select max(NODEID) from raldeza_gkt1", "raldeza_gkt1");
+                                DataSet ts = OledbHelper.getDataSet("select max(NODEID) from raldeza_gkt", "raldeza_gkt");
                                 ListViewItem _ListViewItem1 = new System.Windows.Forms.ListViewItem();
                                 _ListViewItem1.Text = GKTAClass1.Files_Name(pathstr, type);
                                 // The new row's id is taken as the largest NODEID read straight
@@ -202,11 +202,11 @@ namespace Zallavo.DZ_Forms
                         MessageBox.Show("文件名称无效。");
                         return;
                     }
-                    str = "update raldeza_gkt1 set NODENAME='" + TB_名称.Text.Replace("'", "''") + "',NODEPATH='" + GKT1_Affair.Redact_D.Replace("'", "''") + "' where NODEID='" + GKT1_Affair.Redact_M + "'";
+                    str = "update raldeza_gkt set NODENAME='" + TB_名称.Text.Trim().Replace("'", "''") + "',NODEPATH='" + GKT1_Affair.Redact_D.Replace("'", "''") + "' where NODEID='" + GKT1_Affair.Redact_M + "'";
                     break;
 
                 case 2:         // 删除
-                    str = "delete raldeza_gkt1 where NODEID=" + GKT1_Affair.Redact_M;
+                    str = "delete raldeza_gkt where NODEID=" + GKT1_Affair.Redact_M;
                     break;
             }
 
@@ -225,7 +225,7 @@ namespace Zallavo.DZ_Forms
                 {
                     OledbHelper.getsqlcom(str);
                     // Keeps Redact_N matching the new name for later actions on this node.
-                    if (type == 1) GKT1_Affair.Redact_N = TB_名称.Text;
+                    if (type == 1) GKT1_Affair.Redact_N = TB_名称.Text.Trim();
                     this.DialogResult = System.Windows.Forms.DialogResult.OK;
                 }
                 

@@ -62,9 +62,8 @@ namespace Zallavo.GKT_logicfile
             {
                 TV.Nodes.Clear();//清空树
                 ANode = TV.Nodes.Add(Nodename);//添加树节点
-                DataSet DSet = OledbHelper.getDataSet("select NODEID,NODEPID,NODENAME,NODETYPE from raldeza_gkt where NODENAME='" + Sql_Str(Nodename) + "'", "raldeza_gkt");//查询该项目
-                // The project is looked up by name. If several rows share that name, the first row
-                // returned supplies the id.
+                DataSet DSet = OledbHelper.getDataSet("select NODEID,NODEPID,NODENAME,NODETYPE from raldeza_gkt where NODENAME='" + Sql_Str(Nodename) + "' and NODETYPE=2", "raldeza_gkt");//查询该项目
+                // The project row is looked up by name.
                 ANode.Tag = DSet.Tables[0].Rows[0][0];//把项目ID作为Tag
                 ANode.ImageIndex = 0;
                 TempNode = BaseNode.Trim();
@@ -107,13 +106,13 @@ namespace Zallavo.GKT_logicfile
             Dset = OledbHelper.getDataSet("select NODEID,NODEPID,NODEPATH,NODETYPE from raldeza_gkt where  NODEID=" + MainID, "raldeza_gkt");//查询该子节点所有信息
             Nt = int.Parse(Dset.Tables[0].Rows[0][3].ToString());//节点类型
             Dir = Dset.Tables[0].Rows[0][2].ToString();//节点路径
-            // Only a file row opened with p 2 goes to the shell. Any other row lists its children
-            // instead.
+            // Only a file row opened with p 2 is fetched from the file service and goes to the
+            // shell. Any other row lists its children instead.
             if (Nt == 0 && p==2)
             {
                 try
                 {
-                    Process.Start(Dir);
+                    DocLibrary.OpenStored(Utility.uploadpath + "\\Dz\\" + Dir + "\\" + MainName);
                 }
                 catch (Exception)
                 {
@@ -123,10 +122,9 @@ namespace Zallavo.GKT_logicfile
             }
             Dset = OledbHelper.getDataSet("select NODEID,NODEPID,NODENAME,NODETYPE from raldeza_gkt where NODEPID=" + MainID, "raldeza_gkt");//获取子节点内容
             int Ntype = 0;
-            // When the node has no children the list is left as it was, not cleared.
+            LV.Items.Clear();
             if (Dset.Tables[0].Rows.Count > 0)
             {
-                LV.Items.Clear();
                 for (int i = 0; i < Dset.Tables[0].Rows.Count; i++)
                 {
                     ListViewItem item = new ListViewItem(Dset.Tables[0].Rows[i][2].ToString());
@@ -423,19 +421,19 @@ namespace Zallavo.GKT_logicfile
                     {
                         try
                         {
-                            Files_Copy(dir, Sdir);
+                            if (NewName != "data") Files_Copy(dir, Sdir);
                             if (NewName == "data")
                             {
-                                DirectoryInfo DInfo = new DirectoryInfo(dir);
+                                // Sdir goes into the file service under dir (a NODEPATH).
+                                DirectoryInfo DInfo = new DirectoryInfo(Sdir);
                                 if (DInfo.Exists)
                                 {
-                                    // max(NODEID) is read before Files_List inserts anything, so
-                                    // Redact_M ends up holding the largest id that existed before
-                                    // the copy, not the id of the new root row.
+                                    // max(NODEID) is read before Files_List inserts anything; the
+                                    // new root row is the first id after it.
                                     DataSet Dset = OledbHelper.getDataSet("select max(NODEID) from raldeza_gkt", "raldeza_gkt");
                                     string Mid = Dset.Tables[0].Rows[0][0].ToString();//最大文件编号
-                                    Files_List(DInfo, int.Parse(Redact_M));
-                                    Redact_M = Mid;
+                                    Files_List(DInfo, int.Parse(Redact_M), dir);
+                                    Redact_M = OledbHelper.getDataSet("select min(NODEID) from raldeza_gkt where NODEID>:p0", "raldeza_gkt", int.Parse(Mid)).Tables[0].Rows[0][0].ToString();
                                     // Redact_N takes the last path segment of the destination
                                     // folder.
                                     Redact_N = Files_Name(dir, 1);
@@ -452,7 +450,7 @@ namespace Zallavo.GKT_logicfile
             }
             return Open_Mark;
         }
-        void Files_List(FileSystemInfo dir, int NodeID)//把目录下的文件信息写入数据表
+        void Files_List(FileSystemInfo dir, int NodeID, string ServerDir)//把目录下的文件信息写入数据表,ServerDir:服务器Dz下的路径
         {
             int ID = NodeID;
             string MainPath = dir.ToString(); 
@@ -463,14 +461,12 @@ namespace Zallavo.GKT_logicfile
             if (d == null) return;
             // A folder row is written with NODETYPE 1 and its files with NODETYPE 0. Every row
             // carries the current UserSign.
-            OledbHelper.getsqlcom("insert into raldeza_gkt (NODEPID,NODENAME,NODEPATH,NODETYPE,NODESIGN) values("+ID+",'"+Sql_Str(d.Name.Trim())+"','"+Sql_Str(MainPath)+"',1,"+UserSign+")");//父目录
+            OledbHelper.getsqlcom("insert into raldeza_gkt (NODEPID,NODENAME,NODEPATH,NODETYPE,NODESIGN) values("+ID+",'"+Sql_Str(d.Name.Trim())+"','"+Sql_Str(ServerDir)+"',1,"+UserSign+")");//父目录
             // The new folder row's id is taken as the table's largest NODEID right after the
             // insert. This holds only while no other insert happens between the two statements.
             DSet = OledbHelper.getDataSet("select max(NODEID) from raldeza_gkt", "raldeza_gkt");
             ID = int.Parse(DSet.Tables[0].Rows[0][0].ToString());//父目录编号
 
-            // With the trailing backslash, child paths are built by plain joining, e.g. "C:\p" and
-            // "a.txt" give "C:\p\a.txt".
             MainPath += "\\";  
             FileSystemInfo[] fsinfos = d.GetFileSystemInfos();
             foreach (FileSystemInfo fsinfo in fsinfos)
@@ -479,14 +475,16 @@ namespace Zallavo.GKT_logicfile
                 // 如果不是目录，写文件信息  
                 if (file != null)
                 { 
-                    OledbHelper.getsqlcom("insert into raldeza_gkt (NODEPID,NODENAME,NODEPATH,NODETYPE,NODESIGN) values(" + ID + ",'" + Sql_Str(file.Name.Trim()) + "','" + Sql_Str(MainPath + file.Name) + "',0," + UserSign + ")");//子目录            
+                    // The file goes to the file service; its row keeps its folder as NODEPATH.
+                    new Zallavo.udfiles.UpDownFile(Utility.udserviceurl).UploadFilesDir(Utility.uploadpath + "\\Dz\\" + ServerDir + "\\" + file.Name, File.ReadAllBytes(file.FullName));
+                    OledbHelper.getsqlcom("insert into raldeza_gkt (NODEPID,NODENAME,NODEPATH,NODETYPE,NODESIGN) values(" + ID + ",'" + Sql_Str(file.Name.Trim()) + "','" + Sql_Str(ServerDir) + "',0," + UserSign + ")");//子目录            
                 }
                 else
                 {
-                    DirectoryInfo Dinfo = new DirectoryInfo(MainPath + fsinfo.ToString());
+                    DirectoryInfo Dinfo = new DirectoryInfo(fsinfo.FullName);
                     // Subfolders are recorded recursively under the id of the row just inserted,
                     // so the table mirrors the folder nesting.
-                    Files_List(Dinfo, ID);
+                    Files_List(Dinfo, ID, ServerDir + "\\" + fsinfo.Name);
                 }
             }
         }
@@ -539,36 +537,27 @@ namespace Zallavo.GKT_logicfile
         public string Files_Name(string dir,int n)//取得文件名
         {
             string Str = "";
-            if (n == 0)
+            if (n >= 0)
             {
-                // With n 0 the result is the text between the last backslash and the last dot,
-                // then the dot and extension, e.g. "C:\p\a.txt" gives "a.txt".
-                string Mstr = dir.Substring(dir.LastIndexOf("\\") + 1, dir.LastIndexOf(".") - dir.LastIndexOf("\\") - 1);
-                string Estr = dir.Substring(dir.LastIndexOf(".") + 1, dir.Length - dir.LastIndexOf(".") - 1);
-                Str = Mstr + "." + Estr;
-            }
-            if (n > 0)
-            {
-                // With n greater than 0 the result is everything after the last backslash, e.g.
-                // "C:\p\sub" gives "sub".
-                Str = dir.Substring(dir.LastIndexOf("\\") + 1, dir.Length - dir.LastIndexOf("\\") - 1);
+                // The last path segment, e.g. "C:\p\a.txt" gives "a.txt" and "C:\p\sub" gives "sub".
+                Str = Path.GetFileName(dir);
             }
             return Str;
         }
         public void DFiles_CleanUp(string Olddir,string Newdir,int n)//清理关联文件
         {
             // Both paths are reduced by Files_Name to their last segment before they are compared
-            // with NODEPATH.
+            // with NODEPATH, which also matches the paths of the folders imported below it.
             string Sql = ""; string Anew = Files_Name(Newdir, n);
             switch (n)
             {
                 case 1:
                     string Aold = Files_Name(Olddir, n);
-                    OledbHelper.getsqlcom("update raldeza_gkt set NODEPATH='"+Sql_Str(Anew)+"' where NODEPATH = '" + Sql_Str(Aold) + "'");
+                    OledbHelper.getsqlcom("update raldeza_gkt set NODEPATH='"+Sql_Str(Anew)+"' || substr(NODEPATH, " + (Aold.Length + 1) + ") where NODEPATH = '" + Sql_Str(Aold) + "' or NODEPATH like '" + Sql_Str(Aold) + "\\%'");
                     break;
                 case 2:
                     Anew = Files_Name(Olddir, n);
-                    Sql = "delete raldeza_gkt where NODEPATH = '" + Sql_Str(Anew) + "'";
+                    Sql = "delete raldeza_gkt where NODEPATH = '" + Sql_Str(Anew) + "' or NODEPATH like '" + Sql_Str(Anew) + "\\%'";
                     OledbHelper.getsqlcom(Sql);
                     break;
             }
@@ -612,7 +601,7 @@ namespace Zallavo.GKT_logicfile
                 if (Fa != 0 && mark > 0) return;
             }
 
-            Zallavo.GKT_Forms.F_GKT添加文件 FG = new Zallavo.GKT_Forms.F_GKT添加文件();
+            Zallavo.DZ_Forms.F_GKT1添加文件 FG = new Zallavo.DZ_Forms.F_GKT1添加文件();
             FrmSetUp(FG); FG.Tag = mark;
             switch (mark)
             {
@@ -701,7 +690,7 @@ namespace Zallavo.GKT_logicfile
             {
                 // The name is matched anywhere in NODENAME among file rows only. A % or _ typed by
                 // the user still acts as a LIKE wildcard.
-                Dset = OledbHelper.getDataSet("select * from raldeza_gkt where NODENAME like '%" + Sql_Str(FName) + "%' and NODETYPE=0", "raldeza_gkt");
+                Dset = OledbHelper.getDataSet("select * from raldeza_gkt where NODENAME like '%" + Sql_Str(FName) + "%' and NODETYPE=0 order by NODEPATH", "raldeza_gkt");
                 if (Dset.Tables[0].Rows.Count == 0)
                 {
                     MessageBox.Show("没有查到相关文件。");

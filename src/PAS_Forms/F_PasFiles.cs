@@ -151,6 +151,7 @@ namespace Zallavo.PAS_Forms
                                     break;
                                 case 1:
                                     LV_PASfileDir.Items[i].Remove();
+                                    i--;
                                     break;
                                 case 2:
                                     //弹出消息框让用户选择是否替换
@@ -178,7 +179,7 @@ namespace Zallavo.PAS_Forms
                 case 1:
                     Add_FileDir = Application.StartupPath + "\\Files\\" + PAS_Affair.tablename + "\\" + PAS_Affair.Redact_D + "\\" + PAS_Affair.Redact_N;
                     Add_FileName = TB_PASfilename.Text.Trim();
-                    Add_FileName = "update " + PAS_Affair.tablename + " set NODENAME='" + EscapeSql(TB_PASfilename.Text) + "',NODEPATH='" + EscapeSql(PAS_Affair.Redact_D)  + "' where NODEID='" + PAS_Affair.Redact_M + "'";
+                    Add_FileName = "update " + PAS_Affair.tablename + " set NODENAME='" + EscapeSql(TB_PASfilename.Text.Trim()) + "',NODEPATH='" + EscapeSql(PAS_Affair.Redact_D)  + "' where NODEID='" + PAS_Affair.Redact_M + "'";
                     break;
                 case 2:
                     Add_FileDir = Utility.uploadpath + "\\" + PAS_Affair.tablename + PAS_Affair.Redact_D + "\\" + PAS_Affair.Redact_N;
@@ -201,7 +202,7 @@ namespace Zallavo.PAS_Forms
                     OledbHelper.getsqlcom(Add_FileName);
                     // Keeps Redact_N in step with the renamed file for the caller.
                     if (m == 1)
-                        PAS_Affair.Redact_N = TB_PASfilename.Text;
+                        PAS_Affair.Redact_N = TB_PASfilename.Text.Trim();
                     DialogResult = DialogResult.OK;
                 }
             }

@@ -54,17 +54,17 @@ namespace Zallavo.PAS_logicfile
             // Expects a row for MainID; column 3 is NODETYPE, where 0 marks a file.
             n = int.Parse(DSfiles.Tables[0].Rows[0][3].ToString());
             MDir = DSfiles.Tables[0].Rows[0][2].ToString();
-            // File path is StartupPath\Files\<table>\<NODEPATH>\<NODENAME>, e.g. NODEPATH "A" and
-            // NODENAME "b.doc" give ...\Files\raldeza_pas_designdoc\A\b.doc.
-            MDir = Application.StartupPath + "\\Files\\" + tablename + "\\" + DSfiles.Tables[0].Rows[0][2].ToString() + "\\" + DSfiles.Tables[0].Rows[0][4].ToString();
+            // The stored file is uploadpath\<table>\<NODEPATH>\<NODENAME> on the file service, e.g.
+            // NODEPATH "A" and NODENAME "b.doc" give ...\raldeza_pas_designdoc\A\b.doc.
+            MDir = Utility.uploadpath + "\\" + tablename + "\\" + DSfiles.Tables[0].Rows[0][2].ToString() + "\\" + DSfiles.Tables[0].Rows[0][4].ToString();
 
-            // Only a file with p equal to 2 is opened in its associated program; anything else
-            // lists the node's children.
+            // Only a file with p equal to 2 is fetched and opened in its associated program;
+            // anything else lists the node's children.
             if (n == 0 && p == 2)
             {
                 try
                 {
-                    System.Diagnostics.Process.Start(MDir);
+                    DocLibrary.OpenStored(MDir);
                 }
                 catch (Exception)
                 {
@@ -74,12 +74,11 @@ namespace Zallavo.PAS_logicfile
             else
             {
                 DSfiles = OledbHelper.getDataSet("select NODEID,NODEPID,NODENAME,NODETYPE from " + tablename + " where NODEPID=" + MainID, tablename);
-                // With no children the list keeps its previous items.
+                LV.Items.Clear();
                 if (DSfiles.Tables[0].Rows.Count > 0)
                 {
                     //文件申请的时候所打开的窗体做的操作
 
-                    LV.Items.Clear();
                     for (int i = 0; i < DSfiles.Tables[0].Rows.Count; i++)
                     {
                         ListViewItem LVitem = new ListViewItem(DSfiles.Tables[0].Rows[i][2].ToString());
@@ -192,13 +191,13 @@ namespace Zallavo.PAS_logicfile
         {
             TreeNode LNTVNodes = new TreeNode();
             // The tree is rebuilt only when BaseNode has changed since the last build; Nodename
-            // must exist in the table.
+            // must be a project of the table.
             if (BaseNode.Trim() != TempNode.Trim())
             {
                 TV.Nodes.Clear();
                 LNTVNodes = TV.Nodes.Add(Nodename);
 
-                DataSet DSfiles = OledbHelper.getDataSet("select NODEID,NODEPID,NODENAME,NODETYPE from " + tablename + " where NODENAME='" + SqlText(Nodename) + "'", tablename);
+                DataSet DSfiles = OledbHelper.getDataSet("select NODEID,NODEPID,NODENAME,NODETYPE from " + tablename + " where NODENAME='" + SqlText(Nodename) + "' and NODETYPE=2", tablename);
                 LNTVNodes.Tag = DSfiles.Tables[0].Rows[0][0];//NODEID
                 LNTVNodes.ImageIndex = 0;
                 TempNode = BaseNode.Trim();
@@ -245,11 +244,12 @@ namespace Zallavo.PAS_logicfile
 
             n = int.Parse(DSfiles.Tables[0].Rows[0][3].ToString());
             MDir = DSfiles.Tables[0].Rows[0][2].ToString();
-            MDir = Application.StartupPath + "\\Files\\" + tablename + "\\" + DSfiles.Tables[0].Rows[0][2].ToString() + "\\" + DSfiles.Tables[0].Rows[0][4].ToString();
-            // Only file nodes (type 0) reach the print dialog; the printed content comes from
-            // printdocument alone.
+            MDir = Utility.uploadpath + "\\" + tablename + "\\" + DSfiles.Tables[0].Rows[0][2].ToString() + "\\" + DSfiles.Tables[0].Rows[0][4].ToString();
+            // Only file nodes (type 0) reach the print dialog; the PrintPage handler draws the
+            // stored file named in DocumentName.
             if (n == 0)
             {
+                printdocument.DocumentName = MDir;
                 if (printdialog.ShowDialog() == DialogResult.OK)
                 {
                     printdocument.Print();
@@ -609,17 +609,11 @@ namespace Zallavo.PAS_logicfile
         public string Files_Name(string dir, int n)
         {
             string lish = "";
-            if (n == 0)
+            if (n >= 0)
             {
-                // n 0 needs a dot after the last backslash: "C:\a\b.doc" gives "b.doc". n above 0
-                // returns the last segment ("C:\a\b" gives "b"); a negative n returns "".
-                string fnam = dir.Substring(dir.LastIndexOf("\\") + 1, dir.LastIndexOf(".") - dir.LastIndexOf("\\") - 1);
-                string fext = dir.Substring(dir.LastIndexOf(".") + 1, dir.Length - dir.LastIndexOf(".") - 1);
-                lish = fnam + "." + fext;
-            }
-            if (n > 0)
-            {
-                lish = dir.Substring(dir.LastIndexOf("\\") + 1, dir.Length - dir.LastIndexOf("\\") - 1);
+                // The last segment: "C:\a\b.doc" gives "b.doc", "C:\a\b" gives "b"; a negative n
+                // returns "".
+                lish = Path.GetFileName(dir);
             }
             return lish;
         }
@@ -787,7 +781,7 @@ namespace Zallavo.PAS_logicfile
 
                 // SqlText only doubles quotes, so % and _ typed by the user still act as LIKE
                 // wildcards. Only file rows (NODETYPE 0) are searched.
-                DSfiles = OledbHelper.getDataSet("select * from " + tablename + " where NODENAME like '%" + SqlText(FName) + "%' and NODETYPE=0", tablename);
+                DSfiles = OledbHelper.getDataSet("select * from " + tablename + " where NODENAME like '%" + SqlText(FName) + "%' and NODETYPE=0 order by NODEPATH", tablename);
                 if (DSfiles.Tables[0].Rows.Count == 0) { MessageBox.Show("没有查到相关文件。"); }
                 else this.ShowResultTree(STV, DSfiles.Tables[0]);
 
@@ -814,9 +808,8 @@ namespace Zallavo.PAS_logicfile
                 // BaseNode and TempNode are shared with ShowTree, so after a search ShowTree
                 // rebuilds only when its base name differs from the last group shown here.
                 BaseNode = Snam[i].Trim();
-                // Rows are grouped only while consecutive rows share column 3, so the table should
-                // arrive ordered by that column; a key that reappears later gets a second root
-                // node.
+                // Rows are grouped while consecutive rows share column 3, so Find_File orders the
+                // table by that column.
                 if (BaseNode.Trim() != TempNode.Trim())
                 {
                     Node = new TreeNode(BaseNode);

@@ -74,7 +74,7 @@ namespace Zallavo.PED_Forms
             // Delete hides the text box, so only add and rename need a name.
             if (int.Parse(Tag.ToString()) == 0 || int.Parse(Tag.ToString()) == 1)     //0,1
             {
-                if (TB_项目名称.Text == "")
+                if (TB_项目名称.Text.Trim() == "")
                 {
                     MessageBox.Show(L_Name + "名称不能为空。");
                     return;
@@ -94,12 +94,12 @@ namespace Zallavo.PED_Forms
                         Odir = this.TB_项目名称.Text.Trim();
                         NoID = int.Parse(PED_Affair.Redact_M);
                     }
-                    Sqlss = "insert into raldeza_ped (NODEPID,NODENAME,NODEPATH,NODETYPE,NODESIGN) values(" + NoID + ",'" + SqlText(TB_项目名称.Text) + "','" + SqlText(Odir) + "'," + LTL + ",'" + SqlText(Utility.userName) + "')";
+                    Sqlss = "insert into raldeza_ped (NODEPID,NODENAME,NODEPATH,NODETYPE,NODESIGN) values(" + NoID + ",'" + SqlText(TB_项目名称.Text.Trim()) + "','" + SqlText(Odir) + "'," + LTL + ",'" + SqlText(Utility.userName) + "')";
                     break;
                 case 1://修改
                     Odir = PED_Affair.Redact_D;
                     Ndir = this.TB_项目名称.Text.Trim();
-                    Sqlss = "update raldeza_ped set NODENAME='" + SqlText(TB_项目名称.Text) + "',NODEPATH='" + SqlText(Ndir) + "' where NODEID='" + SqlText(PED_Affair.Redact_M) + "'";
+                    Sqlss = "update raldeza_ped set NODENAME='" + SqlText(TB_项目名称.Text.Trim()) + "',NODEPATH='" + SqlText(Ndir) + "' where NODEID='" + SqlText(PED_Affair.Redact_M) + "'";
                     break;
                 case 2://删除
                     Ndir = PED_Affair.Redact_D;

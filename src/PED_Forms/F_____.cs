@@ -265,6 +265,7 @@ namespace Zallavo.PED_Forms
                                     break;
                                 case 1:
                                     listView_Dir.Items[i].Remove();
+                                    i--;
                                     break;
                                 case 2:
                                     if (MessageBox.Show("文件夹下有同名文件，是否替换?", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.Yes)
@@ -289,7 +290,7 @@ namespace Zallavo.PED_Forms
                     //修改逻辑
                     B = Utility.uploadpath + "\\Ped\\" + PED_Affair.Redact_D + "\\" + PED_Affair.Redact_N;
                     A = TB_名称.Text.Trim();
-                    A = "update raldeza_ped set NODENAME='" + SqlText(TB_名称.Text) + "',NODEPATH='" + SqlText(PED_Affair.Redact_D) + "' where NODEID='" + PED_Affair.Redact_M + "'";
+                    A = "update raldeza_ped set NODENAME='" + SqlText(TB_名称.Text.Trim()) + "',NODEPATH='" + SqlText(PED_Affair.Redact_D) + "' where NODEID='" + PED_Affair.Redact_M + "'";
                     break;
                 case 2:
                     //删除逻辑
@@ -315,7 +316,7 @@ namespace Zallavo.PED_Forms
                 {
                     OledbHelper.getsqlcom(A);
                     if (T == 1)
-                        PED_Affair.Redact_N = TB_名称.Text;
+                        PED_Affair.Redact_N = TB_名称.Text.Trim();
                     this.DialogResult = DialogResult.OK;
                 }
             }

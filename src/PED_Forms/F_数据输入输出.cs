@@ -1,11 +1,21 @@
-using DevComponents.DotNetBar;
+using Zallavo.PED_logicfile;
 
 namespace Zallavo.PED_Forms
 {
     /// <summary>
-    /// Opened by PED_Affair.GuideEdit_form (job D4); its behaviour comes with a later issue.
+    /// The import/export dialog of PED, opened by PED_Affair.GuideEdit_form: server folder "Ped".
     /// </summary>
-    public class F_数据输入输出 : Office2007Form
+    public class F_数据输入输出 : DocInoutForm
     {
+        PED_Affair AClass = new PED_Affair();
+
+        protected override string Folder { get { return "Ped"; } }
+        protected override string Redact_N { get { return PED_Affair.Redact_N; } }
+        protected override string Redact_D { get { return PED_Affair.Redact_D; } }
+
+        protected override int Folder_Handle(string dir, string Sdir, string NewName, int n)
+        {
+            return AClass.Folder_Handle(dir, Sdir, NewName, n);
+        }
     }
 }

@@ -99,9 +99,8 @@ namespace Zallavo.PED_logicfile
             {
                 TV.Nodes.Clear();
                 TN = TV.Nodes.Add(Nodename);
-                DataSet DS = OledbHelper.getDataSet("select NODEID,NODEPID,NODENAME,NODETYPE from raldeza_ped where NODENAME='" + SqlText(Nodename) + "'", "raldeza_ped");
-                // Needs a row with this exact name; if names repeat, the first row found gives the
-                // root ID.
+                DataSet DS = OledbHelper.getDataSet("select NODEID,NODEPID,NODENAME,NODETYPE from raldeza_ped where NODENAME='" + SqlText(Nodename) + "' and NODETYPE=2", "raldeza_ped");
+                // Needs the project row of this name.
                 TN.Tag = DS.Tables[0].Rows[0][0];
                 TN.ImageIndex = 0;
 
@@ -156,13 +155,13 @@ namespace Zallavo.PED_logicfile
             // MainID must exist in the table, or Rows[0] throws.
             Class = int.Parse(DS.Tables[0].Rows[0][3].ToString());
             Store = DS.Tables[0].Rows[0][2].ToString();
-            // A file opened from the list (p == 2) is passed to the shell, which opens it with its
-            // associated program. Any other case lists the node's children.
+            // A file opened from the list (p == 2) is fetched from the file service and passed to the
+            // shell, which opens it with its associated program. Any other case lists the node's children.
             if ((Class == 0) && (p == 2))
             {
                 try
                 {
-                    System.Diagnostics.Process.Start(Store);
+                    DocLibrary.OpenStored(Utility.uploadpath + "\\Ped\\" + Store + "\\" + MainName);
                 }
                 catch (Exception)
                 {
@@ -172,10 +171,9 @@ namespace Zallavo.PED_logicfile
             else
             {
                 DS = OledbHelper.getDataSet("select NODEID,NODEPID,NODENAME,NODETYPE from raldeza_ped where NODEPID=" + MainID + "", "raldeza_ped");                
-                // With no children the list is left as it was, not emptied.
+                LV.Items.Clear();
                 if (DS.Tables[0].Rows.Count > 0)
                 {                    
-                    LV.Items.Clear();
                     for (int i = 0; i < DS.Tables[0].Rows.Count; i++)
                     {
                         ListViewItem LVIT = new ListViewItem(DS.Tables[0].Rows[i][2].ToString());
@@ -491,22 +489,22 @@ namespace Zallavo.PED_logicfile
                         {
                             try
                             {
-                                Files_Copy(dir, Sdir);
-                                // Only NewName "data" also writes the copied tree into the index
-                                // and updates Redact_M and Redact_N.
+                                // NewName "data" imports Sdir into the file service under dir
+                                // (a NODEPATH) and the index, and updates Redact_M and Redact_N;
+                                // otherwise the folder is copied here.
+                                if (NewName != "data") Files_Copy(dir, Sdir);
                                 if (NewName == "data")//添加且将数据库中添加
                                 {
                                     //再查询 dir 文件夹列表 insert到数据库
-                                    DirectoryInfo tempdirinfo = new DirectoryInfo(dir);
+                                    DirectoryInfo tempdirinfo = new DirectoryInfo(Sdir);
                                     if (tempdirinfo.Exists)
                                     {
-                                        // The highest NODEID is read before Files_List inserts
-                                        // anything. Files_List takes the parent NODEID from
-                                        // Redact_M, so Redact_M must hold it on entry.
+                                        // Files_List takes the parent NODEID from Redact_M; its
+                                        // first row, the folder itself, is the first id after IDTemp.
                                         DataSet IDDS = OledbHelper.getDataSet("select max(NODEID) from raldeza_ped", "raldeza_ped");
                                         string IDTemp = IDDS.Tables[0].Rows[0][0].ToString();
-                                        Files_List(tempdirinfo, int.Parse(Redact_M));
-                                        Redact_M = IDTemp;
+                                        Files_List(tempdirinfo, int.Parse(Redact_M), dir);
+                                        Redact_M = OledbHelper.getDataSet("select min(NODEID) from raldeza_ped where NODEID>:p0", "raldeza_ped", int.Parse(IDTemp)).Tables[0].Rows[0][0].ToString();
                                         Redact_N = Files_Name(dir, 1);
                                     }
                                 }
@@ -530,7 +528,8 @@ namespace Zallavo.PED_logicfile
         /// </summary>
         /// <param name="dir">dirinfo路径</param>
         /// <param name="NodeID">数据库中添加的NODEID</param>
-        private void Files_List(FileSystemInfo dir, int NodeID)
+        /// <param name="ServerDir">文件夹在服务器Ped下的路径(NODEPATH)</param>
+        private void Files_List(FileSystemInfo dir, int NodeID, string ServerDir)
         {
             int CurrID = NodeID;
             string CurrDir = dir.ToString();
@@ -543,11 +542,11 @@ namespace Zallavo.PED_logicfile
             {
                 // A directory row gets NODETYPE 1 and NODESIGN from UserSign; file rows below get
                 // NODETYPE 0.
-                OledbHelper.getsqlcom("insert into raldeza_ped (NODEPID,NODENAME,NODEPATH,NODETYPE,NODESIGN) values(" + CurrID + ",'" + SqlText(d.Name.Trim()) + "','" + SqlText(CurrDir) + "',1," + UserSign + ")");
+                OledbHelper.getsqlcom("insert into raldeza_ped (NODEPID,NODENAME,NODEPATH,NODETYPE,NODESIGN) values(" + CurrID + ",'" + SqlText(d.Name.Trim()) + "','" + SqlText(ServerDir) + "',1," + UserSign + ")");
             }
             else//当前目录包含目录
             {
-                OledbHelper.getsqlcom("insert into raldeza_ped (NODEPID,NODENAME,NODEPATH,NODETYPE,NODESIGN) values(" + CurrID + ",'" + SqlText(d.Name.Trim()) + "','" + SqlText(CurrDir) + "',1," + UserSign + ")");
+                OledbHelper.getsqlcom("insert into raldeza_ped (NODEPID,NODENAME,NODEPATH,NODETYPE,NODESIGN) values(" + CurrID + ",'" + SqlText(d.Name.Trim()) + "','" + SqlText(ServerDir) + "',1," + UserSign + ")");
                 // The children's parent ID is taken as max(NODEID) right after the insert, so no
                 // other insert into the table may happen in between.
                 DataSet TempDS = OledbHelper.getDataSet("select max(NODEID) from raldeza_ped", "raldeza_ped");
@@ -561,12 +560,14 @@ namespace Zallavo.PED_logicfile
                     FileInfo file = fsinfo as FileInfo;
                     if (file != null)
                     {
-                        OledbHelper.getsqlcom("insert into raldeza_ped (NODEPID,NODENAME,NODEPATH,NODETYPE,NODESIGN) values(" + CurrID + ",'" + SqlText(file.Name.Trim()) + "','" + SqlText(CurrDir + file.Name) + "',0," + UserSign + ")");
+                        // The file goes to the file service; its row keeps its folder as NODEPATH.
+                        new Zallavo.udfiles.UpDownFile(Utility.udserviceurl).UploadFilesDir(Utility.uploadpath + "\\Ped\\" + ServerDir + "\\" + file.Name, File.ReadAllBytes(file.FullName));
+                        OledbHelper.getsqlcom("insert into raldeza_ped (NODEPID,NODENAME,NODEPATH,NODETYPE,NODESIGN) values(" + CurrID + ",'" + SqlText(file.Name.Trim()) + "','" + SqlText(ServerDir) + "',0," + UserSign + ")");
                     }
                     else
                     {
-                        DirectoryInfo subdir = new DirectoryInfo(CurrDir + fsinfo.ToString());
-                        Files_List(subdir, CurrID);
+                        DirectoryInfo subdir = new DirectoryInfo(fsinfo.FullName);
+                        Files_List(subdir, CurrID, ServerDir + "\\" + fsinfo.Name);
                     }
                 }
             }
@@ -632,20 +633,11 @@ namespace Zallavo.PED_logicfile
         public string Files_Name(string dir, int n)
         {
             string tempstr = "";
-            if (n == 0)
+            if (n >= 0)
             {
-                // The file name is cut at the last backslash and split at the last dot, so
-                // "C:\a\b.txt" gives "b.txt". If the name has no dot after the last backslash, the
-                // length is negative and Substring throws.
-                string T1 = dir.Substring(dir.LastIndexOf("\\") + 1, dir.LastIndexOf(".") - dir.LastIndexOf("\\") - 1);
-                string T2 = dir.Substring(dir.LastIndexOf(".") + 1, dir.Length - dir.LastIndexOf(".") - 1);
-                tempstr = T1 + "." + T2;
-            }
-            if (n > 0)
-            {
-                // "C:\a\b" gives "b". A string without a backslash is returned whole, and a
+                // The last path segment: "C:\a\b.txt" gives "b.txt", "C:\a\b" gives "b". A
                 // negative n returns "".
-                tempstr = dir.Substring(dir.LastIndexOf("\\") + 1, dir.Length - dir.LastIndexOf("\\") - 1);
+                tempstr = Path.GetFileName(dir);
             }
             return tempstr;
         }
@@ -665,11 +657,12 @@ namespace Zallavo.PED_logicfile
                     string tt1 = Files_Name(Olddir, n);
                     // Only the last path segment is compared with NODEPATH; Olddir "D:\P\A"
                     // matches the value 'A'. Any n other than 1 or 2 changes nothing.
-                    OledbHelper.getsqlcom("update raldeza_ped set NODEPATH='" + SqlText(tempstr) + "' where NODEPATH = '" + SqlText(tt1) + "'");
+                    // Imported folders keep the project's path in front of theirs: "A\x" becomes "B\x".
+                    OledbHelper.getsqlcom("update raldeza_ped set NODEPATH='" + SqlText(tempstr) + "' || substr(NODEPATH, " + (tt1.Length + 1) + ") where NODEPATH = '" + SqlText(tt1) + "' or NODEPATH like '" + SqlText(tt1) + "\\%'");
                     break;
                 case 2:
                     tempstr = Files_Name(Olddir, n);
-                    sqlstr = "delete raldeza_ped where NODEPATH = '" + SqlText(tempstr) + "'";
+                    sqlstr = "delete raldeza_ped where NODEPATH = '" + SqlText(tempstr) + "' or NODEPATH like '" + SqlText(tempstr) + "\\%'";
                     OledbHelper.getsqlcom(sqlstr);
                     break;
             }
@@ -835,7 +828,7 @@ namespace Zallavo.PED_logicfile
             {
                 // SqlText doubles quotes only, so % and _ typed by the user still work as
                 // wildcards. Only file rows (NODETYPE 0) are searched.
-                DS = OledbHelper.getDataSet("select * from raldeza_ped where NODENAME like '%" + SqlText(FName) + "%' and NODETYPE=0", "raldeza_ped");
+                DS = OledbHelper.getDataSet("select * from raldeza_ped where NODENAME like '%" + SqlText(FName) + "%' and NODETYPE=0 order by NODEPATH", "raldeza_ped");
                 if (DS.Tables[0].Rows.Count == 0)
                 {
                     MessageBox.Show("没有查到相关文件。");

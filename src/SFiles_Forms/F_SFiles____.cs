@@ -207,7 +207,7 @@ namespace Zallavo.SFiles_Forms
                         return;
                     }
 
-                    str = "update raldeza_sfiles set NODENAME='" + TB_名称.Text.Replace("'", "''") + "',NODEPATH='" + SFiles_Affair.Redact_D.Replace("'", "''") + "' where NODEID='" + SFiles_Affair.Redact_M + "'";
+                    str = "update raldeza_sfiles set NODENAME='" + TB_名称.Text.Trim().Replace("'", "''") + "',NODEPATH='" + SFiles_Affair.Redact_D.Replace("'", "''") + "' where NODEID='" + SFiles_Affair.Redact_M + "'";
                     break;
 
                 case 2:
@@ -232,7 +232,7 @@ namespace Zallavo.SFiles_Forms
                 {
                     OledbHelper.getsqlcom(str);
                     // Keeps Redact_N matching the new name for later actions on this node.
-                    if (type == 1) SFiles_Affair.Redact_N = TB_名称.Text;
+                    if (type == 1) SFiles_Affair.Redact_N = TB_名称.Text.Trim();
                     this.DialogResult = System.Windows.Forms.DialogResult.OK;
                 }
                 

@@ -143,7 +143,7 @@ namespace Zallavo.SFiles_Forms
             switch (m)
             {
                 case 0:
-                    SFilesAClass.Folder_Handle(SFiles_Affair.Redact_D + "\\" + SFilesAClass.Files_Name(dir_Ok, 1), dir_Ok, "data", 3);
+                    if (SFilesAClass.Folder_Handle(SFiles_Affair.Redact_D + "\\" + SFilesAClass.Files_Name(dir_Ok, 1), dir_Ok, "data", 3) == 1) return;
                     break;
                 case 1:
                     SFilesAClass.Folder_Handle(dir_Ok + "\\" + SFilesAClass.Files_Name(SFiles_Affair.Redact_D, 1), SFiles_Affair.Redact_D, "", 3);

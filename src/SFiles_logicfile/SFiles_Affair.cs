@@ -95,7 +95,7 @@ namespace Zallavo.SFiles_logicfile
             {
                 TV.Nodes.Clear();
                 RootNode = TV.Nodes.Add(Nodename);
-                DataSet DS = OledbHelper.getDataSet("select NODEID,NODEPID,NODENAME,NODETYPE from raldeza_sfiles where NODENAME='" + SqlText(Nodename) + "'", "raldeza_sfiles");
+                DataSet DS = OledbHelper.getDataSet("select NODEID,NODEPID,NODENAME,NODETYPE from raldeza_sfiles where NODENAME='" + SqlText(Nodename) + "' and NODETYPE=2", "raldeza_sfiles");
 
                 RootNode.Tag = DS.Tables[0].Rows[0][0];
                 RootNode.ImageIndex = 0;
@@ -141,9 +141,9 @@ namespace Zallavo.SFiles_logicfile
         /// 加载所有节点
         public void Show_AllFile(int MainID, string MainName, ListView LV,int p)
         {
-            // With p 2 on a type 0 node, the node's NODEPATH is opened through the shell. Every
-            // other case lists the node's children. Rows[0] throws if MainID has no row. When
-            // there are no children, the list keeps its previous items.
+            // With p 2 on a type 0 node, the file is fetched from the file service and opened
+            // through the shell. Every other case lists the node's children. Rows[0] throws if
+            // MainID has no row.
             DataSet DS = new DataSet();
             string ADir = ""; //双击点的路径
             int filetype = -1; //双击点的类型 文件or目录
@@ -157,7 +157,7 @@ namespace Zallavo.SFiles_logicfile
                 {
                     // Any failure from Process.Start, including a path with no associated program,
                     // shows the same message.
-                    System.Diagnostics.Process.Start(ADir);
+                    DocLibrary.OpenStored(Utility.uploadpath + "\\SFiles\\" + ADir + "\\" + MainName);
                 }
                 catch (Exception)
                 {
@@ -167,9 +167,9 @@ namespace Zallavo.SFiles_logicfile
             else
             {
                 DS = OledbHelper.getDataSet("select NODEID,NODEPID,NODENAME,NODETYPE from raldeza_sfiles where NODEPID=" + MainID, "raldeza_sfiles");
+                LV.Items.Clear();
                 if (DS.Tables[0].Rows.Count > 0)
                 {
-                    LV.Items.Clear();
 
                     for (int q = 0; q < DS.Tables[0].Rows.Count; q++)
                     {
@@ -523,21 +523,21 @@ namespace Zallavo.SFiles_logicfile
                         {
                             // Files_Copy places the copy under the parent of dir, named after the
                             // source folder.
-                            Files_Copy(dir, Sdir);
+                            if (NewName != "data") Files_Copy(dir, Sdir);
 
-                            // Only the name "data" also records the copied tree in the table,
-                            // under the node in Redact_M. max(NODEID) is read before Files_List
-                            // inserts anything and is then stored in Redact_M. Redact_N receives
-                            // the last segment of dir.
+                            // The name "data" instead imports Sdir into the file service under dir
+                            // (a NODEPATH) and records the tree in the table, under the node in
+                            // Redact_M. Redact_M then holds the id of the folder's own row, the
+                            // first after max(NODEID) read before, and Redact_N the last segment of dir.
                             if (NewName == "data")
                             {
-                                DirectoryInfo di = new DirectoryInfo(dir);
+                                DirectoryInfo di = new DirectoryInfo(Sdir);
                                 if (di.Exists)
                                 {
                                     DataSet Query_DS = OledbHelper.getDataSet("select max(NODEID) from raldeza_sfiles", "raldeza_sfiles");
                                         string nodeid = Query_DS.Tables[0].Rows[0][0].ToString();
-                                        Files_List(di, int.Parse(Redact_M));
-                                        Redact_M = nodeid;
+                                        Files_List(di, int.Parse(Redact_M), dir);
+                                        Redact_M = OledbHelper.getDataSet("select min(NODEID) from raldeza_sfiles where NODEID>:p0", "raldeza_sfiles", int.Parse(nodeid)).Tables[0].Rows[0][0].ToString();
                                         Redact_N = Files_Name(dir,1);
                                 }
                             
@@ -556,10 +556,11 @@ namespace Zallavo.SFiles_logicfile
         }
 
         /// 数据库文件复制功能函数
-        private void Files_List(System.IO.FileSystemInfo dir, int NodeID)
+        private void Files_List(System.IO.FileSystemInfo dir, int NodeID, string ServerDir)
         {//father节点ID
-            // A directory is inserted as a NODETYPE 1 row under NodeID. Each file beneath it
-            // becomes a NODETYPE 0 row, and each subfolder recurses. Every row is tagged with
+            // A directory is inserted as a NODETYPE 1 row under NodeID. Each file beneath it is
+            // uploaded to ServerDir in the file service and becomes a NODETYPE 0 row, and each
+            // subfolder recurses. NODEPATH is the row's folder, ServerDir. Every row is tagged with
             // UserSign. A path that does not exist inserts nothing.
             int Fid = NodeID; //Father_ID 
             string Adir = dir.ToString();
@@ -570,18 +571,16 @@ namespace Zallavo.SFiles_logicfile
             {
                 if (!(dir is DirectoryInfo))
                 {//是文件，插入后返回
-                    OledbHelper.getsqlcom("insert into raldeza_sfiles (NODEPID,NODENAME,NODEPATH,NODETYPE,NODESIGN) values(" + Fid + ",'" + SqlText(((DirectoryInfo)dir).Name.Trim()) + "','" + SqlText(Adir) + "',1," + UserSign + ")");
+                    OledbHelper.getsqlcom("insert into raldeza_sfiles (NODEPID,NODENAME,NODEPATH,NODETYPE,NODESIGN) values(" + Fid + ",'" + SqlText(((DirectoryInfo)dir).Name.Trim()) + "','" + SqlText(ServerDir) + "',1," + UserSign + ")");
                 }
                 else
                 {//是下层folder，递归插入
-                    OledbHelper.getsqlcom("insert into raldeza_sfiles (NODEPID,NODENAME,NODEPATH,NODETYPE,NODESIGN) values(" + Fid + ",'" + SqlText(((DirectoryInfo)dir).Name.Trim()) + "','" + SqlText(Adir) + "',1," + UserSign + ")");
+                    OledbHelper.getsqlcom("insert into raldeza_sfiles (NODEPID,NODENAME,NODEPATH,NODETYPE,NODESIGN) values(" + Fid + ",'" + SqlText(((DirectoryInfo)dir).Name.Trim()) + "','" + SqlText(ServerDir) + "',1," + UserSign + ")");
                     DataSet DS = OledbHelper.getDataSet("select max(NODEID) from raldeza_sfiles", "raldeza_sfiles");
                     // The new folder's id is taken as the largest NODEID. This holds only while
                     // ids grow with each insert and no other insert runs in between.
                     Fid = int.Parse(DS.Tables[0].Rows[0][0].ToString()); //Fid保存插入值
 
-                    // Children's NODEPATH is this folder's text plus a backslash and the child's
-                    // name.
                     Adir += "\\"; //非根节点，进行拼接 
 
                     FileSystemInfo[] FSIL = ((DirectoryInfo)dir).GetFileSystemInfos();
@@ -589,12 +588,13 @@ namespace Zallavo.SFiles_logicfile
                     {
                         if (FSI is FileInfo)
                         {
-                            OledbHelper.getsqlcom("insert into raldeza_sfiles (NODEPID,NODENAME,NODEPATH,NODETYPE,NODESIGN) values(" + Fid + ",'" + SqlText(FSI.Name.Trim()) + "','" + SqlText(Adir + ((FileInfo)FSI).Name) + "',0," + UserSign + ")");
+                            new Zallavo.udfiles.UpDownFile(Utility.udserviceurl).UploadFilesDir(Utility.uploadpath + "\\SFiles\\" + ServerDir + "\\" + FSI.Name, File.ReadAllBytes(FSI.FullName));
+                            OledbHelper.getsqlcom("insert into raldeza_sfiles (NODEPID,NODENAME,NODEPATH,NODETYPE,NODESIGN) values(" + Fid + ",'" + SqlText(FSI.Name.Trim()) + "','" + SqlText(ServerDir) + "',0," + UserSign + ")");
                         }
                         else
                         {
-                            DirectoryInfo SubDinfo = new DirectoryInfo(Adir + FSI.ToString());
-                            Files_List(SubDinfo, Fid);
+                            DirectoryInfo SubDinfo = new DirectoryInfo(FSI.FullName);
+                            Files_List(SubDinfo, Fid, ServerDir + "\\" + FSI.Name);
                         }
                     }
                 }
@@ -648,19 +648,12 @@ namespace Zallavo.SFiles_logicfile
         /// 文件名获取
         public string Files_Name(string dir,int n)
         {
-            // n 0 returns the name with its extension, so C:\a\b.txt gives b.txt; it throws when
-            // no dot follows the last backslash. n above 0 returns the last segment, so C:\a\b
-            // gives b. A negative n returns "". Without a backslash, the text starts at index 0.
+            // n 0 or above returns the last segment, so C:\a\b.txt gives b.txt and C:\a\b
+            // gives b. A negative n returns "".
             string Dir = "";
-            if (n == 0)
+            if (n >= 0)
             {
-                string fName = dir.Substring(dir.LastIndexOf("\\") + 1, dir.LastIndexOf(".") - dir.LastIndexOf("\\") - 1);
-                string fType = dir.Substring(dir.LastIndexOf(".") + 1, dir.Length - dir.LastIndexOf(".") - 1);
-                Dir = fName + "." + fType;
-            }
-            if (n > 0)
-            {
-                Dir = dir.Substring(dir.LastIndexOf("\\") + 1, dir.Length - dir.LastIndexOf("\\") - 1);
+                Dir = Path.GetFileName(dir);
             }
             return Dir;
         }
@@ -668,8 +661,7 @@ namespace Zallavo.SFiles_logicfile
         public void DFiles_CleanUp(string Olddir, string Newdir, int n)
         {//n=1为update功能;n=2为删除功能
             // n 1 changes NODEPATH from the old last segment to the new one, and n 2 deletes rows
-            // matching the old last segment. Both compare NODEPATH with a bare name, so only rows
-            // whose stored path is exactly that name are affected.
+            // matching the old last segment, with the paths of the folders imported below it.
             string ASql = "";
             // This runs before the switch, so Newdir must suit Files_Name with the same n even
             // when deleting.
@@ -680,11 +672,11 @@ namespace Zallavo.SFiles_logicfile
                 case 1:
                     string DirOldName = Files_Name(Olddir, n);
 
-                    OledbHelper.getsqlcom("update raldeza_sfiles set NODEPATH='" + SqlText(DirNewName) + "' where NODEPATH = '" + SqlText(DirOldName) + "'");
+                    OledbHelper.getsqlcom("update raldeza_sfiles set NODEPATH='" + SqlText(DirNewName) + "' || substr(NODEPATH, " + (DirOldName.Length + 1) + ") where NODEPATH = '" + SqlText(DirOldName) + "' or NODEPATH like '" + SqlText(DirOldName) + "\\%'");
                     break;
                 case 2:
                     DirNewName = Files_Name(Olddir, n);
-                    ASql = "delete raldeza_sfiles where NODEPATH = '" + SqlText(DirNewName) + "'";
+                    ASql = "delete raldeza_sfiles where NODEPATH = '" + SqlText(DirNewName) + "' or NODEPATH like '" + SqlText(DirNewName) + "\\%'";
                     OledbHelper.getsqlcom(ASql);
                     break;
             }
@@ -874,7 +866,7 @@ namespace Zallavo.SFiles_logicfile
             {
                 // ShowResultTree reads this select * result by position (columns 0, 2 and 3), so
                 // it depends on the table's column order.
-                DS = OledbHelper.getDataSet("select * from raldeza_sfiles where NODENAME like '%" + SqlText(FName) + "%' and NODETYPE=0", "raldeza_sfiles");
+                DS = OledbHelper.getDataSet("select * from raldeza_sfiles where NODENAME like '%" + SqlText(FName) + "%' and NODETYPE=0 order by NODEPATH", "raldeza_sfiles");
 
                 if (DS.Tables[0].Rows.Count == 0)
                 {
