@@ -255,5 +255,29 @@ namespace Zallavo.Tests
                 Assert.Equal("路由专题图管理", w.Text);
             });
         }
+
+        [Fact]
+        public void ProjectOpenedAfterASearchShowsItsOwnTree()
+        {
+            string src = Path.Combine(Scratch("in"), "a.txt");
+            File.WriteAllText(src, "A");
+            Library("工程资料库", w =>
+            {
+                TreeView tree = FileTree(w);
+                ToolStripItem back = All(w).OfType<MenuStrip>().Single().Items.Cast<ToolStripItem>().Single(i => i.Text == "返回");
+                OpenProject(w, "示例项目");
+                tree.SelectedNode = tree.Nodes[0];
+                Modal(() => Menu(tree, "导入").PerformClick(), d => { All(d).OfType<ListView>().First().Items.Add(src); Ok(d); });
+                back.PerformClick();
+                Modal(() => Menu(Projects(w), "新建").PerformClick(), d => { Box(d).Text = "二号"; Ok(d); });
+                OpenProject(w, "二号");
+                All(w).OfType<Button>().Single(b => b.Text == "查询").Parent.Controls.OfType<TextBox>().Single().Text = "a.t";
+                All(w).OfType<Button>().Single(b => b.Text == "查询").PerformClick();
+                Assert.Equal("示例项目", ResultTree(w).Nodes[0].Text);
+                back.PerformClick();
+                OpenProject(w, "示例项目");
+                Assert.Equal("示例项目", tree.Nodes[0].Text);
+            });
+        }
     }
 }

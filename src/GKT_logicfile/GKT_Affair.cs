@@ -711,8 +711,6 @@ namespace Zallavo.GKT_logicfile
             {
                 Proj[i] = table.Rows[i][3].ToString();
                 File[i] = table.Rows[i][2].ToString();
-                // BaseNode and TempNode end up equal here, so ShowTree skips rebuilding until
-                // BaseNode is changed.
                 BaseNode = Proj[i].Trim();
                 if (BaseNode.Trim() != TempNode.Trim())
                 {
@@ -737,6 +735,8 @@ namespace Zallavo.GKT_logicfile
                     TV.Nodes.Add(A);//项目
                 }
             }
+            // The next ShowTree builds its project again, whatever group came last here.
+            TempNode = "";
         }
     }
 }

@@ -805,8 +805,6 @@ namespace Zallavo.PAS_logicfile
                 // the group node's tag, 2 the file name, 3 the group name.
                 Snam[i] = table.Rows[i][3].ToString();
                 BasicNam[i] = table.Rows[i][2].ToString();
-                // BaseNode and TempNode are shared with ShowTree, so after a search ShowTree
-                // rebuilds only when its base name differs from the last group shown here.
                 BaseNode = Snam[i].Trim();
                 // Rows are grouped while consecutive rows share column 3, so Find_File orders the
                 // table by that column.
@@ -834,6 +832,8 @@ namespace Zallavo.PAS_logicfile
                     TV.Nodes.Add(Node);
                 }
             }
+            // The next ShowTree builds its project again, whatever group came last here.
+            TempNode = "";
         }
         #endregion
         //全局窗体传输参数

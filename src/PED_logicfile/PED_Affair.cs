@@ -867,8 +867,6 @@ namespace Zallavo.PED_logicfile
                     tns.Tag = table.Rows[i][0].ToString();
                     tnf.Nodes.Add(tns);
 
-                    // After this loop TempNode equals BaseNode, so ShowTree on the same instance
-                    // does not rebuild until BaseNode changes.
                     TempNode = BaseNode.Trim();
                     k = 0;
                 }
@@ -886,6 +884,8 @@ namespace Zallavo.PED_logicfile
                     TV.Nodes.Add(tnf);
                 }
             }
+            // The next ShowTree builds its project again, whatever group came last here.
+            TempNode = "";
         }
 
         #endregion

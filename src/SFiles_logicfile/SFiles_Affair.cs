@@ -16,7 +16,7 @@ namespace Zallavo.SFiles_logicfile
    #region 变量
         /// <summary>
         /// The static BaseNode and the per-instance TempNode guard ShowTree, which rebuilds only
-        /// when they differ. ShowTree and ShowResultTree both leave TempNode equal to BaseNode.
+        /// when they differ. ShowTree leaves TempNode equal to BaseNode, ShowResultTree empty.
         /// </summary>
         public static string BaseNode = "";
         public string TempNode = "";
@@ -895,8 +895,6 @@ namespace Zallavo.SFiles_logicfile
             {
                 Bname[q] = table.Rows[q][3].ToString();
                 Tname[q] = table.Rows[q][2].ToString();
-                // This writes the static BaseNode, so after a search BaseNode and TempNode match,
-                // and ShowTree on this instance skips rebuilding until BaseNode changes.
                 BaseNode = Bname[q].Trim();
                 if (BaseNode.Trim() != TempNode.Trim())
                 {
@@ -920,6 +918,8 @@ namespace Zallavo.SFiles_logicfile
                     TV.Nodes.Add(BaseTN);
                 }
             }
+            // The next ShowTree builds its project again, whatever group came last here.
+            TempNode = "";
         }
    #endregion
 
