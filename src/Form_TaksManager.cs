@@ -1,227 +1,34 @@
-using System;
-using System.ComponentModel;
-using System.Data;
-using System.Data.OracleClient;
-using System.Windows.Forms;
 using DevComponents.DotNetBar;
-using GeoScene.Data;
 using GeoScene.Globe;
-using WHC.Pager.WinControl;
 
 namespace Zallavo
 {
     /// <summary>
     /// 工单管理：探测工单的列表、新增、删除，双击定位到工单位置
     /// </summary>
-    public class Form_TaksManager : Office2007Form
+    public class Form_TaksManager : FrmRecordManager
     {
-        // 每页显示的记录数
-        private int maxPageIndex = 10;
-        private GSOGlobeControl globeControl1;
-
         public static bool IS_OPEN = false;
+        private TextBoxItem txt_name, txt_person;
 
         public Form_TaksManager(GSOGlobeControl globeControl)
         {
-            InitializeComponent();
-            globeControl1 = globeControl;
-            winGridViewPager1.OnPageChanged += new EventHandler(winGridViewPager1_OnPageChanged);
-            winGridViewPager1.OnDeleteSelected += new EventHandler(winGridViewPager1_OnDeleteSelected);
-            winGridViewPager1.dataGridView1.CellDoubleClick += new DataGridViewCellEventHandler(dataGridView1_CellDoubleClick);
-            this.winGridViewPager1.dataGridView1.MultiSelect = false;
-        }
-
-        private void Form_TaksManager_Load(object sender, EventArgs e)
-        {
-            IS_OPEN = true;
-            winGridViewPager1.DisplayColumns = "工单名称,负责人,状态,创建时间,经度,纬度";
-            winGridViewPager1.PagerInfo.PageSize = maxPageIndex;
-            LoadData();
-            if (Utility.userRole.IndexOf("工单新增") == -1)
-            {
-                bar1.Visible = false;
-            }
-            if (Utility.userRole.IndexOf("工单删除") == -1)
-            {
-                winGridViewPager1.dataGridView1.ContextMenuStrip.Items[3].Visible = false;
-            }
-        }
-
-        private void Form_TaksManager_FormClosing(object sender, FormClosingEventArgs e)
-        {
-            IS_OPEN = false;
-        }
-
-        private void winGridViewPager1_OnPageChanged(object sender, EventArgs e)
-        {
-            LoadData();
-        }
-
-        //双击定位
-        private void dataGridView1_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
-        {
-            if (e.RowIndex < 0)
-            {
-                return;
-            }
-            DataGridViewRow row = winGridViewPager1.dataGridView1.Rows[e.RowIndex];
-            GSOPoint3d point = new GSOPoint3d(Convert.ToDouble(row.Cells["经度"].Value), Convert.ToDouble(row.Cells["纬度"].Value), 0);
-            globeControl1.Globe.FlyToPosition(point, EnumAltitudeMode.RelativeToGround, 0.0, 45.0, 50.0);
-        }
-
-        private void winGridViewPager1_OnDeleteSelected(object sender, EventArgs e)
-        {
-            DataGridView dataGridView1 = sender as DataGridView;
-            if (dataGridView1 == null || dataGridView1.SelectedRows.Count == 0)
-            {
-                MessageBox.Show("没有选择记录", "提示");
-                return;
-            }
-            if (MessageBox.Show("确定删除？", "确认", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
-            {
-                OracleUtils.ExecuteNonQuery(OracleUtils.ConnectionString, CommandType.Text, "delete from raldeza_task where id=:id",
-                    new OracleParameter("id", dataGridView1.SelectedRows[0].Cells["编号"].Value));
-                LoadData();
-            }
-        }
-
-        private void btn_add_Click(object sender, EventArgs e)
-        {
-            double x, y;
-            if (txt_name.Text.Trim() == "" || !double.TryParse(txt_x.Text, out x) || !double.TryParse(txt_y.Text, out y))
-            {
-                MessageBox.Show("请输入工单名称和正确的经纬度", "提示");
-                return;
-            }
-            OracleUtils.ExecuteNonQuery(OracleUtils.ConnectionString, CommandType.Text, "insert into raldeza_task(taskname,person,state,tasktime,x,y) values(:name,:person,'未开始',:time,:x,:y)",
-                new OracleParameter("name", txt_name.Text.Trim()), new OracleParameter("person", txt_person.Text.Trim()),
-                new OracleParameter("time", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")), new OracleParameter("x", x), new OracleParameter("y", y));
-            txt_name.Text = txt_person.Text = txt_x.Text = txt_y.Text = "";
-            LoadData();
-        }
-
-        /// <summary>
-        /// 加载当前页
-        /// </summary>
-        private void LoadData()
-        {
-            int pageIndex = winGridViewPager1.PagerInfo.CurrenetPageIndex;
-            winGridViewPager1.PagerInfo.RecordCount = int.Parse(OracleUtils.ExecuteScalar(OracleUtils.ConnectionString, CommandType.Text, "select count(*) from raldeza_task").ToString());
-            string sql = "select taskname as 工单名称,person as 负责人,state as 状态,tasktime as 创建时间,x as 经度,y as 纬度,id as 编号 from (select t.*,rownum row_num from (select * from raldeza_task order by id desc) t)b" +
-                         " where b.row_num between :b and :e";
-            DataTable dt = OracleUtils.ExecuteDataset(OracleUtils.ConnectionString, CommandType.Text, sql,
-                new OracleParameter("b", (pageIndex - 1) * maxPageIndex + 1), new OracleParameter("e", pageIndex * maxPageIndex)).Tables[0];
-            winGridViewPager1.DataSource = dt.DefaultView;
-        }
-
-        #region Windows 窗体设计器生成的代码
-
-        private IContainer components = null;
-        private Bar bar1;
-        private LabelItem labelItem1;
-        private TextBoxItem txt_name;
-        private LabelItem labelItem2;
-        private TextBoxItem txt_person;
-        private LabelItem labelItem3;
-        private TextBoxItem txt_x;
-        private LabelItem labelItem4;
-        private TextBoxItem txt_y;
-        private ButtonItem btn_add;
-        private WinGridViewPager winGridViewPager1;
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
-        private void InitializeComponent()
-        {
-            this.bar1 = new DevComponents.DotNetBar.Bar();
-            this.labelItem1 = new DevComponents.DotNetBar.LabelItem();
-            this.txt_name = new DevComponents.DotNetBar.TextBoxItem();
-            this.labelItem2 = new DevComponents.DotNetBar.LabelItem();
-            this.txt_person = new DevComponents.DotNetBar.TextBoxItem();
-            this.labelItem3 = new DevComponents.DotNetBar.LabelItem();
-            this.txt_x = new DevComponents.DotNetBar.TextBoxItem();
-            this.labelItem4 = new DevComponents.DotNetBar.LabelItem();
-            this.txt_y = new DevComponents.DotNetBar.TextBoxItem();
-            this.btn_add = new DevComponents.DotNetBar.ButtonItem();
-            this.winGridViewPager1 = new WHC.Pager.WinControl.WinGridViewPager();
-            ((System.ComponentModel.ISupportInitialize)(this.bar1)).BeginInit();
-            this.SuspendLayout();
-            // 
-            // bar1
-            // 
-            this.bar1.AntiAlias = true;
-            this.bar1.Dock = System.Windows.Forms.DockStyle.Top;
-            this.bar1.Items.AddRange(new DevComponents.DotNetBar.BaseItem[] {
-            this.labelItem1,
-            this.txt_name,
-            this.labelItem2,
-            this.txt_person,
-            this.labelItem3,
-            this.txt_x,
-            this.labelItem4,
-            this.txt_y,
-            this.btn_add});
-            this.bar1.Location = new System.Drawing.Point(0, 0);
-            this.bar1.Name = "bar1";
-            this.bar1.Size = new System.Drawing.Size(760, 27);
-            this.bar1.Stretch = true;
-            this.bar1.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
-            this.bar1.TabIndex = 0;
-            this.bar1.TabStop = false;
-            this.bar1.Text = "bar1";
-            this.labelItem1.Name = "labelItem1";
-            this.labelItem1.Text = "工单名称：";
-            this.txt_name.Name = "txt_name";
-            this.txt_name.TextBoxWidth = 150;
-            this.labelItem2.Name = "labelItem2";
-            this.labelItem2.Text = "负责人：";
-            this.txt_person.Name = "txt_person";
-            this.txt_person.TextBoxWidth = 80;
-            this.labelItem3.Name = "labelItem3";
-            this.labelItem3.Text = "经度：";
-            this.txt_x.Name = "txt_x";
-            this.txt_x.TextBoxWidth = 80;
-            this.labelItem4.Name = "labelItem4";
-            this.labelItem4.Text = "纬度：";
-            this.txt_y.Name = "txt_y";
-            this.txt_y.TextBoxWidth = 80;
-            this.btn_add.Name = "btn_add";
-            this.btn_add.Text = "新增";
-            this.btn_add.Click += new System.EventHandler(this.btn_add_Click);
-            // 
-            // winGridViewPager1
-            // 
-            this.winGridViewPager1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.winGridViewPager1.Location = new System.Drawing.Point(0, 27);
-            this.winGridViewPager1.Name = "winGridViewPager1";
-            this.winGridViewPager1.Size = new System.Drawing.Size(760, 262);
-            this.winGridViewPager1.TabIndex = 1;
-            // 
-            // Form_TaksManager
-            // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(760, 289);
-            this.Controls.Add(this.winGridViewPager1);
-            this.Controls.Add(this.bar1);
-            this.DoubleBuffered = true;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.Name = "Form_TaksManager";
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "工单管理";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Form_TaksManager_FormClosing);
-            this.Load += new System.EventHandler(this.Form_TaksManager_Load);
-            ((System.ComponentModel.ISupportInitialize)(this.bar1)).EndInit();
-            this.ResumeLayout(false);
+            table = "raldeza_task";
+            columns = "taskname as 工单名称,person as 负责人,state as 状态,tasktime as 创建时间,x as 经度,y as 纬度,id as 编号";
+            order = "id desc";
+            displayColumns = "工单名称,负责人,状态,创建时间,经度,纬度";
+            insertSql = "insert into raldeza_task(taskname,person,state,tasktime,x,y) values(:name,:person,'未开始',:time,:x,:y)";
+            right = "工单";
+            inputMessage = "请输入工单名称和正确的经纬度";
+            txt_name = Input("name", "工单名称：", 150);
+            txt_person = Input("person", "负责人：", 80);
+            Position(globeControl);
         }
-        #endregion
+
+        protected override void SetOpen(bool open)
+        {
+            IS_OPEN = open;
+        }
     }
 }
