@@ -9,7 +9,7 @@ using System.Linq;
 
 namespace System.Windows.Forms.DataVisualization.Charting
 {
-    public enum GradientStyle { None, TopBottom }
+    public enum GradientStyle { TopBottom }
     public enum SeriesChartType { Column }
 
     public class Grid { public bool Enabled { get; set; } = true; }
@@ -57,7 +57,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
     public class Series
     {
         private readonly Dictionary<string, string> attributes = new Dictionary<string, string>();
-        public string Name { get; set; }
         public SeriesChartType ChartType { get; set; }
         public DataPointCollection Points { get; } = new DataPointCollection();
         public string this[string name] { get { string v; return attributes.TryGetValue(name, out v) ? v : null; } set { attributes[name] = value; } }
@@ -65,12 +64,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
     public class SeriesCollection : List<Series>
     {
-        public Series Add(string name)
-        {
-            Series series = new Series { Name = name };
-            Add(series);
-            return series;
-        }
+        public void Add(string name) { Add(new Series()); }
     }
 
     public class Chart : Control, ISupportInitialize

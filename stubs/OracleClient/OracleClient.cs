@@ -17,7 +17,6 @@ namespace System.Data.OracleClient
         internal SqliteConnection Inner;
         private string connectionString;
 
-        public OracleConnection() { }
         public OracleConnection(string connectionString) { ConnectionString = connectionString; }
 
         public override string ConnectionString
@@ -26,8 +25,8 @@ namespace System.Data.OracleClient
             set { connectionString = value; Inner = new SqliteConnection("Data Source=" + DatabaseFile(value)); }
         }
 
-        /// <summary>The SQLite file that stands for the data source named in an Oracle connection string.</summary>
-        public static string DatabaseFile(string oracleConnectionString)
+        // The SQLite file that stands for the data source named in an Oracle connection string.
+        private static string DatabaseFile(string oracleConnectionString)
         {
             string source = "";
             foreach (string part in (oracleConnectionString ?? "").Split(';'))
@@ -66,8 +65,7 @@ namespace System.Data.OracleClient
         public override void Open() { Inner.Open(); }
         public new OracleTransaction BeginTransaction() { return new OracleTransaction(this, Inner.BeginTransaction()); }
         protected override DbTransaction BeginDbTransaction(IsolationLevel isolationLevel) { return BeginTransaction(); }
-        public new OracleCommand CreateCommand() { return new OracleCommand("", this); }
-        protected override DbCommand CreateDbCommand() { return CreateCommand(); }
+        protected override DbCommand CreateDbCommand() { return new OracleCommand("", this); }
         protected override void Dispose(bool disposing) { if (disposing) Inner.Dispose(); base.Dispose(disposing); }
     }
 
@@ -84,34 +82,30 @@ namespace System.Data.OracleClient
 
     public sealed class OracleParameterCollection
     {
-        internal readonly SqliteParameterCollection Inner;
-        internal OracleParameterCollection(SqliteParameterCollection inner) { Inner = inner; }
+        private readonly SqliteParameterCollection inner;
+        internal OracleParameterCollection(SqliteParameterCollection inner) { this.inner = inner; }
         public void AddWithValue(string parameterName, object value)
         {
-            Inner.AddWithValue(parameterName.StartsWith(":") ? parameterName : ":" + parameterName, value ?? DBNull.Value);
+            inner.AddWithValue(parameterName.StartsWith(":") ? parameterName : ":" + parameterName, value ?? DBNull.Value);
         }
         public void Add(OracleParameter parameter) { AddWithValue(parameter.ParameterName, parameter.Value); }
-        public int Count { get { return Inner.Count; } }
-        public void Clear() { Inner.Clear(); }
     }
 
     public sealed class OracleParameter
     {
+        internal readonly string ParameterName;
+        internal readonly object Value;
         public OracleParameter(string parameterName, object value) { ParameterName = parameterName; Value = value; }
-        public string ParameterName { get; set; }
-        public object Value { get; set; }
     }
 
     public sealed class OracleCommand : DbCommand
     {
-        internal readonly SqliteCommand Inner = new SqliteCommand();
-        private OracleConnection connection;
+        private readonly SqliteCommand inner = new SqliteCommand();
         private OracleTransaction transaction;
 
-        public OracleCommand() { Parameters = new OracleParameterCollection(Inner.Parameters); }
-        public OracleCommand(string commandText) : this() { CommandText = commandText; }
-        public OracleCommand(string commandText, OracleConnection connection) : this(commandText) { Connection = connection; }
-        public OracleCommand(string commandText, OracleConnection connection, OracleTransaction tx) : this(commandText, connection) { Transaction = tx; }
+        public OracleCommand() { Parameters = new OracleParameterCollection(inner.Parameters); }
+        public OracleCommand(string commandText, OracleConnection connection) : this() { CommandText = commandText; Connection = connection; }
+        public OracleCommand(string commandText, OracleConnection connection, OracleTransaction tx) : this(commandText, connection) { transaction = tx; }
 
         public new OracleParameterCollection Parameters { get; private set; }
         public override string CommandText { get; set; }
@@ -119,14 +113,13 @@ namespace System.Data.OracleClient
         public override CommandType CommandType { get; set; }
         public override bool DesignTimeVisible { get; set; }
         public override UpdateRowSource UpdatedRowSource { get; set; }
-        public new OracleConnection Connection { get { return connection; } set { connection = value; } }
-        protected override DbConnection DbConnection { get { return connection; } set { connection = (OracleConnection)value; } }
-        protected override DbParameterCollection DbParameterCollection { get { return Inner.Parameters; } }
-        public new OracleTransaction Transaction { get { return transaction; } set { transaction = value; } }
+        public new OracleConnection Connection { get; set; }
+        protected override DbConnection DbConnection { get { return Connection; } set { Connection = (OracleConnection)value; } }
+        protected override DbParameterCollection DbParameterCollection { get { return inner.Parameters; } }
         protected override DbTransaction DbTransaction { get { return transaction; } set { transaction = (OracleTransaction)value; } }
 
-        /// <summary>Turns the Oracle-only forms of the program's SQL into SQLite.</summary>
-        public static string Translate(string sql)
+        // Turns the Oracle-only forms of the program's SQL into SQLite.
+        private static string Translate(string sql)
         {
             sql = Regex.Replace(sql, @"^\s*delete\s+(?!from\b)", "delete from ", RegexOptions.IgnoreCase);
             return Regex.Replace(sql, @"\brownum\b", "(row_number() over ())", RegexOptions.IgnoreCase);
@@ -134,10 +127,10 @@ namespace System.Data.OracleClient
 
         private SqliteCommand Prepared()
         {
-            Inner.Connection = connection.Inner;
-            Inner.Transaction = transaction == null ? null : transaction.Inner;
-            Inner.CommandText = Translate(CommandText);
-            return Inner;
+            inner.Connection = Connection.Inner;
+            inner.Transaction = transaction == null ? null : transaction.Inner;
+            inner.CommandText = Translate(CommandText);
+            return inner;
         }
 
         public override void Cancel() { }
@@ -147,7 +140,7 @@ namespace System.Data.OracleClient
         public new OracleDataReader ExecuteReader(CommandBehavior behavior) { return new OracleDataReader(Prepared().ExecuteReader(behavior)); }
         protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior) { return ExecuteReader(behavior); }
         public override void Prepare() { }
-        protected override DbParameter CreateDbParameter() { return Inner.CreateParameter(); }
+        protected override DbParameter CreateDbParameter() { return inner.CreateParameter(); }
     }
 
     public sealed class OracleDataReader : DbDataReader
@@ -188,12 +181,10 @@ namespace System.Data.OracleClient
         public override bool NextResult() { return inner.NextResult(); }
         public override bool Read() { return inner.Read(); }
         public override void Close() { inner.Close(); }
-        protected override void Dispose(bool disposing) { if (disposing) inner.Dispose(); base.Dispose(disposing); }
     }
 
     public sealed class OracleDataAdapter : DbDataAdapter
     {
         public OracleDataAdapter(OracleCommand selectCommand) { SelectCommand = selectCommand; }
-        public OracleDataAdapter(string selectCommandText, OracleConnection connection) : this(new OracleCommand(selectCommandText, connection)) { }
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in for the file upload/download web service and its client proxy (the service is not available here):
-// the URL is kept but never contacted; the service's files live on this machine under <program folder>/udfiles,
+// the URL is never contacted; the service's files live on this machine under <program folder>/udfiles,
 // where a server path such as D:\upload\Ped\a\b.doc becomes udfiles/upload/Ped/a/b.doc. Only the calls the program makes.
 using System;
 using System.IO;
@@ -8,11 +8,8 @@ namespace Zallavo.udfiles
 {
     public class UpDownFile
     {
-        private readonly string url;
-
         public UpDownFile(string url)
         {
-            this.url = url;
         }
 
         /// <summary>Stores a new file: 0 stored, 1 failure, 2 a file of that name already exists.</summary>

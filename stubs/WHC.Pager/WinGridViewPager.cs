@@ -24,7 +24,6 @@ namespace WHC.Pager.WinControl
         private readonly Dictionary<string, string> aliases = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
         private object dataSource;
         private string displayColumns = "";
-        private ContextMenuStrip appendedMenu;
 
         public event EventHandler OnPageChanged;
         public event EventHandler OnDeleteSelected;
@@ -34,6 +33,7 @@ namespace WHC.Pager.WinControl
         public PagerInfo PagerInfo { get; } = new PagerInfo();
         public DataTable AllToExport { get; set; }
         public string PrintTitle { get; set; }
+        public ContextMenuStrip AppendedMenu { get; set; }
 
         public WinGridViewPager()
         {
@@ -95,17 +95,6 @@ namespace WHC.Pager.WinControl
         {
             get { return displayColumns; }
             set { displayColumns = value ?? ""; ApplyColumns(); }
-        }
-
-        /// <summary>Extra entries added after the grid's own context menu entries.</summary>
-        public ContextMenuStrip AppendedMenu
-        {
-            get { return appendedMenu; }
-            set
-            {
-                appendedMenu = value;
-                if (value != null) dataGridView1.ContextMenuStrip.Items.AddRange(value.Items.Cast<ToolStripItem>().ToArray());
-            }
         }
 
         public void AddColumnAlias(string columnName, string alias)
