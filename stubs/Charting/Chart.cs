@@ -37,7 +37,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
     public class DataPoint
     {
-        public string AxisLabel { get; set; }
+        internal string AxisLabel;
         public double[] YValues { get; set; }
         public string Label { get; set; }
     }
@@ -72,8 +72,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public Chart() { DoubleBuffered = true; }
         public ChartAreaCollection ChartAreas { get; } = new ChartAreaCollection();
         public SeriesCollection Series { get; } = new SeriesCollection();
-        public void BeginInit() { }
-        public void EndInit() { }
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
 
         protected override void OnPaint(PaintEventArgs e)
         {

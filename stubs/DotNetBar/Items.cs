@@ -515,7 +515,6 @@ namespace DevComponents.Editors
 
 // Namespaces the program imports without using a type from them.
 namespace DevComponents.DotNetBar.Rendering { internal class Anchor { } }
-namespace DevComponents.DotNetBar.Metro { internal class Anchor { } }
 namespace DevComponents.DotNetBar.Metro.ColorTables { internal class Anchor { } }
 namespace DevComponents.DotNetBar.SuperGrid { internal class Anchor { } }
 namespace DevComponents.DotNetBar.Ribbon { internal class Anchor { } }
