@@ -22,8 +22,12 @@ namespace Zallavo
         private GSOGlobeControl globeControl1;
         private readonly List<TextBoxItem> inputs = new List<TextBoxItem>();
         protected TextBoxItem txt_x, txt_y;
-        /// <summary>表名；列表的列（"字段 as 列名,…,id as 编号"）及其顺序；显示的列；新增的 SQL（参数为输入框名去掉 txt_，:time 为当前时间）；权限前缀；输入不全时的提示。</summary>
-        protected string table, columns, order = "id", displayColumns, insertSql, right, inputMessage;
+        /// <summary>表名；列出的行（默认整张表）；列表的列（"字段 as 列名,…,id as 编号"）及其顺序；显示的列；新增的 SQL（参数为输入框名去掉 txt_，:time 为当前时间）；权限前缀；输入不全时的提示；
+        /// 新增前查重的 SQL（参数为第一个输入框）及重复时的提示；删除前先执行的 SQL（参数 :id）。</summary>
+        protected string table, view, columns, order = "id", displayColumns, insertSql, right, inputMessage, uniqueSql, uniqueMessage, unlinkSql;
+        /// <summary>必填的输入框数（前几个）；存 MD5 的输入框。</summary>
+        protected int required = 1;
+        protected TextBoxItem hashed;
 
         public FrmRecordManager()
         {
@@ -106,8 +110,12 @@ namespace Zallavo
             }
             if (MessageBox.Show("确定删除？", "确认", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
-                OracleUtils.ExecuteNonQuery(OracleUtils.ConnectionString, CommandType.Text, "delete from " + table + " where id=:id",
-                    new OracleParameter("id", dataGridView1.SelectedRows[0].Cells["编号"].Value));
+                object id = dataGridView1.SelectedRows[0].Cells["编号"].Value;
+                if (unlinkSql != null)
+                {
+                    OracleUtils.ExecuteNonQuery(OracleUtils.ConnectionString, CommandType.Text, unlinkSql, new OracleParameter("id", id));
+                }
+                OracleUtils.ExecuteNonQuery(OracleUtils.ConnectionString, CommandType.Text, "delete from " + table + " where id=:id", new OracleParameter("id", id));
                 LoadData();
             }
         }
@@ -115,7 +123,7 @@ namespace Zallavo
         private void btn_add_Click(object sender, EventArgs e)
         {
             double x = 0, y = 0;
-            if (inputs[0].Text.Trim() == "" || txt_x != null && (!double.TryParse(txt_x.Text, out x) || !double.TryParse(txt_y.Text, out y)))
+            if (inputs.GetRange(0, required).Exists(box => box.Text.Trim() == "") || txt_x != null && (!double.TryParse(txt_x.Text, out x) || !double.TryParse(txt_y.Text, out y)))
             {
                 MessageBox.Show(inputMessage, "提示");
                 return;
@@ -123,7 +131,12 @@ namespace Zallavo
             List<OracleParameter> parameters = new List<OracleParameter>();
             foreach (TextBoxItem box in inputs)
             {
-                parameters.Add(new OracleParameter(box.Name.Substring(4), box == txt_x ? x : box == txt_y ? y : (object)box.Text.Trim()));
+                parameters.Add(new OracleParameter(box.Name.Substring(4), box == txt_x ? x : box == txt_y ? y : box == hashed ? Utility.MD5Encrypt2(box.Text.Trim()) : (object)box.Text.Trim()));
+            }
+            if (uniqueSql != null && int.Parse(OracleUtils.ExecuteScalar(OracleUtils.ConnectionString, CommandType.Text, uniqueSql, new OracleParameter(inputs[0].Name.Substring(4), inputs[0].Text.Trim())).ToString()) > 0)
+            {
+                MessageBox.Show(uniqueMessage, "提示");
+                return;
             }
             if (insertSql.Contains(":time"))
             {
@@ -142,13 +155,21 @@ namespace Zallavo
         /// </summary>
         private void LoadData()
         {
-            int pageIndex = winGridViewPager1.PagerInfo.CurrenetPageIndex;
-            winGridViewPager1.PagerInfo.RecordCount = int.Parse(OracleUtils.ExecuteScalar(OracleUtils.ConnectionString, CommandType.Text, "select count(*) from " + table).ToString());
-            string sql = "select " + columns + " from (select t.*,rownum row_num from (select * from " + table + " order by " + order + ") t)b" +
+            LoadPage(winGridViewPager1, columns, view ?? table, order);
+        }
+
+        /// <summary>
+        /// 把 from（表或子查询）按 order 排序后的当前页装入分页表格
+        /// </summary>
+        internal static void LoadPage(WinGridViewPager pager, string columns, string from, string order)
+        {
+            int pageIndex = pager.PagerInfo.CurrenetPageIndex, pageSize = pager.PagerInfo.PageSize;
+            pager.PagerInfo.RecordCount = int.Parse(OracleUtils.ExecuteScalar(OracleUtils.ConnectionString, CommandType.Text, "select count(*) from " + from).ToString());
+            string sql = "select " + columns + " from (select t.*,rownum row_num from (select * from " + from + " order by " + order + ") t)b" +
                          " where b.row_num between :b and :e";
             DataTable dt = OracleUtils.ExecuteDataset(OracleUtils.ConnectionString, CommandType.Text, sql,
-                new OracleParameter("b", (pageIndex - 1) * maxPageIndex + 1), new OracleParameter("e", pageIndex * maxPageIndex)).Tables[0];
-            winGridViewPager1.DataSource = dt.DefaultView;
+                new OracleParameter("b", (pageIndex - 1) * pageSize + 1), new OracleParameter("e", pageIndex * pageSize)).Tables[0];
+            pager.DataSource = dt.DefaultView;
         }
 
         #region Windows 窗体设计器生成的代码

@@ -66,13 +66,7 @@ namespace Zallavo
         /// </summary>
         private void LoadData()
         {
-            int pageIndex = winGridViewPager1.PagerInfo.CurrenetPageIndex;
-            winGridViewPager1.PagerInfo.RecordCount = int.Parse(OracleUtils.ExecuteScalar(OracleUtils.ConnectionString, CommandType.Text, "select count(*) from raldeza_userinfotest where SYSNAME='EMS'").ToString());
-            string sql = "select USERNAME as 用户名,REALNAME as 真实姓名,rolename as 角色,id as 编号 from (select t.*,rownum row_num from (select u.id,u.USERNAME,u.REALNAME,r.rolename from raldeza_userinfotest u left join raldeza_userroletest r on u.rid=r.id where u.SYSNAME='EMS' order by u.id) t)b" +
-                         " where b.row_num between :b and :e";
-            DataTable dt = OracleUtils.ExecuteDataset(OracleUtils.ConnectionString, CommandType.Text, sql,
-                new OracleParameter("b", (pageIndex - 1) * maxPageIndex + 1), new OracleParameter("e", pageIndex * maxPageIndex)).Tables[0];
-            winGridViewPager1.DataSource = dt.DefaultView;
+            FrmRecordManager.LoadPage(winGridViewPager1, FrmSysUserInfoManger.UserColumns, FrmSysUserInfoManger.UserView, "id");
         }
 
         #region Windows 窗体设计器生成的代码
