@@ -293,7 +293,7 @@ namespace Zallavo.Tests
                 {
                     CheckedListBox layers = TestUi.Field<CheckedListBox>(d, "listLayers");
                     layers.SetItemChecked(layers.Items.IndexOf("给水管线"), true);
-                    TestUi.Field<TextBox>(d, "textBoxFolder").Text = dir;
+                    TestUi.Field<TextBox>(d, "textBoxFile").Text = dir;
                     TestUi.Field<ButtonX>(d, "buttonExport").PerformClick();
                 }, () => TestUi.Field<ToolStripMenuItem>(main, "导出文件ToolStripMenuItem1").PerformClick());
                 GSOLayer copy = Globe(main).Globe.Layers.Add(Path.Combine(dir, "给水管线.lgd"));
