@@ -7,13 +7,17 @@ using GeoScene.Globe;
 namespace Zallavo
 {
     /// <summary>
-    /// 自定义标注：输入标注内容，MainFrm.buttonItemBZ6_Click 把它标在选中管线的中点。
+    /// 自定义标注：输入标注内容，MainFrm.buttonItemBZ6_Click 把它标在选中管线的中点；扯旗标注（FrmMarker）也用它。
     /// </summary>
     public class FrmCustomLabel : Office2007Form
     {
         public string labelText;
 
-        public FrmCustomLabel(GSOGlobeControl globeControl, GSOLayer layer, GSOFeature feature)
+        public FrmCustomLabel(GSOGlobeControl globeControl, GSOLayer layer, GSOFeature feature) : this()
+        {
+        }
+
+        protected FrmCustomLabel()
         {
             InitializeComponent();
         }
@@ -71,8 +75,8 @@ namespace Zallavo
         }
 
         private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.TextBox textBoxLabel;
-        private DevComponents.DotNetBar.ButtonX buttonOK;
+        protected System.Windows.Forms.TextBox textBoxLabel;
+        protected DevComponents.DotNetBar.ButtonX buttonOK;
         private DevComponents.DotNetBar.ButtonX buttonCancel;
         #endregion
     }
