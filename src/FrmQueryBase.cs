@@ -172,19 +172,19 @@ namespace Zallavo
             string name, op, value;
             if (!ReadCondition(out name, out op, out value))
                 return;
-            GSOFeatures feas = Layer.GetAllFeatures();
-            GSOFeatures result = new GSOFeatures();
-            for (int i = 0; i < feas.Length; i++)
-            {
-                if (Test(feas[i], name, op, value))
-                    result.Add(feas[i]);
-            }
-            ShowResult(result);
+            ShowResult(feature => Test(feature, name, op, value));
         }
 
-        /// <summary>把要素列到结果表格，写状态栏，高亮并飞到第一个要素。</summary>
-        protected void ShowResult(GSOFeatures feas)
+        /// <summary>把图层中符合 match 的要素列到结果表格，写状态栏，高亮并飞到第一个要素。</summary>
+        protected void ShowResult(Predicate<GSOFeature> match)
         {
+            GSOFeatures all = Layer.GetAllFeatures();
+            GSOFeatures feas = new GSOFeatures();
+            for (int i = 0; i < all.Length; i++)
+            {
+                if (match(all[i]))
+                    feas.Add(all[i]);
+            }
             string layer = comboBoxLayer.SelectedItem.ToString();
             string fields = Utility.Query_Fields[layer] as string ?? getpipeLineFields.getFieldsForBallon(layer, globeControl);
             DataTable table = new DataTable();

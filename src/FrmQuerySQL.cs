@@ -30,12 +30,6 @@ namespace Zallavo
             Open(new FrmQuerySQL(), globeControl, layerNames, grid, (PanelEx)grid.Parent, strip.Items["toolStripNumbers"] as ToolStripStatusLabel, strip.Items["toolStripFeatureLength"] as ToolStripStatusLabel);
         }
 
-        private void comboBoxLayer_SelectedIndexChanged(object sender, EventArgs e)
-        {
-            conditions.Clear();
-            listBoxConditions.Items.Clear();
-        }
-
         private void buttonAdd_Click(object sender, EventArgs e)
         {
             string name, op, value;
@@ -59,20 +53,16 @@ namespace Zallavo
                 MessageBox.Show("请添加查询条件！", "提示");
                 return;
             }
-            GSOFeatures feas = Layer.GetAllFeatures();
-            GSOFeatures result = new GSOFeatures();
-            for (int i = 0; i < feas.Length; i++)
+            ShowResult(feature =>
             {
                 bool match = false;
                 foreach (string[] c in conditions)
                 {
-                    bool test = Test(feas[i], c[1], c[2], c[3]);
+                    bool test = Test(feature, c[1], c[2], c[3]);
                     match = c[0] == "并且" ? match && test : c[0] == "或者" ? match || test : test;
                 }
-                if (match)
-                    result.Add(feas[i]);
-            }
-            ShowResult(result);
+                return match;
+            });
         }
 
         #region Windows 窗体设计器生成的代码
@@ -143,7 +133,7 @@ namespace Zallavo
             this.AcceptButton = null;
             this.ClientSize = new Size(300, 263);
             this.Controls.AddRange(new Control[] { this.labelX4, this.comboBoxJoin, this.buttonAdd, this.buttonClear, this.listBoxConditions });
-            this.comboBoxLayer.SelectedIndexChanged += new EventHandler(this.comboBoxLayer_SelectedIndexChanged);
+            this.comboBoxLayer.SelectedIndexChanged += new EventHandler(this.buttonClear_Click);
             this.Name = "FrmQuerySQL";
             this.Text = "复合查询";
             this.ResumeLayout(false);
