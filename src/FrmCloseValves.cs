@@ -14,8 +14,8 @@ namespace Zallavo
     public class FrmCloseValves : Office2007Form
     {
         private static FrmCloseValves form;
-        private GSOGlobeControl globeControl;
-        private GSOFeature[] valves;
+        protected GSOGlobeControl globeControl;
+        protected GSOFeature[] valves;
 
         public FrmCloseValves()
         {
@@ -33,17 +33,25 @@ namespace Zallavo
             }
             form.globeControl = globeControl;
             form.valves = valves;
-            form.lstValves.Items.Clear();
+            form.ListValves(valveList);
+            return form;
+        }
+
+        /// <summary>
+        /// 列出阀门并在球上标注其名称，标注过的阀门放进 valveList
+        /// </summary>
+        protected void ListValves(ArrayList valveList)
+        {
+            lstValves.Items.Clear();
             foreach (GSOFeature valve in valves)
             {
                 valve.Label = new GSOLabel();
                 valve.Label.Text = valve.Name;
                 valveList.Add(valve);
-                form.lstValves.Items.Add(valve.Name);
+                lstValves.Items.Add(valve.Name);
             }
-            form.labelCount.Text = "需要关闭的阀门：" + valves.Length + "个";
+            labelCount.Text = "需要关闭的阀门：" + valves.Length + "个";
             globeControl.Refresh();
-            return form;
         }
 
         private void lstValves_SelectedIndexChanged(object sender, EventArgs e)
@@ -56,7 +64,7 @@ namespace Zallavo
 
         #region Windows 窗体设计器生成的代码
         private Label labelCount;
-        private ListBox lstValves;
+        protected ListBox lstValves;
 
         private void InitializeComponent()
         {
