@@ -8,8 +8,6 @@ namespace Zallavo
     /// </summary>
     public class FrmAccessoriesgather : FrmStatisBase
     {
-        private static FrmAccessoriesgather frm;
-
         public FrmAccessoriesgather()
         {
             this.Text = "附属物分类统计";
@@ -20,9 +18,7 @@ namespace Zallavo
 
         public static void ShowForm(GSOGlobeControl globeControl, List<string> layerNames, int mode)
         {
-            if (frm == null || frm.IsDisposed)
-                frm = new FrmAccessoriesgather();
-            frm.Start(globeControl, layerNames, mode);
+            Start<FrmAccessoriesgather>(globeControl, layerNames, mode);
         }
     }
 }

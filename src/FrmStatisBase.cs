@@ -21,6 +21,7 @@ namespace Zallavo
     {
         private static readonly Color[] colors = { Color.SteelBlue, Color.Orange, Color.SeaGreen, Color.IndianRed, Color.MediumPurple };
         private static FrmStatisBase tracking;
+        private static readonly Dictionary<Type, FrmStatisBase> forms = new Dictionary<Type, FrmStatisBase>();
         private GSOGlobeControl globeControl;
         private List<string> layerNames;
         protected string field;
@@ -37,6 +38,15 @@ namespace Zallavo
         public FrmStatisBase()
         {
             InitializeComponent();
+        }
+
+        /// <summary>类型 T 的窗体（每类一个，关闭后新建）开始统计。</summary>
+        protected static void Start<T>(GSOGlobeControl globe, List<string> names, int mode) where T : FrmStatisBase, new()
+        {
+            FrmStatisBase frm;
+            if (!forms.TryGetValue(typeof(T), out frm) || frm.IsDisposed)
+                forms[typeof(T)] = frm = new T();
+            frm.Start(globe, names, mode);
         }
 
         /// <summary>全区域（mode 0）立即统计；绘制区域（mode 1）开始绘制多边形，绘制结束时统计并显示。</summary>

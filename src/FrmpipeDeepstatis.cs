@@ -8,8 +8,6 @@ namespace Zallavo
     /// </summary>
     public class FrmpipeDeepstatis : FrmStatisBase
     {
-        private static FrmpipeDeepstatis frm;
-
         public FrmpipeDeepstatis()
         {
             this.Text = "埋深分段统计";
@@ -20,9 +18,7 @@ namespace Zallavo
 
         public static void ShowForm(GSOGlobeControl globeControl, List<string> layerNames, int mode)
         {
-            if (frm == null || frm.IsDisposed)
-                frm = new FrmpipeDeepstatis();
-            frm.Start(globeControl, layerNames, mode);
+            Start<FrmpipeDeepstatis>(globeControl, layerNames, mode);
         }
     }
 }

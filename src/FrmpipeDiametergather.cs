@@ -8,8 +8,6 @@ namespace Zallavo
     /// </summary>
     public class FrmpipeDiametergather : FrmStatisBase
     {
-        private static FrmpipeDiametergather frm;
-
         public FrmpipeDiametergather()
         {
             this.Text = "管径分类统计";
@@ -19,9 +17,7 @@ namespace Zallavo
 
         public static void ShowForm(GSOGlobeControl globeControl, List<string> layerNames, int mode)
         {
-            if (frm == null || frm.IsDisposed)
-                frm = new FrmpipeDiametergather();
-            frm.Start(globeControl, layerNames, mode);
+            Start<FrmpipeDiametergather>(globeControl, layerNames, mode);
         }
     }
 }

@@ -8,8 +8,6 @@ namespace Zallavo
     /// </summary>
     public class FrmpipeMaterialGather : FrmStatisBase
     {
-        private static FrmpipeMaterialGather frm;
-
         public FrmpipeMaterialGather()
         {
             this.Text = "材质分类统计";
@@ -19,9 +17,7 @@ namespace Zallavo
 
         public static void ShowForm(GSOGlobeControl globeControl, List<string> layerNames, int mode)
         {
-            if (frm == null || frm.IsDisposed)
-                frm = new FrmpipeMaterialGather();
-            frm.Start(globeControl, layerNames, mode);
+            Start<FrmpipeMaterialGather>(globeControl, layerNames, mode);
         }
     }
 }

@@ -8,8 +8,6 @@ namespace Zallavo
     /// </summary>
     public class Frmpipediameterstatis : FrmStatisBase
     {
-        private static Frmpipediameterstatis frm;
-
         public Frmpipediameterstatis()
         {
             this.Text = "管径分段统计";
@@ -20,9 +18,7 @@ namespace Zallavo
 
         public static void ShowForm(GSOGlobeControl globeControl, List<string> layerNames, int mode)
         {
-            if (frm == null || frm.IsDisposed)
-                frm = new Frmpipediameterstatis();
-            frm.Start(globeControl, layerNames, mode);
+            Start<Frmpipediameterstatis>(globeControl, layerNames, mode);
         }
     }
 }
