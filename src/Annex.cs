@@ -1,19 +1,12 @@
-using System;
-
 namespace Zallavo
 {
     /// <summary>
-    /// An entry of annex.xml: an annotation name and the pipeline it belongs to.
+    /// An entry of annex.xml, put in Utility.AnnexList, which nothing reads: declared with the constructor Utility calls.
     /// </summary>
     public class Annex
     {
-        public string pipe;
-        public string name;
-
         public Annex(string pipe, string name)
         {
-            this.pipe = pipe;
-            this.name = name;
         }
     }
 }
