@@ -10,7 +10,7 @@ namespace Zallavo
     /// <summary>
     /// 导出CAD、导出矢量的公共部分：勾选图层，选导出文件（filter 不为空）或导出目录，导出勾选的图层。
     /// </summary>
-    public class FrmExportLayers : Office2007Form
+    public abstract class FrmExportLayers : Office2007Form
     {
         private GSOGlobeControl m_globeControl;
         private string filter;
@@ -70,10 +70,7 @@ namespace Zallavo
         }
 
         /// <summary>把图层导出到 path，返回完成的提示。</summary>
-        protected virtual string Export(List<GSOLayer> layers, string path)
-        {
-            return null;
-        }
+        protected abstract string Export(List<GSOLayer> layers, string path);
 
         #region Windows 窗体设计器生成的代码
         private void InitializeComponent()

@@ -15,7 +15,7 @@ namespace Zallavo
     /// 记录管理窗体的公共部分：一张 raldeza_* 表分页列出，新增栏（输入框由子类给出）新增一条，右键删除选中的一条；
     /// 有位置（经度、纬度）的表双击一行飞到它的位置。权限“X新增”“X删除”控制新增栏和删除菜单。
     /// </summary>
-    public class FrmRecordManager : Office2007Form
+    public abstract class FrmRecordManager : Office2007Form
     {
         // 每页显示的记录数
         private int maxPageIndex = 10;
@@ -58,9 +58,7 @@ namespace Zallavo
         }
 
         /// <summary>窗体打开、关闭时设子类的 IS_OPEN。</summary>
-        protected virtual void SetOpen(bool open)
-        {
-        }
+        protected abstract void SetOpen(bool open);
 
         private void FrmRecordManager_Load(object sender, EventArgs e)
         {
