@@ -7,12 +7,14 @@ using GeoScene.Globe;
 namespace Zallavo
 {
     /// <summary>
-    /// 飞行到目标点：输入经度、纬度和高度，地球飞到该点上空（MainFrm.buttonItemFXGJ1_Click）。
+    /// 飞行到目标点：输入经度、纬度和高度，地球飞到该点上空（MainFrm.buttonItemFXGJ1_Click）；快速定位（FrmFlyToPosition）也用它。
     /// </summary>
     public class FrmSetFlytoPos : Office2007Form
     {
         private static FrmSetFlytoPos m_form;
         private GSOGlobeControl m_globeControl;
+        /// <summary>高度的意义：飞行到目标点为绝对高度，快速定位为离地高度。</summary>
+        protected EnumAltitudeMode altitudeMode = EnumAltitudeMode.Absolute;
 
         public static void ShowForm(GSOGlobeControl globeControl)
         {
@@ -27,7 +29,7 @@ namespace Zallavo
             m_form.Activate();
         }
 
-        private FrmSetFlytoPos(GSOGlobeControl globeControl)
+        protected FrmSetFlytoPos(GSOGlobeControl globeControl)
         {
             InitializeComponent();
             m_globeControl = globeControl;
@@ -46,7 +48,12 @@ namespace Zallavo
                 MessageBox.Show("请输入正确的经度、纬度和高度！", "提示");
                 return;
             }
-            m_globeControl.Globe.FlyToPosition(new GSOPoint3d(lon, lat, 0), EnumAltitudeMode.Absolute, 0, 0, height);
+            m_globeControl.Globe.FlyToPosition(new GSOPoint3d(lon, lat, 0), altitudeMode, 0, 0, height);
+            // 以对话框打开时（快速定位）飞行后关闭
+            if (Modal)
+            {
+                DialogResult = DialogResult.OK;
+            }
         }
 
         #region Windows 窗体设计器生成的代码
@@ -98,10 +105,10 @@ namespace Zallavo
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.Label label3;
-        private System.Windows.Forms.TextBox textBoxLon;
-        private System.Windows.Forms.TextBox textBoxLat;
-        private System.Windows.Forms.TextBox textBoxHeight;
-        private DevComponents.DotNetBar.ButtonX buttonFly;
+        protected System.Windows.Forms.TextBox textBoxLon;
+        protected System.Windows.Forms.TextBox textBoxLat;
+        protected System.Windows.Forms.TextBox textBoxHeight;
+        protected DevComponents.DotNetBar.ButtonX buttonFly;
         #endregion
     }
 }

@@ -238,7 +238,7 @@ namespace Zallavo.Tests
                 {
                     ComboBox places = TestUi.Field<ComboBox>(f, "comboBoxLocation");
                     places.SelectedIndex = places.Items.IndexOf("人民路");
-                    TestUi.Field<Button>(f, "buttonOK").PerformClick();
+                    TestUi.Field<Button>(f, "buttonFly").PerformClick();
                 }, () => TestUi.Field<ButtonItem>(main, "buttonItem91").PerformClick());
                 Assert.Equal(116.3925, globe.CameraState.Longitude, 6);
                 Assert.Equal(39.9025, globe.CameraState.Latitude, 6);
@@ -247,10 +247,10 @@ namespace Zallavo.Tests
                 Driving<FrmFlyToPosition>(f =>
                 {
                     TestUi.Field<TextBox>(f, "textBoxLon").Text = "东经";
-                    messages = TestUi.Answering(() => TestUi.Field<Button>(f, "buttonOK").PerformClick());
+                    messages = TestUi.Answering(() => TestUi.Field<Button>(f, "buttonFly").PerformClick());
                     TestUi.Field<TextBox>(f, "textBoxLon").Text = "116.391";
                     TestUi.Field<TextBox>(f, "textBoxLat").Text = "39.901";
-                    TestUi.Field<Button>(f, "buttonOK").PerformClick();
+                    TestUi.Field<Button>(f, "buttonFly").PerformClick();
                 }, () => TestUi.Field<ButtonItem>(main, "buttonItem91").PerformClick());
                 Assert.Contains("请输入正确的经度、纬度和高度！", messages);
                 Assert.Equal(116.391, globe.CameraState.Longitude, 6);
