@@ -14,7 +14,7 @@ namespace Zallavo
     {
         private GSOGlobeControl globeControl1;
         private GSOLayer layerTemp;
-        private GSOGeoPolyline3D m_line;
+        protected GSOGeoPolyline3D m_line;
         private GSOFeature bufferFeature;
 
         public FrmBufferAnalysis(GSOGlobeControl globeControl, GSOGeoPolyline3D line, GSOLayer tempLayer)
@@ -38,15 +38,22 @@ namespace Zallavo
 
         private void buttonAnalysis_Click(object sender, EventArgs e)
         {
+            if (Analyse("请输入大于0的缓冲半径！"))
+                labelCount.Text = "缓冲区内共" + dataGridViewX1.Rows.Count + "个要素";
+        }
+
+        /// <summary>缓冲区画到临时图层（换掉上一个），列出其中可见图层的要素；半径不对时提示 badRadius。</summary>
+        protected bool Analyse(string badRadius)
+        {
             double radius;
             if (!double.TryParse(textBoxRadius.Text.Trim(), out radius) || radius <= 0)
             {
-                MessageBox.Show("请输入大于0的缓冲半径！", "提示");
-                return;
+                MessageBox.Show(badRadius, "提示");
+                return false;
             }
             GSOGeoPolygon3D buffer = CreateBuffer(radius);
             if (buffer == null)
-                return;
+                return false;
             RemoveBuffer();
             bufferFeature = new GSOFeature();
             bufferFeature.Geometry = buffer;
@@ -61,12 +68,19 @@ namespace Zallavo
                 GSOFeatures features = layer.FindFeaturesInPolygon(buffer, false);
                 for (int j = 0; j < features.Length; j++)
                 {
-                    if (features[j].Geometry != m_line)
-                        dataGridViewX1.Rows.Add(layer.Caption, features[j].Name);
+                    object[] row = features[j].Geometry == m_line ? null : Row(layer, features[j]);
+                    if (row != null)
+                        dataGridViewX1.Rows.Add(row);
                 }
             }
-            labelCount.Text = "缓冲区内共" + dataGridViewX1.Rows.Count + "个要素";
             globeControl1.Refresh();
+            return true;
+        }
+
+        /// <summary>列表中要素的一行；null 为不列出。</summary>
+        protected virtual object[] Row(GSOLayer layer, GSOFeature feature)
+        {
+            return new object[] { layer.Caption, feature.Name };
         }
 
         private void RemoveBuffer()
@@ -122,10 +136,10 @@ namespace Zallavo
         }
         #endregion
 
-        private LabelX labelX1;
-        private TextBoxX textBoxRadius;
-        private ButtonX buttonAnalysis;
-        private LabelX labelCount;
-        private DataGridViewX dataGridViewX1;
+        protected LabelX labelX1;
+        protected TextBoxX textBoxRadius;
+        protected ButtonX buttonAnalysis;
+        protected LabelX labelCount;
+        protected DataGridViewX dataGridViewX1;
     }
 }
