@@ -120,22 +120,12 @@ namespace Zallavo
 
         #region Windows 窗体设计器生成的代码
 
-        private IContainer components = null;
         private Panel panel1;
         private LabelX labelX1;
         private TextBox txt_code;
         private ButtonX btn_query;
         private ButtonX btn_save;
         private DataGridViewX dataGridViewX1;
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
 
         private void InitializeComponent()
         {

@@ -199,18 +199,8 @@ namespace Zallavo
         }
 
         #region Windows 窗体设计器生成的代码
-        private System.ComponentModel.IContainer components = null;
         protected ZedGraphControl zedGraphControl1;
         protected DataGridViewX dataGridViewX1;
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
 
         private void InitializeComponent()
         {

@@ -172,19 +172,9 @@ namespace Zallavo
 
         #region Windows 窗体设计器生成的代码
 
-        private IContainer components = null;
         protected Bar bar1;
         protected ButtonItem btn_add;
         protected WinGridViewPager winGridViewPager1;
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
 
         private void InitializeComponent()
         {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Data;
 using System.Data.OracleClient;
 using System.Windows.Forms;
@@ -72,20 +71,10 @@ namespace Zallavo
 
         #region Windows 窗体设计器生成的代码
 
-        private IContainer components = null;
         private LabelX labelX1;
         private ComboBoxEx cmb_role;
         private ButtonX btn_save;
         private CheckedListBox clb_resc;
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
 
         private void InitializeComponent()
         {

@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.Data;
 using System.Data.OracleClient;
 using System.Windows.Forms;
@@ -71,21 +70,11 @@ namespace Zallavo
 
         #region Windows 窗体设计器生成的代码
 
-        private IContainer components = null;
         private Panel panel1;
         private LabelX labelX1;
         private ComboBoxEx cmb_role;
         private ButtonX btn_ok;
         private WinGridViewPager winGridViewPager1;
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
 
         private void InitializeComponent()
         {
