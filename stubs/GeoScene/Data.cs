@@ -28,8 +28,6 @@ namespace GeoScene.Data
         public int Count { get { return Items.Count; } }
         public GSOPoint3d this[int i] { get { return Items[i]; } set { Items[i] = value; } }
         public void Add(GSOPoint3d p) { Items.Add(p); }
-        public void Remove(int i) { Items.RemoveAt(i); }
-        public void Clear() { Items.Clear(); }
         public GSOPoint3ds Clone() { return new GSOPoint3ds(Items); }
     }
 
@@ -157,10 +155,10 @@ namespace GeoScene.Data
     /// <summary>Geometry types; the names the program gives one type share its value.</summary>
     public enum EnumGeometryType
     {
-        GeoPoint3D, GeoPolyline3D, GeoPolygon3D, GeoModel, GeoMarker, GeoParticle, GeoDynamicRoute, Label,
+        GeoPoint3D, GeoPolyline3D, GeoPolygon3D, GeoModel, GSO_GEO_POINTPLACEMARK, GeoParticle, GeoDynamicRoute, Label,
         Point = GeoPoint3D, GSO_GEO_POINT3D = GeoPoint3D, GeoPolyLine3D = GeoPolyline3D, Polyline = GeoPolyline3D,
         GSO_GEO_LINE3D = GeoPolyline3D, Polygon = GeoPolygon3D, GSO_GEO_POLYGON3D = GeoPolygon3D, GSO_GEO_MODEL = GeoModel,
-        GeoScene3DModel = GeoModel, GSO_GEO_POINTPLACEMARK = GeoMarker, GSO_GEO_TEXT = Label,
+        GeoScene3DModel = GeoModel, GSO_GEO_TEXT = Label,
         Volume = 20, GridPoints, GSO_GEO_ARROWCYLINDER, GSO_GEO_BOX, GSO_GEO_CONE, GSO_GEO_CYLINDER, GSO_GEO_DISK, GSO_GEO_ELLIPSOID,
         GSO_GEO_POLYGON3DEX, GSO_GEO_RECTANGLE, GSO_GEO_SKYDOME, GSO_GEO_SPHERE, GSO_GEO_TEXTBOX, GSO_GEO_TUBE,
         GeoScene3DCone, GeoScene3DCuboid, GeoScene3DCylinder, GeoScene3DEllipsoid, GeoScene3DPietro, GeoScene3DPolycylinder,
@@ -387,7 +385,7 @@ namespace GeoScene.Data
     public class GSOSimplePolygonStyle3D : GSOStyle
     {
         public Color FillColor { get; set; }
-        public GSOStyle OutlineStyle { get; set; } = new GSOSimpleLineStyle3D();
+        public GSOStyle OutlineStyle { get; } = new GSOSimpleLineStyle3D();
     }
 
     public class GSOMarkerStyle3D : GSOStyle
@@ -417,7 +415,7 @@ namespace GeoScene.Data
         public Color BackMidColor { get; set; }
         public Color BackEndColor { get; set; }
         public bool HasTracktionLine { get; set; }
-        public GSOTextStyle TextStyle { get; set; } = new GSOTextStyle();
+        public GSOTextStyle TextStyle { get; } = new GSOTextStyle();
     }
 
     /// <summary>The text label a feature shows.</summary>
@@ -433,7 +431,6 @@ namespace GeoScene.Data
     {
         public string Name { get; set; }
         public EnumFieldType Type { get; set; }
-        public int Width { get; set; }
     }
 
     /// <summary>A feature: ID, name, geometry and named field values; a feature of a dataset shares its field list.</summary>
@@ -475,7 +472,6 @@ namespace GeoScene.Data
             if (f == null) return null;
             return f.Type == EnumFieldType.SLTString ? (object)"" : f.Type == EnumFieldType.SLTDateTime ? (object)DateTime.MinValue : 0.0;
         }
-        public object GetValue(int i) { return GetValue(NameOf(i)); }
 
         public bool SetValue(string name, object value)
         {
@@ -487,7 +483,6 @@ namespace GeoScene.Data
         }
 
         public bool IsFieldValueNull(string name) { var v = Raw(name); return v == null || v is DBNull; }
-        public bool IsFieldValueNull(int i) { return IsFieldValueNull(NameOf(i)); }
 
         public string GetFieldAsString(string name)
         {
@@ -504,7 +499,6 @@ namespace GeoScene.Data
             if (v is IConvertible && !(v is string)) return Convert.ToDouble(v, CultureInfo.InvariantCulture);
             return double.TryParse(v.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out d) ? d : 0;
         }
-        public double GetFieldAsDouble(int i) { return GetFieldAsDouble(NameOf(i)); }
         public float GetFieldAsFloat(string name) { return (float)GetFieldAsDouble(name); }
         public DateTime GetFieldAsDataTime(string name)
         {
@@ -513,7 +507,6 @@ namespace GeoScene.Data
             if (v is DateTime) return (DateTime)v;
             return v != null && DateTime.TryParse(v.ToString(), CultureInfo.InvariantCulture, DateTimeStyles.None, out d) ? d : DateTime.MinValue;
         }
-        public DateTime GetFieldAsDataTime(int i) { return GetFieldAsDataTime(NameOf(i)); }
 
         /// <summary>A copy with the same fields and values, a copied geometry and a new (unsaved) ID.</summary>
         public GSOFeature Clone()
@@ -541,10 +534,8 @@ namespace GeoScene.Data
         public GSOFeature this[int i] { get { return Items[i]; } }
         public int Add(GSOFeature f) { Items.Add(f); return Items.Count - 1; }
         public void Remove(int i) { Items.RemoveAt(i); }
-        public void Clear() { Items.Clear(); }
         public void RemoveAll() { Items.Clear(); }
         public void ReleaseInnerPointer() { }
-        public GSOFeature GetAt(int i) { return Items[i]; }
         public GSOFeature FindByID(int id) { return Items.FirstOrDefault(f => f.ID == id); }
     }
 
@@ -568,7 +559,6 @@ namespace GeoScene.Data
     /// <summary>The engine's HTML balloon over the globe: keeps its settings; ShowBalloon keeps the text shown.</summary>
     public class GSOBalloon
     {
-        protected readonly Dictionary<int, int> Sizes = new Dictionary<int, int>();
         private bool visible;
         public GSOBalloon(IntPtr owner) { }
         public string CacheFilePath { get; set; }
@@ -577,7 +567,7 @@ namespace GeoScene.Data
         public int Opaque { get; set; }
         public int MaxWidth { get; set; }
         public string Text { get; private set; }
-        public void SetSize(EnumSizeIndex index, int size) { Sizes[(int)index] = size; }
+        public void SetSize(EnumSizeIndex index, int size) { }
         public void SetDirection(EnumToolTipDirection direction) { }
         public void SetShadow(int x, int y, int size, bool soft, int darkness, int sharpness) { }
         public void ShowBalloon(int x, int y, string text) { Text = text; visible = true; }
@@ -588,7 +578,7 @@ namespace GeoScene.Data
     public class GSOBalloonEx : GSOBalloon
     {
         public GSOBalloonEx(IntPtr owner) : base(owner) { }
-        public void SetSize(EnumSizeIndexEx index, int size) { Sizes[100 + (int)index] = size; }
+        public void SetSize(EnumSizeIndexEx index, int size) { }
         public void SetBorder(Color color, int width, int radius) { }
         public void SetColorBkType(EnumBkColorTypeEx type) { }
     }
@@ -721,7 +711,7 @@ namespace GeoScene.Data
             }
             if (g is GSOGeoPolygon3D)
                 foreach (var ring in g.Parts)
-                    if (ring.Count > 3 && ring[0].Equals(ring[ring.Count - 1])) ring.Remove(ring.Count - 1);
+                    if (ring.Count > 3 && ring[0].Equals(ring[ring.Count - 1])) ring.Items.RemoveAt(ring.Count - 1);
             return g;
         }
 
@@ -754,12 +744,11 @@ namespace GeoScene.Data
     public enum EnumAction3D
     {
         Roam, None, emNone, geNone, DoNothing, doNothing, ActionNull, Default, DefaultAction, DrawNone,
-        Select, SelectObject, SelectFeature, ToolSelect, O3Pick, Measure, GradTrack, FeaturePointLabel,
-        TrackPolygon, geTrackPolygon, emPolygonTrack, SelectContourLine,
-        TrackPolyline, TrackPolyLine, geTrackPolyline, emPolylineTrack, ViewDistance, DrawSection, TrackROI,
-        DrawPolyLine, DrawPolyline, drawPipeline, emPolylineTool, DrawPolygon, DrawPolygonFree,
-        DrawMIndPile, FlyAlongPolyline, MeasureLength, emAreaMeasure, emDraft, emFlyControl, emHeightMeasure,
-        emNorthMeasure, emRoadWalk, emUnderGround
+        Select, SelectObject, SelectFeature, ToolSelect, Measure, GradTrack, FeaturePointLabel,
+        TrackPolygon, SelectContourLine, TrackPolyline, TrackPolyLine, ViewDistance, DrawSection, TrackROI,
+        DrawPolyLine, DrawPolyline, drawPipeline, DrawPolygon,
+        DrawMIndPile, FlyAlongPolyline, MeasureLength, emAreaMeasure, emFlyControl, emHeightMeasure,
+        emNorthMeasure, emRoadWalk
     }
 
     public enum EnumCameraMode { ObliqueView, PlanView, FPSView }
@@ -774,7 +763,7 @@ namespace GeoScene.Data
     /// <summary>A point with a text (the engine's 3D marker).</summary>
     public class GSOGeoMarker : GSOGeoPoint3D
     {
-        public override Data.EnumGeometryType Type { get { return Data.EnumGeometryType.GeoMarker; } }
+        public override Data.EnumGeometryType Type { get { return Data.EnumGeometryType.GSO_GEO_POINTPLACEMARK; } }
         public string Text { get; set; }
     }
 
@@ -784,19 +773,17 @@ namespace GeoScene.Data
         public string FilePath { get; set; }
     }
 
-    /// <summary>A particle effect at a point: keeps its emitters; Play does nothing.</summary>
+    /// <summary>A particle effect at a point: keeps its values; Play does nothing.</summary>
     public class GSOGeoParticle : GSOGeoPoint3D
     {
         public override Data.EnumGeometryType Type { get { return Data.EnumGeometryType.GeoParticle; } }
-        internal readonly List<GSOParticleEmitter> Emitters = new List<GSOParticleEmitter>();
         public void SetPosition(double x, double y, double z) { Position = new GSOPoint3d(x, y, z); }
-        public void AddEmitter(GSOParticleEmitter emitter) { Emitters.Add(emitter); }
+        public void AddEmitter(GSOParticleEmitter emitter) { }
         public void Play() { }
     }
 
     public class GSOParticleEmitter
     {
-        internal readonly List<GSOColorParticleEffector> Effectors = new List<GSOColorParticleEffector>();
         public string TexturePath { get; set; }
         public float VelFix { get; set; }
         public float VelRnd { get; set; }
@@ -816,7 +803,7 @@ namespace GeoScene.Data
         public Color ColorRndStart { get; set; }
         public Color ColorRndEnd { get; set; }
         public void SetSizeFix(float start, float end) { }
-        public void AddEffector(GSOColorParticleEffector effector) { Effectors.Add(effector); }
+        public void AddEffector(GSOColorParticleEffector effector) { }
     }
     public class GSORingParticleEmitter : GSOParticleEmitter { }
     public class GSOPointParticleEmitter : GSOParticleEmitter { }

@@ -18,14 +18,9 @@ namespace GeoScene.Engine
         public string Name { get; set; }
         public string Caption { get; set; }
         public GSODataSource DataSource { get; internal set; }
-        public EnumGeoReferenceType GeoReferenceType { get; set; } = EnumGeoReferenceType.GeoReferenced;
+        public EnumGeoReferenceType GeoReferenceType { get; } = EnumGeoReferenceType.GeoReferenced;
         public virtual bool Save() { return true; }
-        public bool LoadProjectionFromESRIFile(string prjFile)
-        {
-            if (!System.IO.File.Exists(prjFile)) return false;
-            GeoReferenceType = EnumGeoReferenceType.GeoReferenced;
-            return true;
-        }
+        public bool LoadProjectionFromESRIFile(string prjFile) { return System.IO.File.Exists(prjFile); }
         public void Open() { }
         public void Close() { }
     }
@@ -39,10 +34,9 @@ namespace GeoScene.Engine
         public int FieldCount { get { return Fields.Count; } }
         public GSOFieldDefn GetFieldDefn(int i) { return Fields[i]; }
         public GSOFeatures GetAllFeatures() { return new GSOFeatures(Features); }
-        public GSOFeature GetFeatureByID(int id) { return Features.FirstOrDefault(f => f.ID == id); }
 
         /// <summary>Adds the feature (it takes the dataset's fields and, if it has none yet, the next free ID).</summary>
-        public GSOFeature AddFeature(GSOFeature f)
+        internal GSOFeature AddFeature(GSOFeature f)
         {
             if (f == null) return null;
             if (f.ID <= 0 || Features.Any(o => o.ID == f.ID)) f.ID = Features.Count == 0 ? 1 : Math.Max(1, Features.Max(o => o.ID) + 1);
@@ -63,14 +57,14 @@ namespace GeoScene.Engine
             using (var conn = DataSource.Connect())
             {
                 conn.Open();
-                var cols = DataSource.Columns(conn, Table);
+                var names = DataSource.Columns(conn, Table).Select(c => c.Key).ToList();
+                string insert = "INSERT INTO \"" + Table + "\" (" + string.Join(", ", names.Select(n => "\"" + n + "\"")) + ") VALUES ("
+                    + string.Join(", ", names.Select((n, i) => ":p" + i)) + ")";
                 var tx = conn.BeginTransaction();
-                Exec(conn, tx, "DELETE FROM \"" + Table + "\"");
+                new OracleCommand("DELETE FROM \"" + Table + "\"", conn, tx).ExecuteNonQuery();
                 foreach (var f in Features)
                 {
-                    var names = cols.Select(c => c.Key).ToList();
-                    var cmd = new OracleCommand("INSERT INTO \"" + Table + "\" (" + string.Join(", ", names.Select(n => "\"" + n + "\"")) + ") VALUES ("
-                        + string.Join(", ", names.Select((n, i) => ":p" + i)) + ")", conn, tx);
+                    var cmd = new OracleCommand(insert, conn, tx);
                     for (int i = 0; i < names.Count; i++)
                     {
                         string n = names[i].ToUpperInvariant();
@@ -84,8 +78,6 @@ namespace GeoScene.Engine
             }
             return true;
         }
-
-        static void Exec(OracleConnection conn, OracleTransaction tx, string sql) { new OracleCommand(sql, conn, tx).ExecuteNonQuery(); }
     }
 
     public class GSODataSourceCnn
@@ -222,7 +214,7 @@ namespace GeoScene.Engine
             if (pl != null && pg != null)
                 foreach (var part in pl.Parts)
                 {
-                    var piece = new GSOPoint3ds();
+                    var piece = new List<GSOPoint3d>();
                     for (int i = 1; i < part.Count; i++)
                     {
                         var ts = new List<double> { 0, 1 };
@@ -250,13 +242,13 @@ namespace GeoScene.Engine
             count = inside.Length;
         }
 
-        static void Flush(GSOFeature source, GSOPoint3ds piece, GSOFeatures into)
+        static void Flush(GSOFeature source, List<GSOPoint3d> piece, GSOFeatures into)
         {
             if (piece.Count > 1)
             {
                 var f = source.Clone();
                 var g = new GSOGeoPolyline3D { Style = source.Geometry.Style, AltitudeMode = source.Geometry.AltitudeMode };
-                g.AddPart(piece.Clone());
+                g.AddPart(new GSOPoint3ds(piece));
                 f.Geometry = g;
                 into.Add(f);
             }

@@ -5,7 +5,6 @@
 // An empty file is an empty layer. Rendering, camera, flights, HUD and the engine's own tools only keep values.
 using System;
 using System.Collections.Generic;
-using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -20,7 +19,6 @@ namespace GeoScene.Globe
     public class GSOLayer
     {
         internal GSOGlobe Globe;
-        internal string FilePath;
 
         internal GSOLayer(GSOFeatureDataset dataset) { Dataset = dataset; Caption = Name = dataset.Caption ?? dataset.Name; }
 
@@ -38,7 +36,7 @@ namespace GeoScene.Globe
             get
             {
                 var pts = Features.Where(f => f.Geometry != null).SelectMany(f => f.Geometry.AllPoints).ToList();
-                return pts.Count == 0 ? new GSORect2d() : new GSORect2d { Left = pts.Min(p => p.X), Right = pts.Max(p => p.X), Bottom = pts.Min(p => p.Y), Top = pts.Max(p => p.Y) };
+                return new GSORect2d { Center = pts.Count == 0 ? new GSOPoint2d() : new GSOPoint2d((pts.Min(p => p.X) + pts.Max(p => p.X)) / 2, (pts.Min(p => p.Y) + pts.Max(p => p.Y)) / 2) };
             }
         }
         public GSODataset Dataset { get; private set; }
@@ -123,7 +121,7 @@ namespace GeoScene.Globe
                     ds.AddFeature(f);
                 }
             }
-            return new GSOFeatureLayer(ds) { FilePath = file };
+            return new GSOFeatureLayer(ds);
         }
 
         static object Parse(EnumFieldType t, string s)
@@ -153,11 +151,7 @@ namespace GeoScene.Globe
 
     public class GSORect2d
     {
-        public double Left { get; set; }
-        public double Right { get; set; }
-        public double Top { get; set; }
-        public double Bottom { get; set; }
-        public GSOPoint2d Center { get { return new GSOPoint2d((Left + Right) / 2, (Top + Bottom) / 2); } }
+        public GSOPoint2d Center { get; internal set; }
     }
 
     public class GSOFeatureLayer : GSOLayer

@@ -96,8 +96,8 @@ namespace GeoScene.Globe
     {
         public EnumTrackMode TrackMode { get; set; }
         public bool VerticalLineVisible { get; set; }
-        public GSOSimplePolygonStyle3D TrackingPolygonStyle { get; set; } = new GSOSimplePolygonStyle3D();
-        public GSOSimplePolygonStyle3D PolygonStyle { get; set; } = new GSOSimplePolygonStyle3D();
+        public GSOSimplePolygonStyle3D TrackingPolygonStyle { get; } = new GSOSimplePolygonStyle3D();
+        public GSOSimplePolygonStyle3D PolygonStyle { get; } = new GSOSimplePolygonStyle3D();
         public void Clear() { }
     }
 
@@ -353,10 +353,9 @@ namespace GeoScene.Globe
     public class GSOGlobeControl : Control
     {
         static readonly EnumAction3D[] PickActions = { EnumAction3D.Select, EnumAction3D.SelectObject, EnumAction3D.SelectFeature, EnumAction3D.ToolSelect, EnumAction3D.Measure, EnumAction3D.GradTrack, EnumAction3D.FeaturePointLabel };
-        static readonly EnumAction3D[] PolygonTracks = { EnumAction3D.TrackPolygon, EnumAction3D.geTrackPolygon, EnumAction3D.emPolygonTrack, EnumAction3D.O3Pick, EnumAction3D.SelectContourLine };
-        static readonly EnumAction3D[] PolylineTracks = { EnumAction3D.TrackPolyline, EnumAction3D.TrackPolyLine, EnumAction3D.geTrackPolyline, EnumAction3D.emPolylineTrack, EnumAction3D.ViewDistance, EnumAction3D.DrawSection };
-        static readonly EnumAction3D[] PolylineDraws = { EnumAction3D.DrawPolyLine, EnumAction3D.DrawPolyline, EnumAction3D.drawPipeline, EnumAction3D.emPolylineTool };
-        static readonly EnumAction3D[] PolygonDraws = { EnumAction3D.DrawPolygon, EnumAction3D.DrawPolygonFree };
+        static readonly EnumAction3D[] PolygonTracks = { EnumAction3D.TrackPolygon, EnumAction3D.SelectContourLine };
+        static readonly EnumAction3D[] PolylineTracks = { EnumAction3D.TrackPolyline, EnumAction3D.TrackPolyLine, EnumAction3D.ViewDistance, EnumAction3D.DrawSection };
+        static readonly EnumAction3D[] PolylineDraws = { EnumAction3D.DrawPolyLine, EnumAction3D.DrawPolyline, EnumAction3D.drawPipeline };
 
         private readonly List<GSOPoint3d> track = new List<GSOPoint3d>();
         private Point? rectStart, dragFrom;
@@ -401,20 +400,20 @@ namespace GeoScene.Globe
         internal void CancelTrack() { track.Clear(); rectStart = null; Redraw(); }
 
         /// <summary>Metres per pixel: the camera distance spans the control's height.</summary>
-        double Scale { get { return Math.Max(0.001, Globe.CameraState.Distance) / Math.Max(1, Height); } }
+        double MetresPerPixel { get { return Math.Max(0.001, Globe.CameraState.Distance) / Math.Max(1, Height); } }
 
         internal PointF ToScreen(GSOPoint3d p)
         {
             var c = Globe.CameraState;
             double mx = (p.X - c.Longitude) * Math.PI / 180 * 6378137 * Math.Cos(c.Latitude * Math.PI / 180);
             double my = (p.Y - c.Latitude) * Math.PI / 180 * 6378137;
-            return new PointF((float)(Width / 2.0 + mx / Scale), (float)(Height / 2.0 - my / Scale));
+            return new PointF((float)(Width / 2.0 + mx / MetresPerPixel), (float)(Height / 2.0 - my / MetresPerPixel));
         }
 
         internal GSOPoint3d ToGeo(PointF s)
         {
             var c = Globe.CameraState;
-            double mx = (s.X - Width / 2.0) * Scale, my = (Height / 2.0 - s.Y) * Scale;
+            double mx = (s.X - Width / 2.0) * MetresPerPixel, my = (Height / 2.0 - s.Y) * MetresPerPixel;
             return new GSOPoint3d(c.Longitude + mx / (6378137 * Math.Cos(c.Latitude * Math.PI / 180)) * 180 / Math.PI, c.Latitude + my / 6378137 * 180 / Math.PI, 0);
         }
 
@@ -487,44 +486,41 @@ namespace GeoScene.Globe
         void FinishTrack()
         {
             var a = Globe.Action;
-            var pts = new GSOPoint3ds();
-            foreach (var p in track) pts.Add(p);
+            var pts = new GSOPoint3ds(track);
             track.Clear();
-            if ((PolygonTracks.Contains(a) || PolygonDraws.Contains(a)) && pts.Count >= 3)
+            if ((PolygonTracks.Contains(a) || a == EnumAction3D.DrawPolygon) && pts.Count >= 3)
             {
                 var polygon = new GSOGeoPolygon3D();
                 polygon.AddPart(pts);
-                if (PolygonDraws.Contains(a)) AddDrawn(polygon);
-                else LastTrack = polygon;
-                if (!PolygonDraws.Contains(a) && TrackPolygonEndEvent != null) TrackPolygonEndEvent(this, new TrackPolygonEndEventArgs(polygon));
+                if (a == EnumAction3D.DrawPolygon) AddDrawn(polygon);
+                else
+                {
+                    LastTrack = polygon;
+                    if (TrackPolygonEndEvent != null) TrackPolygonEndEvent(this, new TrackPolygonEndEventArgs(polygon));
+                }
             }
             else if ((PolylineTracks.Contains(a) || PolylineDraws.Contains(a)) && pts.Count >= 2)
             {
                 var line = new GSOGeoPolyline3D();
                 line.AddPart(pts);
                 if (PolylineDraws.Contains(a)) AddDrawn(line);
-                else LastTrack = line;
-                if (!PolylineDraws.Contains(a) && TrackPolylineEndEvent != null) TrackPolylineEndEvent(this, new TrackPolylineEndEventArgs(line));
+                else
+                {
+                    LastTrack = line;
+                    if (TrackPolylineEndEvent != null) TrackPolylineEndEvent(this, new TrackPolylineEndEventArgs(line));
+                }
             }
             else if (a == EnumAction3D.TrackROI && pts.Count >= 2)
             {
                 double x0 = Math.Min(pts[0].X, pts[1].X), x1 = Math.Max(pts[0].X, pts[1].X), y0 = Math.Min(pts[0].Y, pts[1].Y), y1 = Math.Max(pts[0].Y, pts[1].Y);
-                var ring = new GSOPoint3ds();
-                foreach (var p in new[] { new GSOPoint3d(x0, y0, 0), new GSOPoint3d(x1, y0, 0), new GSOPoint3d(x1, y1, 0), new GSOPoint3d(x0, y1, 0) }) ring.Add(p);
                 var rect = new GSOGeoPolygon3D();
-                rect.AddPart(ring);
-                var s = ToScreen(pts[0]);
-                var e = ToScreen(pts[1]);
-                if (TrackRectEndEvent != null) TrackRectEndEvent(this, new TrackRectEndEventArgs(rect, Point.Round(s), Point.Round(e)));
+                rect.AddPart(new GSOPoint3ds(new[] { new GSOPoint3d(x0, y0, 0), new GSOPoint3d(x1, y0, 0), new GSOPoint3d(x1, y1, 0), new GSOPoint3d(x0, y1, 0) }));
+                if (TrackRectEndEvent != null) TrackRectEndEvent(this, new TrackRectEndEventArgs(rect, Point.Round(ToScreen(pts[0])), Point.Round(ToScreen(pts[1]))));
             }
             Redraw();
         }
 
-        void AddDrawn(GSOGeometry g)
-        {
-            var layer = Globe.DestLayerFeatureAdd ?? Globe.MemoryLayer;
-            layer.AddFeature(new GSOFeature { Geometry = g });
-        }
+        void AddDrawn(GSOGeometry g) { (Globe.DestLayerFeatureAdd ?? Globe.MemoryLayer).AddFeature(new GSOFeature { Geometry = g }); }
 
         protected override void OnMouseDown(MouseEventArgs e)
         {
@@ -542,7 +538,7 @@ namespace GeoScene.Globe
 
         bool Tracking
         {
-            get { var a = Globe.Action; return PolygonTracks.Contains(a) || PolylineTracks.Contains(a) || PolylineDraws.Contains(a) || PolygonDraws.Contains(a) || a == EnumAction3D.TrackROI; }
+            get { var a = Globe.Action; return PolygonTracks.Contains(a) || PolylineTracks.Contains(a) || PolylineDraws.Contains(a) || a == EnumAction3D.DrawPolygon || a == EnumAction3D.TrackROI; }
         }
 
         protected override void OnMouseMove(MouseEventArgs e)
