@@ -282,7 +282,7 @@ namespace GeoScene.Data
             }
         }
 
-        /// <summary>The area within width metres (in plan) of the line; its outline has round ends when roundEnds.</summary>
+        /// <summary>The area within width metres (in plan) of the line: containment by distance, outlined by the offset sides.</summary>
         public GSOGeoPolygon3D CreateBuffer(double width, bool roundEnds, double step, bool unused1, bool unused2 = false)
         {
             var buffer = new GSOGeoPolygon3D { BufferOf = this, BufferWidth = width };

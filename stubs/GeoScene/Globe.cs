@@ -39,7 +39,7 @@ namespace GeoScene.Globe
                 return new GSORect2d { Center = pts.Count == 0 ? new GSOPoint2d() : new GSOPoint2d((pts.Min(p => p.X) + pts.Max(p => p.X)) / 2, (pts.Min(p => p.Y) + pts.Max(p => p.Y)) / 2) };
             }
         }
-        public GSODataset Dataset { get; private set; }
+        public GSODataset Dataset { get; }
         internal List<GSOFeature> Features { get { return ((GSOFeatureDataset)Dataset).Features; } }
 
         public GSOFeatures GetAllFeatures() { return new GSOFeatures(Features); }
@@ -161,8 +161,8 @@ namespace GeoScene.Globe
 
     public class AfterNetLayerAddEventArgs : EventArgs
     {
-        public AfterNetLayerAddEventArgs(GSOLayer layer) { Layer = layer; }
-        public GSOLayer Layer { get; private set; }
+        internal AfterNetLayerAddEventArgs(GSOLayer layer) { Layer = layer; }
+        public GSOLayer Layer { get; }
     }
     public delegate void AfterNetLayerAddEventHandler(object sender, AfterNetLayerAddEventArgs e);
 

@@ -28,42 +28,42 @@ namespace GeoScene.Globe
 
     public class FeatureMouseClickEventArgs : EventArgs
     {
-        public FeatureMouseClickEventArgs(GSOFeature f, Point pos) { Feature = f; MousePos = pos; }
-        public GSOFeature Feature { get; private set; }
-        public Point MousePos { get; private set; }
+        internal FeatureMouseClickEventArgs(GSOFeature f, Point pos) { Feature = f; MousePos = pos; }
+        public GSOFeature Feature { get; }
+        public Point MousePos { get; }
     }
     public class FeatureMouseHoverEventArgs : FeatureMouseClickEventArgs
     {
-        public FeatureMouseHoverEventArgs(GSOFeature f, Point pos) : base(f, pos) { }
+        internal FeatureMouseHoverEventArgs(GSOFeature f, Point pos) : base(f, pos) { }
     }
     public class TrackPolygonEndEventArgs : EventArgs
     {
-        public TrackPolygonEndEventArgs(GSOGeoPolygon3D polygon) { Polygon = polygon; }
-        public GSOGeoPolygon3D Polygon { get; private set; }
+        internal TrackPolygonEndEventArgs(GSOGeoPolygon3D polygon) { Polygon = polygon; }
+        public GSOGeoPolygon3D Polygon { get; }
     }
     public class TrackPolylineEndEventArgs : EventArgs
     {
-        public TrackPolylineEndEventArgs(GSOGeoPolyline3D polyline) { Polyline = polyline; }
-        public GSOGeoPolyline3D Polyline { get; private set; }
+        internal TrackPolylineEndEventArgs(GSOGeoPolyline3D polyline) { Polyline = polyline; }
+        public GSOGeoPolyline3D Polyline { get; }
     }
     public class TrackRectEndEventArgs : TrackPolygonEndEventArgs
     {
-        public TrackRectEndEventArgs(GSOGeoPolygon3D polygon, Point start, Point end) : base(polygon)
+        internal TrackRectEndEventArgs(GSOGeoPolygon3D polygon, Point start, Point end) : base(polygon)
         {
             StartPos = start; EndPos = end;
             Rect = Rectangle.FromLTRB(Math.Min(start.X, end.X), Math.Min(start.Y, end.Y), Math.Max(start.X, end.X), Math.Max(start.Y, end.Y));
         }
-        public Point StartPos { get; private set; }
-        public Point EndPos { get; private set; }
-        public Rectangle Rect { get; private set; }
+        public Point StartPos { get; }
+        public Point EndPos { get; }
+        public Rectangle Rect { get; }
     }
     public class HudControlMouseDownEventArgs : EventArgs
     {
-        public HudControlMouseDownEventArgs(GSOHudButton c) { HudControl = c; }
-        public GSOHudButton HudControl { get; private set; }
+        internal HudControlMouseDownEventArgs(GSOHudButton c) { HudControl = c; }
+        public GSOHudButton HudControl { get; }
     }
-    public class HudControlMouseIntoEventArgs : HudControlMouseDownEventArgs { public HudControlMouseIntoEventArgs(GSOHudButton c) : base(c) { } }
-    public class HudControlMouseOutEventArgs : HudControlMouseDownEventArgs { public HudControlMouseOutEventArgs(GSOHudButton c) : base(c) { } }
+    public class HudControlMouseIntoEventArgs : HudControlMouseDownEventArgs { internal HudControlMouseIntoEventArgs(GSOHudButton c) : base(c) { } }
+    public class HudControlMouseOutEventArgs : HudControlMouseDownEventArgs { internal HudControlMouseOutEventArgs(GSOHudButton c) : base(c) { } }
     public class CameraBeginMoveEventArgs : EventArgs { }
 
     public delegate void FeatureMouseClickEventHandler(object sender, FeatureMouseClickEventArgs e);
@@ -183,9 +183,9 @@ namespace GeoScene.Globe
             MemoryLayer = new GSOFeatureLayer(new GSOFeatureDataset { Name = "MemoryLayer", Caption = "MemoryLayer" }) { Globe = this };
         }
 
-        public GSOLayers Layers { get; private set; }
+        public GSOLayers Layers { get; }
         public GSODataManager DataManager { get; } = new GSODataManager();
-        public GSOLayer MemoryLayer { get; private set; }
+        public GSOLayer MemoryLayer { get; }
         public GSOLayer DestLayerFeatureAdd { get; set; }
         public GSOTerrains Terrains { get; } = new GSOTerrains();
         public GSOAnalysis3D Analysis3D { get; } = new GSOAnalysis3D();
@@ -372,7 +372,7 @@ namespace GeoScene.Globe
             BackColor = Color.White;
         }
 
-        public GSOGlobe Globe { get; private set; }
+        public GSOGlobe Globe { get; }
 
         public event FeatureMouseClickEventHandler FeatureMouseClickEvent;
         public event FeatureMouseHoverEventHandler FeatureMouseHoverEvent;
@@ -405,8 +405,7 @@ namespace GeoScene.Globe
         internal PointF ToScreen(GSOPoint3d p)
         {
             var c = Globe.CameraState;
-            double mx = (p.X - c.Longitude) * Math.PI / 180 * 6378137 * Math.Cos(c.Latitude * Math.PI / 180);
-            double my = (p.Y - c.Latitude) * Math.PI / 180 * 6378137;
+            double mx = Geo.Rad(p.X - c.Longitude) * Geo.R * Math.Cos(Geo.Rad(c.Latitude)), my = Geo.Rad(p.Y - c.Latitude) * Geo.R;
             return new PointF((float)(Width / 2.0 + mx / MetresPerPixel), (float)(Height / 2.0 - my / MetresPerPixel));
         }
 
