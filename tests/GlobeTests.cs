@@ -99,16 +99,23 @@ namespace Zallavo.Tests
         }
 
         [Fact]
-        public void HoveringAFeatureShowsItsNumber()
+        public void HoverAndClickPickAPointOverALineAndALineOverTheRoadAroundIt()
         {
             MainFrm main = Open();
             try
             {
                 GSOGlobeControl globe = Globe(main);
-                globe.Globe.Layers.GetLayerByCaption("道路").Visible = false;
-                globe.Globe.JumpToFeature(Feature(main, "给水管线", "JS002"), 200);
+                globe.Globe.JumpToPosition(new GSOPoint3d(116.392, 39.90053, 0), EnumAltitudeMode.Absolute, 200);
                 Input(globe, "OnMouseMove", At(globe.Width / 2, globe.Height / 2, MouseButtons.None));
                 Assert.Equal("JS002", TestUi.Field<GSOBalloon>(main, "featureTooltip").Text);
+                Input(globe, "OnMouseClick", At(globe.Width / 2, globe.Height / 2));
+                Assert.Equal("JS002", globe.Globe.SelectedObject.Name);
+
+                globe.Globe.Layers.GetLayerByCaption("给水井").Visible = false;
+                globe.Globe.Layers.GetLayerByCaption("给水特征管点").Visible = false;
+                globe.Globe.JumpToFeature(Feature(main, "给水阀门", "JS-V03"), 200);
+                Input(globe, "OnMouseClick", At(globe.Width / 2, globe.Height / 2));
+                Assert.Equal("JS-V03", globe.Globe.SelectedObject.Name);
             }
             finally { main.Close(); }
         }

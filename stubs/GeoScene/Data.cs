@@ -556,11 +556,18 @@ namespace GeoScene.Data
     public enum EnumToolTipDirection { direction_auto }
     public enum EnumBkColorTypeEx { bk_none }
 
-    /// <summary>The engine's HTML balloon over the globe: keeps its settings; ShowBalloon keeps the text shown.</summary>
+    /// <summary>The engine's HTML balloon over the globe: keeps its settings; while shown, the globe control whose handle
+    /// owns it draws its text at the given point.</summary>
     public class GSOBalloon
     {
         private bool visible;
-        public GSOBalloon(IntPtr owner) { }
+        private readonly GeoScene.Globe.GSOGlobeControl owner;
+        internal Point Position;
+        public GSOBalloon(IntPtr owner)
+        {
+            this.owner = System.Windows.Forms.Control.FromHandle(owner) as GeoScene.Globe.GSOGlobeControl;
+            if (this.owner != null) this.owner.Balloons.Add(this);
+        }
         public string CacheFilePath { get; set; }
         public bool EscapeSequencesEnabled { get; set; }
         public bool HyperlinkEnabled { get; set; }
@@ -570,8 +577,9 @@ namespace GeoScene.Data
         public void SetSize(EnumSizeIndex index, int size) { }
         public void SetDirection(EnumToolTipDirection direction) { }
         public void SetShadow(int x, int y, int size, bool soft, int darkness, int sharpness) { }
-        public void ShowBalloon(int x, int y, string text) { Text = text; visible = true; }
-        public void HideBalloon() { visible = false; }
+        public void ShowBalloon(int x, int y, string text) { Text = text; Position = new Point(x, y); visible = true; Redraw(); }
+        public void HideBalloon() { visible = false; Redraw(); }
+        void Redraw() { if (owner != null) owner.Redraw(); }
         public bool IsVisible() { return visible; }
     }
 

@@ -1,13 +1,14 @@
 // Stand-in for the GeoScene globe engine (3D engine, not served): the globe and its control. The control draws a flat
 // plan of the visible layers' features (lon/lat to pixels around the camera) and turns the mouse into the engine's
-// events by Globe.Action: a pick selects the nearest feature, tracking actions collect clicked points and end on
-// double-click, right-click shows the ContextMenuStrip of the control's parent. EndTrack and PickFeature do the same
-// from code.
+// events by Globe.Action: a pick selects the feature on top (a point over a line over a polygon), tracking actions
+// collect clicked points and end on double-click, right-click shows the ContextMenuStrip of the control's parent.
+// EndTrack and PickFeature do the same from code. Shown balloons are drawn as boxes of their text.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using GeoScene.Data;
 using GeoScene.Engine;
@@ -364,6 +365,7 @@ namespace GeoScene.Globe
         private GSOHudButton hudOver;
         private GSOFeature hover;
         internal GSOGeometry LastTrack;
+        internal readonly List<GSOBalloon> Balloons = new List<GSOBalloon>();
 
         public GSOGlobeControl()
         {
@@ -451,17 +453,20 @@ namespace GeoScene.Globe
             return Math.Sqrt(x * x + y * y);
         }
 
-        /// <summary>The nearest visible, selectable feature within 6 pixels of a screen point.</summary>
+        /// <summary>The visible, selectable feature within 6 pixels of a screen point that is drawn on top: a point before
+        /// a line, a line before a polygon, then the nearest (the later layer on a tie).</summary>
         internal GSOFeature FeatureAt(int x, int y, out GSOLayer layer)
         {
             layer = null;
             GSOFeature best = null;
             double bestD = 6;
+            int bestRank = 3;
             foreach (var l in VisibleLayers().Where(o => o.Selectable))
                 foreach (var f in l.Features.ToList().Where(o => o.Visible))
                 {
                     double d = PixelDistance(f, new PointF(x, y));
-                    if (d <= bestD) { bestD = d; best = f; layer = l; }
+                    int rank = f.Geometry is GSOGeoPoint3D ? 0 : f.Geometry is GSOGeoPolygon3D ? 2 : 1;
+                    if (d <= 6 && (rank < bestRank || rank == bestRank && d <= bestD)) { bestD = d; bestRank = rank; best = f; layer = l; }
                 }
             return best;
         }
@@ -654,6 +659,25 @@ namespace GeoScene.Globe
             {
                 var r = hud.Bounds(Size);
                 if (hud.Image != null) g.DrawImage(hud.Image, r); else g.DrawRectangle(Pens.Gray, r);
+            }
+            foreach (var balloon in Balloons.Where(b => b.IsVisible())) DrawBalloon(g, balloon);
+        }
+
+        /// <summary>A box above and right of the balloon's point holding its text: rows and line breaks start a new line,
+        /// cells end at a tab, other tags (an image among them) are dropped.</summary>
+        void DrawBalloon(Graphics g, GSOBalloon balloon)
+        {
+            string text = Regex.Replace(balloon.Text ?? "", @"<br\s*/?>|</tr>|</p>|</div>", "\n", RegexOptions.IgnoreCase);
+            text = Regex.Replace(Regex.Replace(text, "</t[dh]>", "\t", RegexOptions.IgnoreCase), "<[^>]*>", "");
+            text = Regex.Replace(text, "\t*\n", "\n").Trim();
+            using (var format = new StringFormat())
+            {
+                format.SetTabStops(0, Enumerable.Repeat(100f, 8).ToArray());
+                var size = g.MeasureString(text, Font, balloon.MaxWidth > 0 ? balloon.MaxWidth : Width, format);
+                var box = new RectangleF(Math.Max(0, Math.Min(balloon.Position.X + 8, Width - size.Width - 9)), Math.Max(0, balloon.Position.Y - size.Height - 16), size.Width + 8, size.Height + 8);
+                g.FillRectangle(Brushes.LightYellow, box);
+                g.DrawRectangle(Pens.DimGray, box.X, box.Y, box.Width, box.Height);
+                g.DrawString(text, Font, Brushes.Black, new RectangleF(box.X + 4, box.Y + 4, size.Width, size.Height), format);
             }
         }
 
