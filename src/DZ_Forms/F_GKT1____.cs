@@ -128,10 +128,10 @@ namespace Zallavo.DZ_Forms
                             str = this.listView_Dir.Items[n].Text;
                             pathstr = GKT1_Affair.Redact_D + "\\" + GKTAClass1.Files_Name(str, type);
 
-                            // pathstr always has a backslash right after Redact_D, so IndexOf
+                            // pathstr always has a backslash right after Redact_D, so LastIndexOf
                             // never returns -1 here. Example: Redact_D "A\B" and Files_Name giving
-                            // "c.txt" make pathstr "A\B\c.txt" and serverpathstr "A".
-                            string serverpathstr = pathstr.Substring(0, pathstr.IndexOf("\\"));
+                            // "c.txt" make pathstr "A\B\c.txt" and serverpathstr "A\B".
+                            string serverpathstr = pathstr.Substring(0, pathstr.LastIndexOf("\\"));
 
                             //   ------------------  将文件拷贝到服务器
                             FileStream fs = System.IO.File.OpenRead(str);
