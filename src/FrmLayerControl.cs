@@ -179,10 +179,11 @@ namespace Zallavo
                             break;
                         }
                     }
-                    // Nothing matched, so the layer falls back to the last child, 其它.
+                    // Nothing matched, so the layer falls back to the last child, 其它, or to the
+                    // root itself when there are no categories.
                     if (!isAdded)
                     {
-                        layerTree1.Nodes[0].Nodes[layerTree1.Nodes[0].Nodes.Count - 1].Nodes.Add(node);
+                        (layerTree1.Nodes[0].Nodes.Count > 0 ? layerTree1.Nodes[0].Nodes[layerTree1.Nodes[0].Nodes.Count - 1] : layerTree1.Nodes[0]).Nodes.Add(node);
                     }
                 }
             }
@@ -277,7 +278,7 @@ namespace Zallavo
                     }
                     if (!isAdded)
                     {
-                        layerTree2.Nodes[0].Nodes[layerTree2.Nodes[0].Nodes.Count - 1].Nodes.Add(node);
+                        (layerTree2.Nodes[0].Nodes.Count > 0 ? layerTree2.Nodes[0].Nodes[layerTree2.Nodes[0].Nodes.Count - 1] : layerTree2.Nodes[0]).Nodes.Add(node);
                     }
                 }
             }
@@ -389,10 +390,10 @@ namespace Zallavo
         {
             // 设置图层可选。
             TreeNode node = layerNodeContexMenu.Tag as TreeNode;
-            // The node's position among its siblings is used directly as an index into Layers.
-            // Both must list layers in the same order.
+            // The layer in the node's Tag is used; otherwise the node's position among its
+            // siblings is used as an index into Layers, and both must list layers in the same order.
             int nodeIndex = node.Index;
-            GSOLayer layer = globeControl1.Globe.Layers[nodeIndex];
+            GSOLayer layer = node.Tag as GSOLayer ?? globeControl1.Globe.Layers[nodeIndex];
 
             // The new state comes from flipping the menu tick, not from the layer's current value,
             // so the tick must match the layer when the menu opens.
@@ -600,10 +601,10 @@ namespace Zallavo
         {
             // 设置图层可选。
             TreeNode node = contextMenuStrip1.Tag as TreeNode;
-            // Same rule as the left menu: the sibling index must equal the layer's index in
-            // globeControl2.Globe.Layers.
+            // Same rule as the left menu: the layer in the Tag, else the sibling index must equal
+            // the layer's index in globeControl2.Globe.Layers.
             int nodeIndex = node.Index;
-            GSOLayer layer = globeControl2.Globe.Layers[nodeIndex];
+            GSOLayer layer = node.Tag as GSOLayer ?? globeControl2.Globe.Layers[nodeIndex];
 
             toolStripMenuItem2.Checked = !toolStripMenuItem2.Checked;
             layer.Selectable = toolStripMenuItem2.Checked;
@@ -632,7 +633,8 @@ namespace Zallavo
         }
 
         /// <summary>
-        /// Removes the clicked node's layer or terrain from globeControl2. The node's sibling index
+        /// Removes the clicked node's layer or terrain from globeControl2. A node tagged with a
+        /// layer is located in Layers by the layer's name; otherwise the node's sibling index
         /// is taken as its position in Layers or Terrains.
         /// </summary>
         private void 移除图层ToolStripMenuItem_Click(object sender, EventArgs e)
@@ -640,9 +642,21 @@ namespace Zallavo
             TreeNode tn = contextMenuStrip1.Tag as TreeNode;
             TreeNode parent = tn.Parent;
             int index = tn.Index;
-            // Only nodes that sit directly under the layer root count as layers. Any other parent
-            // is treated as a terrain.
-            if (parent == layerManagerNode)
+            GSOLayer tagLayer = tn.Tag as GSOLayer;
+            if (tagLayer != null)
+            {
+                for (int k = 0; k < globeControl2.Globe.Layers.Count; k++)
+                {
+                    if (globeControl2.Globe.Layers[k] != null && globeControl2.Globe.Layers[k].Name == tagLayer.Name)
+                    {
+                        index = k;
+                        break;
+                    }
+                }
+            }
+            // Nodes that sit directly under the layer root, or are tagged with a layer, count as
+            // layers. Any other node is treated as a terrain.
+            if (parent == layerManagerNode || tagLayer != null)
             {
                 // The name is read before removal, because afterwards the index points at a
                 // different layer or past the end. The data source is then deleted by that name.
