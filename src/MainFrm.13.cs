@@ -316,8 +316,8 @@ namespace Zallavo
                     // value switches alarm checking off for that layer.
                     if (layer.alarmValue > 0)
                     {
-                        // One row per EqtID, grouped so each sensor is checked once per tick.
-                        string sql = "select *,max(CollectTime) from " + Utility.sensorDatabase + "." + layer.tableName + " group by EqtID;";
+                        // The latest row per EqtID, so each sensor is checked once per tick.
+                        string sql = "select t.* from " + Utility.sensorDatabase + "." + layer.tableName + " t inner join (select EqtID, max(CollectTime) as maxTime from " + Utility.sensorDatabase + "." + layer.tableName + " group by EqtID) m on t.EqtID = m.EqtID and t.CollectTime = m.maxTime;";
                         DataTable dataTable = MySqlHelper.queryDataTable(sql);
                         if (dataTable != null && dataTable.Rows.Count > 0)
                         {
@@ -342,10 +342,10 @@ namespace Zallavo
                                         collectValue = dataTable.Rows[i]["CollectValue"].ToString().Trim();
                                     }
 
-                                    int colV = 0;
-                                    // Readings that do not parse as an int, including decimals,
-                                    // are skipped and never raise an alarm.
-                                    if (int.TryParse(collectValue, out colV))
+                                    double colV = 0;
+                                    // Readings that do not parse as a number are skipped and
+                                    // never raise an alarm.
+                                    if (double.TryParse(collectValue, out colV))
                                     {
                                         // The alarm fires only when the reading is strictly above
                                         // the threshold; a value equal to it does not highlight.
