@@ -221,10 +221,11 @@ namespace Zallavo
             GSOPoint2d xyLpNearest = Latlon_2_XYZ(lp1.X, lp1.Y);
             double b1 = xyLpNearest.Y - k2 * xyLpNearest.X;
             GSOPoint2d xyPoint2 = new GSOPoint2d();
-            // A helper point 100 projected units toward increasing X, on the segment's line
-            // through lp1, fixes the direction. The foot is then placed d1 along lp1 to that
-            // point, so it always lies on the increasing-X side of lp1.
-            xyPoint2.X = xyLpNearest.X + 100;
+            // A helper point 100 projected units along the segment's line through lp1, on the
+            // side toward which the point projects, fixes the direction. The foot is then placed
+            // d1 along lp1 to that point.
+            GSOPoint2d xyPoint = Latlon_2_XYZ(point.X, point.Y);
+            xyPoint2.X = xyLpNearest.X + ((xyPoint.X - xyLpNearest.X) + k2 * (xyPoint.Y - xyLpNearest.Y) < 0 ? -100 : 100);
 
             xyPoint2.Y = xyPoint2.X * k2 + b1;
 
@@ -400,7 +401,23 @@ namespace Zallavo
                     {
                         psClone.Add(polyLine[0][j]);
                     }
-                    listPS = getFeaturesPoints(featuresNext[i], polyLine[0][polyLine[0].Count - 1], selectFeatures, psClone, listPS);
+                    bool closesLoop = false;
+                    for (int k = 0; k < ps.Count; k++)
+                    {
+                        if (comparePoint(ps[k], polyLine[0][polyLine[0].Count - 1]))
+                        {
+                            closesLoop = true;
+                            break;
+                        }
+                    }
+                    if (closesLoop)
+                    {
+                        listPS.Add(psClone);
+                    }
+                    else
+                    {
+                        listPS = getFeaturesPoints(featuresNext[i], polyLine[0][polyLine[0].Count - 1], selectFeatures, psClone, listPS);
+                    }
                 }
             }
             else
@@ -518,8 +535,7 @@ namespace Zallavo
                 }
 
                 // The path is extended only when exactly one end of the seed has neighbours. If
-                // both ends or neither do, listPS stays empty and the returned feature has no
-                // geometry.
+                // both ends or neither do, listPS stays empty and null is returned.
                 if (featuresNext1.Length > 0 && featuresNext2.Length == 0)
                 {
                     for (int i = 0; i < featuresNext1.Length; i++)
@@ -586,6 +602,8 @@ namespace Zallavo
                     featureRe.Geometry = polyLine3d;
                 }
             }
+            if (lengthMax <= 0)
+                return null;
             return featureRe;
         }
         #region 燃气红线
@@ -775,6 +793,7 @@ namespace Zallavo
             {
                 if (MessageBox.Show("文件夹下有同名文件，是否替换?", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.No)
                 {
+                    return;
                 }
             }
             byte[] file1 = UDF.Down(PED_Affair.Redact_D);
@@ -820,6 +839,7 @@ namespace Zallavo
                 {
                     if (MessageBox.Show("文件夹下有同名文件，是否替换?", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.No)
                     {
+                        return;
                     }
                 }
                 byte[] file1 = UDF.Down(PED_Affair.Redact_D);
