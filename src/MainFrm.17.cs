@@ -85,7 +85,8 @@ namespace Zallavo
                 {
                     setMarkerLayerUnVisible("埋深标注");
                     GSOLayer pAttentMarkerLabels = this.globeControl1.Globe.Layers.GetLayerByCaption("埋深标注");
-                    pAttentMarkerLabels.Visible = true;
+                    if (pAttentMarkerLabels != null)
+                        pAttentMarkerLabels.Visible = true;
                     //起始埋深
                     GSOGeoPoint3D startPt = new GSOGeoPoint3D();
                     startPt.X = pGeoPolyline3D[0][0].X;//管线起点
@@ -139,7 +140,8 @@ namespace Zallavo
                 {
                     setMarkerLayerUnVisible("坐标标注");
                     GSOLayer pAttentMarkerLabels = this.globeControl1.Globe.Layers.GetLayerByCaption("坐标标注");
-                    pAttentMarkerLabels.Visible = true;
+                    if (pAttentMarkerLabels != null)
+                        pAttentMarkerLabels.Visible = true;
                     //起始坐标
                     GSOGeoPoint3D startPt = new GSOGeoPoint3D();
                     startPt.X = pGeoPolyline3D[0][0].X;//管线起点
