@@ -513,13 +513,14 @@ namespace Zallavo
                 }
                 //委托调用
                 LoadDataForGlobalControl aa = new LoadDataForGlobalControl(connectServer);
-                // Invoking the delegate directly runs connectServer on this same worker thread,
+                // The delegate is marshalled to the UI thread, so connectServer runs there
                 // after all matching datasets have been added.
-                aa.Invoke();
+                this.Invoke(aa);
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
         #endregion
