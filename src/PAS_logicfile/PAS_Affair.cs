@@ -481,12 +481,12 @@ namespace Zallavo.PAS_logicfile
                                 if (df.Exists)
                                 {
                                     // The highest id is read before Files_List inserts, and
-                                    // afterwards Redact_M holds that value and Redact_N the last
-                                    // segment of dir.
+                                    // afterwards Redact_M holds the new folder's id and Redact_N
+                                    // the last segment of dir.
                                     DataSet DSmax = OledbHelper.getDataSet("select max(NodeID) from  " + tablename, tablename);
                                     string maxid = DSmax.Tables[0].Rows[0][0].ToString();
                                     Files_List(df, int.Parse(Redact_M));
-                                    Redact_M = maxid;
+                                    Redact_M = OledbHelper.getDataSet("select min(NODEID) from " + tablename + " where NODEID>:p0", tablename, int.Parse(maxid)).Tables[0].Rows[0][0].ToString();
                                     Redact_N = Files_Name(dir, 1);
                                 }
                             }
@@ -601,7 +601,7 @@ namespace Zallavo.PAS_logicfile
             }
             catch (Exception e)
             {
-                return;
+                throw;
             }
         }
 
