@@ -253,9 +253,12 @@ namespace Zallavo
         //9.打印文件打打印预览	
         private void PD_PATMPrtDoc_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
         {
-            // This needs PB_Display to hold an image. With default page units, (5, 5) places the
+            // Nothing is drawn when PB_Display holds no image. With default page units, (5, 5) places the
             // image 0.05 inch from the top-left of the printable area.
-            e.Graphics.DrawImage(PB_Display.Image, 5, 5);
+            if (PB_Display.Image != null)
+            {
+                e.Graphics.DrawImage(PB_Display.Image, 5, 5);
+            }
         }
 
 
