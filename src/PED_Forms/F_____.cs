@@ -235,10 +235,9 @@ namespace Zallavo.PED_Forms
                         {
                             A = listView_Dir.Items[i].Text;
                             B = PED_Affair.Redact_D + "\\" + PEDAClass.Files_Name(A, T);
-                            // B always contains a backslash, so IndexOf never returns -1. The
-                            // folder is Redact_D up to its first backslash, or all of it if it has
-                            // none.
-                            string F_WJJ = B.Substring(0, B.IndexOf("\\"));
+                            // B always contains a backslash, so LastIndexOf never returns -1. The
+                            // folder is the whole of Redact_D.
+                            string F_WJJ = B.Substring(0, B.LastIndexOf("\\"));
                             string UDPATH = Utility.uploadpath + "\\Ped\\" + B;
                             //上传文件逻辑
                             System.IO.FileStream fs = System.IO.File.OpenRead(A);
