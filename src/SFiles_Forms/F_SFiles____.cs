@@ -127,10 +127,10 @@ namespace Zallavo.SFiles_Forms
                             str = this.listView_Dir.Items[n].Text;
                             pathstr = SFiles_Affair.Redact_D + "\\" + SFilesAClass.Files_Name(str, type);
 
-                            // pathstr always has a backslash right after Redact_D, so IndexOf
+                            // pathstr always has a backslash right after Redact_D, so LastIndexOf
                             // never returns -1. Example: Redact_D "A\B" and Files_Name giving
-                            // "c.txt" make pathstr "A\B\c.txt" and serverpathstr "A".
-                            string serverpathstr = pathstr.Substring(0, pathstr.IndexOf("\\"));
+                            // "c.txt" make pathstr "A\B\c.txt" and serverpathstr "A\B".
+                            string serverpathstr = pathstr.Substring(0, pathstr.LastIndexOf("\\"));
 
                             string _SQL = Utility.uploadpath + @"\SFiles\" + pathstr;
 
