@@ -82,12 +82,18 @@ namespace Zallavo
 
         private static void myWebClient_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
         {
+            if (e.Error != null || e.Cancelled)
+            {
+                if (e.Error != null) MessageBox.Show(e.Error.Message);
+                if (frm != null) frm.Close();
+                return;
+            }
             unstall();
             if (File.Exists(localPath))
             {
                 Process.Start(localPath).WaitForExit();
             }
-            frm.Close();
+            if (frm != null) frm.Close();
         }
 
         private static void myWebClient_DownloadProgressChanged(object sender, DownloadProgressChangedEventArgs e)
@@ -140,7 +146,7 @@ namespace Zallavo
             string returnCode = "";
             string key = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall";
             Microsoft.Win32.RegistryKey rkLocalMachine = Microsoft.Win32.Registry.LocalMachine;
-            Microsoft.Win32.RegistryKey rkSoftware = rkLocalMachine.OpenSubKey(key, true);
+            Microsoft.Win32.RegistryKey rkSoftware = rkLocalMachine.OpenSubKey(key, false);
             string[] subkeyNames = rkSoftware.GetSubKeyNames();            //取得该项下所有子项的名称的序列，并传递给预定的数组中
             foreach (string subkey in subkeyNames)     //遍历整个数组
             {
