@@ -119,10 +119,10 @@ namespace Zallavo.PAS_Forms
                         {//遍历添加的文件项
                             Add_FileName = LV_PASfileDir.Items[i].Text;
                             Add_FileDir = PAS_Affair.Redact_D + "\\" + PASAClass.Files_Name(Add_FileName,m) ;
-                            // Sign_Name is the first segment of Add_FileDir. For example, Redact_D
-                            // "A\B" and file "x.doc" give "A\B\x.doc" and "A"; an empty Redact_D
+                            // Sign_Name is Add_FileDir up to its last backslash. For example, Redact_D
+                            // "A\B" and file "x.doc" give "A\B\x.doc" and "A\B"; an empty Redact_D
                             // gives "".
-                            string Sign_Name = Add_FileDir.Substring(0, Add_FileDir.IndexOf("\\"));
+                            string Sign_Name = Add_FileDir.Substring(0, Add_FileDir.LastIndexOf("\\"));
                             string NewLocations = Utility.uploadpath + "\\" + PAS_Affair.tablename + "\\"+Add_FileDir;
                             // The whole file is read into memory and sent as one byte array.
                             System.IO.FileStream fs = System.IO.File.OpenRead(Add_FileName);
