@@ -531,7 +531,7 @@ namespace Zallavo.GKT_logicfile
             }
             catch (Exception e)
             {
-                
+                throw;
             }  
         }
         public string Files_Name(string dir,int n)//取得文件名

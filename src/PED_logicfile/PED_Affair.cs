@@ -621,7 +621,7 @@ namespace Zallavo.PED_logicfile
             }
             catch (Exception EX)
             {
-
+                throw;
             }
         }
         /// <summary>

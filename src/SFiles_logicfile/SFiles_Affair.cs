@@ -606,7 +606,7 @@ namespace Zallavo.SFiles_logicfile
             // Copies the contents of Sdir into parent(Ddir)\name-of-Sdir, overwriting existing
             // files. For example, Ddir C:\a\b with Sdir D:\x\y fills C:\a\y. Recursion passes a
             // Ddir inside the new folder, so each subfolder lands beneath it. Any exception ends
-            // the copy at that point and returns normally, so the caller's catch never sees it.
+            // the copy at that point and goes on to the caller's catch.
             DirectoryInfo dinfo = new System.IO.DirectoryInfo(Sdir);
             String sDir = Ddir;
             
@@ -642,7 +642,7 @@ namespace Zallavo.SFiles_logicfile
             }
             catch (Exception)
             {
-                return;
+                throw;
             }
         }
         /// 文件名获取
