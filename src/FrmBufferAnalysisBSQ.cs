@@ -26,7 +26,7 @@ namespace Zallavo
                 MessageBox.Show("请先在场景中点选设施位置！", "提示");
                 return null;
             }
-            double metresPerDegree = 6378137 * Math.PI / 180;
+            double metresPerDegree = FPubVar.g_dRadius * Math.PI / 180;
             GSOPoint3ds ring = new GSOPoint3ds();
             for (int i = 0; i < 72; i++)
             {

@@ -69,7 +69,7 @@ namespace Zallavo
             pts.Add(a);
             pts.Add(b);
             line.AddPart(pts);
-            return line.GetSpaceLength(false, 6378137);
+            return line.GetSpaceLength(false, FPubVar.g_dRadius);
         }
 
         /// <summary>点沿线到线起点的距离(米)：点落在最贴近的一段上，加上此前各段的长度</summary>

@@ -202,7 +202,7 @@ namespace Zallavo
                 table.Rows.Add(row);
                 GSOGeoPolyline3D line = feas[i].Geometry as GSOGeoPolyline3D;
                 if (line != null)
-                    len += line.GetSpaceLength(true, 6378137);
+                    len += line.GetSpaceLength(true, FPubVar.g_dRadius);
                 feas[i].HighLight = true;
                 highlighted.Add(feas[i]);
             }

@@ -110,7 +110,7 @@ namespace Zallavo
                     sum[0]++;
                     GSOGeoPolyline3D line = feas[i].Geometry as GSOGeoPolyline3D;
                     if (line != null)
-                        sum[1] += line.GetSpaceLength(true, 6378137);
+                        sum[1] += line.GetSpaceLength(true, FPubVar.g_dRadius);
                 }
                 total += feas.Length;
                 List<string> keys = sums.Keys.ToList();
@@ -274,7 +274,7 @@ namespace Zallavo
                 table.Rows.Add(row);
                 GSOGeoPolyline3D line = feas[i].Geometry as GSOGeoPolyline3D;
                 if (line != null)
-                    len += line.GetSpaceLength(true, 6378137);
+                    len += line.GetSpaceLength(true, FPubVar.g_dRadius);
             }
             MainFrm.m_CurrentQueryLayer = layer;
             resultGrid.DataSource = table;

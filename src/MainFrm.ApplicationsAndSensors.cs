@@ -867,7 +867,7 @@ namespace Zallavo
                             GeoScene.Data.GSOGeoPolyline3D line = feat.Geometry as GeoScene.Data.GSOGeoPolyline3D;
                             // 6378137 is the WGS84 equatorial radius in metres, used to get the
                             // line's true length on the globe.
-                            double space = line.GetSpaceLength(true, 6378137);
+                            double space = line.GetSpaceLength(true, FPubVar.g_dRadius);
                             // The segment from 0 to half the length ends at the line's midpoint.
                             // For a 120 m pipe this gives the first 60 m, and its last vertex is
                             // the point the view jumps to.

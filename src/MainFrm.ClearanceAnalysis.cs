@@ -594,11 +594,11 @@ namespace Zallavo
                                // This adds the whole length of the other pipe, not just the part
                                // near the crossing. 6378137 is the WGS 84 equatorial radius in
                                // metres.
-                               featLenth[featureLayer.Caption] = featLenth[featureLayer.Caption] + ph.GetSpaceLength(true, 6378137);
+                               featLenth[featureLayer.Caption] = featLenth[featureLayer.Caption] + ph.GetSpaceLength(true, FPubVar.g_dRadius);
                            }
                            else
                            {
-                               featLenth.Add(featureLayer.Caption, ph.GetSpaceLength(true, 6378137));
+                               featLenth.Add(featureLayer.Caption, ph.GetSpaceLength(true, FPubVar.g_dRadius));
                            }
                        }
                    }

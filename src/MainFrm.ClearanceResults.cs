@@ -108,11 +108,11 @@ namespace Zallavo
                                 // Length is measured on a sphere of radius 6378137 m (the WGS84
                                 // equatorial radius), so the result is in metres. The summary
                                 // labels it "米".
-                                featLenth[layer.Caption] = featLenth[layer.Caption] + pLine2.GetSpaceLength(true, 6378137);
+                                featLenth[layer.Caption] = featLenth[layer.Caption] + pLine2.GetSpaceLength(true, FPubVar.g_dRadius);
                             }
                             else
                             {
-                                featLenth.Add(layer.Caption, pLine2.GetSpaceLength(true, 6378137));
+                                featLenth.Add(layer.Caption, pLine2.GetSpaceLength(true, FPubVar.g_dRadius));
                             }
                         }
                     }

@@ -634,7 +634,7 @@ namespace Zallavo
             polyline.AddPart(pts);
             // 6378137 is the WGS 84 equatorial radius in metres, used as the sphere radius for the
             // length.
-            double distance = polyline.GetSpaceLength(true, 6378137);  //分别是闭合多边形，半径
+            double distance = polyline.GetSpaceLength(true, FPubVar.g_dRadius);  //分别是闭合多边形，半径
             return distance;
         }
         /// <summary>

@@ -630,7 +630,7 @@ namespace Zallavo
                                     // 6378137.0 is the WGS84 equatorial radius in metres, so the
                                     // length is in metres. A zero-length line returns before any
                                     // label is added.
-                                    double dLength = l_PolyLine.GetSpaceLength(true, 6378137.0);
+                                    double dLength = l_PolyLine.GetSpaceLength(true, FPubVar.g_dRadius);
                                     if (dLength == 0)
                                     {
                                         return;

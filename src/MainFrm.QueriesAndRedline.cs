@@ -201,7 +201,7 @@ namespace Zallavo
 
             // Spherical length with radius 6378137, the WGS84 equatorial radius, so d and
             // everything derived from it is in metres.
-            double d = line1.GetSpaceLength(false, 6378137);
+            double d = line1.GetSpaceLength(false, FPubVar.g_dRadius);
             double k1 = getXieLu("", point.X, point.Y, lp1.X, lp1.Y);
             double k2 = getXieLu("", lp1.X, lp1.Y, lp2.X, lp2.Y);
             // This is the tangent of the angle between the point-to-lp1 line and the segment, from
@@ -343,7 +343,7 @@ namespace Zallavo
             psds.Add(psds3d1);
             gpl3d.AddPart(psds);
             double length = 0;
-            length = gpl3d.GetSpaceLength(true, 6378137);
+            length = gpl3d.GetSpaceLength(true, FPubVar.g_dRadius);
             return length;
         }
 
@@ -595,7 +595,7 @@ namespace Zallavo
                 GSOLabel lab = new GSOLabel();
                 lab.Text = i.ToString();
                 featureRe.Label = lab;
-                double length1 = polyLine3d.GetSpaceLength(true, 6378137);
+                double length1 = polyLine3d.GetSpaceLength(true, FPubVar.g_dRadius);
                 if (length1 > lengthMax)
                 {
                     lengthMax = length1;

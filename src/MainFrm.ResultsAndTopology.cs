@@ -57,7 +57,7 @@ namespace Zallavo
                             continue;
                         }
 
-                        double spaceLength = line.GetSpaceLength(true, 6378137);
+                        double spaceLength = line.GetSpaceLength(true, FPubVar.g_dRadius);
 
                         // Lengths are added to the caller's value, so totals from several layers
                         // can be chained through totalLength.
@@ -79,7 +79,7 @@ namespace Zallavo
                 GSOGeoPolyline3D polyline = feature.Geometry as GSOGeoPolyline3D;
                 // 6378137 is the WGS 84 equatorial radius in metres, used here as the earth radius
                 // for the length.
-                double len = polyline.GetSpaceLength(true, 6378137);
+                double len = polyline.GetSpaceLength(true, FPubVar.g_dRadius);
 
                 // GetSegment(0, len / 2) keeps the first half of the line, so the last vertex of
                 // its last part is the point halfway along the pipe. For a 100 m pipe the camera
@@ -311,7 +311,7 @@ namespace Zallavo
                                 if (feature.Geometry != null && feature.Geometry.Type == GSOGeoType.GeoPolyline3D)
                                 {
                                     GSOGeoPolyline3D polyline = feature.Geometry as GSOGeoPolyline3D;
-                                    double len = polyline.GetSpaceLength(true, 6378137);
+                                    double len = polyline.GetSpaceLength(true, FPubVar.g_dRadius);
 
                                     GSOGeoPolyline3D polylineSeg = polyline.GetSegment(0, len / 2d);
 
@@ -486,7 +486,7 @@ namespace Zallavo
                     continue;
                 }
 
-                double spaceLength = line.GetSpaceLength(true, 6378137);
+                double spaceLength = line.GetSpaceLength(true, FPubVar.g_dRadius);
 
                 dis = dis + spaceLength;
 

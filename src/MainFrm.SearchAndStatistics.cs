@@ -74,7 +74,7 @@ namespace Zallavo
 						if (gSOFeature.Geometry.Type == EnumGeometryType.GeoPolyline3D)
 						{
 							GSOGeoPolyline3D gSOGeoPolyline3D = gSOFeature.Geometry as GSOGeoPolyline3D;
-							double spaceLength = gSOGeoPolyline3D.GetSpaceLength(false, 6378137.0);
+							double spaceLength = gSOGeoPolyline3D.GetSpaceLength(false, FPubVar.g_dRadius);
 							List<string> list = new List<string>();
 							// This merges the four accessory layer lists without repeats, so each
 							// layer is searched only once per end.

@@ -415,7 +415,7 @@ namespace GeoScene.Globe
         {
             var c = Globe.CameraState;
             double mx = (s.X - Width / 2.0) * MetresPerPixel, my = (Height / 2.0 - s.Y) * MetresPerPixel;
-            return new GSOPoint3d(c.Longitude + mx / (6378137 * Math.Cos(c.Latitude * Math.PI / 180)) * 180 / Math.PI, c.Latitude + my / 6378137 * 180 / Math.PI, 0);
+            return new GSOPoint3d(c.Longitude + mx / (Geo.R * Math.Cos(c.Latitude * Math.PI / 180)) * 180 / Math.PI, c.Latitude + my / Geo.R * 180 / Math.PI, 0);
         }
 
         IEnumerable<GSOLayer> VisibleLayers()
