@@ -498,7 +498,7 @@ namespace Zallavo.GKT_logicfile
                 {
                     return;
                 }                
-                DirectoryInfo d = dir as DirectoryInfo;
+                DirectoryInfo d = dir;
                 // The target is the parent of Ddir plus the source folder's own name, so the last
                 // segment of Ddir is not used. E.g. Ddir "D:\x\y" with Sdir "C:\s\proj" creates
                 // "D:\x\proj".

@@ -564,7 +564,7 @@ namespace Zallavo.PAS_logicfile
                 else
                 {
                     //文件夹存在,判断是DirectoryInfo类型
-                    DirectoryInfo dif = (DirectoryInfo)d;
+                    DirectoryInfo dif = d;
                     // The copy goes to the parent of Ddir plus the source folder's name, so Ddir's
                     // own last segment is ignored: Ddir "C:\d\x" with Sdir "C:\s\proj" fills
                     // "C:\d\proj".

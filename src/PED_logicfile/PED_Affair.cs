@@ -588,7 +588,7 @@ namespace Zallavo.PED_logicfile
                 {
                     return;
                 }
-                DirectoryInfo d = sourceDir as DirectoryInfo;
+                DirectoryInfo d = sourceDir;
                 string td = UpAndDown_Dir(Ddir);
                 if (d == null)//当前目录只包含文件
                 {

@@ -616,7 +616,7 @@ namespace Zallavo.SFiles_logicfile
                 {
                     return;
                 }
-                DirectoryInfo DDir = (System.IO.DirectoryInfo)dinfo;
+                DirectoryInfo DDir = dinfo;
 
                 string CopyPath = UpAndDown_Dir(Ddir);
 
