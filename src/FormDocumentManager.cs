@@ -5,7 +5,7 @@ using DevComponents.DotNetBar;
 namespace Zallavo
 {
     /// <summary>
-    /// 文档管理 (MainFrm.buttonItem9_Click, job D1): lists the document libraries and opens the chosen
+    /// 文档管理 (MainFrm.buttonItem9_Click): lists the document libraries and opens the chosen
     /// one; raises changeCursor once it has loaded, so that MainFrm puts its cursor back.
     /// </summary>
     public class FormDocumentManager : Office2007Form

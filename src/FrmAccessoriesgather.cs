@@ -4,7 +4,7 @@ using GeoScene.Globe;
 namespace Zallavo
 {
     /// <summary>
-    /// 附属物分类统计（T8）：附属物图层的附属物按名称计数，全区域或绘制区域；统计表和柱状图。
+    /// 附属物分类统计：附属物图层的附属物按名称计数，全区域或绘制区域；统计表和柱状图。
     /// </summary>
     public class FrmAccessoriesgather : FrmStatisBase
     {

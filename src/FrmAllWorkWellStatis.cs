@@ -8,7 +8,7 @@ using GeoScene.Globe;
 namespace Zallavo
 {
     /// <summary>
-    /// 井盖数量统计（T3）：每个管网每种井的个数（键“给水检查井”等）；选中一行时把这些井列到主窗口的结果表格中。
+    /// 井盖数量统计：每个管网每种井的个数（键“给水检查井”等）；选中一行时把这些井列到主窗口的结果表格中。
     /// </summary>
     public class FrmAllWorkWellStatis : FrmStatisBase
     {

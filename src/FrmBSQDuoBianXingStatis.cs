@@ -5,7 +5,7 @@ using GeoScene.Globe;
 namespace Zallavo
 {
     /// <summary>
-    /// 绘制区域标识器分类统计（T9）：多边形内的标识器按类型计数；统计表和柱状图。
+    /// 绘制区域标识器分类统计：多边形内的标识器按类型计数；统计表和柱状图。
     /// </summary>
     public class FrmBSQDuoBianXingStatis : FrmStatisBase
     {

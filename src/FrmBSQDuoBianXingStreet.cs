@@ -4,7 +4,7 @@ using GeoScene.Globe;
 namespace Zallavo
 {
     /// <summary>
-    /// 绘制区域标识器街道统计（T10）：多边形内的标识器按所属道路计数（没有标识器时 markers 为空）；统计表和柱状图。
+    /// 绘制区域标识器街道统计：多边形内的标识器按所属道路计数（没有标识器时 markers 为空）；统计表和柱状图。
     /// </summary>
     public class FrmBSQDuoBianXingStreet : FrmStatisBase
     {

@@ -6,7 +6,7 @@ using System.Data.OracleClient;
 namespace Zallavo
 {
     /// <summary>
-    /// 全区域标识器分类统计（T9）：标识器表按类型计数；统计表和柱状图。
+    /// 全区域标识器分类统计：标识器表按类型计数；统计表和柱状图。
     /// </summary>
     public class FrmBSQStatis : FrmStatisBase
     {

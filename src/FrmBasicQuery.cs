@@ -7,7 +7,7 @@ using GeoScene.Globe;
 namespace Zallavo
 {
     /// <summary>
-    /// 基本查询（Q6）：在 Config.xml 配置的任一图层中，按所选字段和条件查询要素。
+    /// 基本查询：在 Config.xml 配置的任一图层中，按所选字段和条件查询要素。
     /// </summary>
     public class FrmBasicQuery : FrmQueryBase
     {

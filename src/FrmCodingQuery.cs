@@ -7,7 +7,7 @@ using GeoScene.Globe;
 namespace Zallavo
 {
     /// <summary>
-    /// 编号查询（Q2）：按编号查询管线图层中的管线，编号从图层数据中读出，可等于或包含。
+    /// 编号查询：按编号查询管线图层中的管线，编号从图层数据中读出，可等于或包含。
     /// </summary>
     public class FrmCodingQuery : FrmQueryBase
     {

@@ -7,7 +7,7 @@ using GeoScene.Globe;
 namespace Zallavo
 {
     /// <summary>
-    /// 管径查询（Q4）：按管径（毫米，数值比较：等于、大于、小于……）查询管线，管径列表从图层数据中读出。
+    /// 管径查询：按管径（毫米，数值比较：等于、大于、小于……）查询管线，管径列表从图层数据中读出。
     /// </summary>
     public class FrmDiameterQuery : FrmQueryBase
     {

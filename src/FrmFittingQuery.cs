@@ -7,7 +7,7 @@ using GeoScene.Globe;
 namespace Zallavo
 {
     /// <summary>
-    /// 附属物查询（Q10）：在附属物图层（附属物、标识器）中按附属物名称查询，名称列表从图层数据中读出。
+    /// 附属物查询：在附属物图层（附属物、标识器）中按附属物名称查询，名称列表从图层数据中读出。
     /// </summary>
     public class FrmFittingQuery : FrmQueryBase
     {

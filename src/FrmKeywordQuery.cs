@@ -7,7 +7,7 @@ using GeoScene.Globe;
 namespace Zallavo
 {
     /// <summary>
-    /// 关键字查询（Q9）：查询任一字段中含有关键字的管线。
+    /// 关键字查询：查询任一字段中含有关键字的管线。
     /// </summary>
     public class FrmKeywordQuery : FrmQueryBase
     {

@@ -7,7 +7,7 @@ using GeoScene.Globe;
 namespace Zallavo
 {
     /// <summary>
-    /// 材质查询（Q5）：按材质查询管线，材质列表从图层数据中读出。
+    /// 材质查询：按材质查询管线，材质列表从图层数据中读出。
     /// </summary>
     public class FrmMaterialSel : FrmQueryBase
     {

@@ -11,7 +11,7 @@ using GeoScene.Globe;
 namespace Zallavo
 {
     /// <summary>
-    /// 复合查询（Q7）：在一个管线图层上添加多个条件（字段、条件、值），用“并且”“或者”从左到右连接，
+    /// 复合查询：在一个管线图层上添加多个条件（字段、条件、值），用“并且”“或者”从左到右连接，
     /// 查出符合的管线列到主窗口的结果表格中。
     /// </summary>
     public class FrmQuerySQL : FrmQueryBase

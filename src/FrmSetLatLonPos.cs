@@ -9,7 +9,7 @@ using GeoScene.Globe;
 namespace Zallavo
 {
     /// <summary>
-    /// 坐标查询（Q3）：输入经度和纬度，地球飞到该点（在其上方 200 米处俯视）。
+    /// 坐标查询：输入经度和纬度，地球飞到该点（在其上方 200 米处俯视）。
     /// </summary>
     public class FrmSetLatLonPos : Office2007Form
     {

@@ -8,7 +8,7 @@ using GeoScene.Globe;
 namespace Zallavo
 {
     /// <summary>
-    /// 阀门数量统计（T2）：每个管网的阀门井个数（键“给水阀门”等）；选中一行时把这些阀门井列到主窗口的结果表格中。
+    /// 阀门数量统计：每个管网的阀门井个数（键“给水阀门”等）；选中一行时把这些阀门井列到主窗口的结果表格中。
     /// </summary>
     public class FrmValveStatistics : FrmStatisBase
     {

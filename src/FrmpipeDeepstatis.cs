@@ -4,7 +4,7 @@ using GeoScene.Globe;
 namespace Zallavo
 {
     /// <summary>
-    /// 埋深分段统计（T5）：管线按埋深分段统计条数和长度（米），全区域或绘制区域；统计表和柱状图。
+    /// 埋深分段统计：管线按埋深分段统计条数和长度（米），全区域或绘制区域；统计表和柱状图。
     /// </summary>
     public class FrmpipeDeepstatis : FrmStatisBase
     {

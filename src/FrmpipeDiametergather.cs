@@ -4,7 +4,7 @@ using GeoScene.Globe;
 namespace Zallavo
 {
     /// <summary>
-    /// 管径分类统计（T6）：管线按管径_毫米分类统计条数和长度（米），全区域或绘制区域；统计表和柱状图。
+    /// 管径分类统计：管线按管径_毫米分类统计条数和长度（米），全区域或绘制区域；统计表和柱状图。
     /// </summary>
     public class FrmpipeDiametergather : FrmStatisBase
     {

@@ -4,7 +4,7 @@ using GeoScene.Globe;
 namespace Zallavo
 {
     /// <summary>
-    /// 材质分类统计（T7）：管线按材质分类统计条数和长度（米），全区域或绘制区域；统计表和柱状图。
+    /// 材质分类统计：管线按材质分类统计条数和长度（米），全区域或绘制区域；统计表和柱状图。
     /// </summary>
     public class FrmpipeMaterialGather : FrmStatisBase
     {

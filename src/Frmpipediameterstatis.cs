@@ -4,7 +4,7 @@ using GeoScene.Globe;
 namespace Zallavo
 {
     /// <summary>
-    /// 管径分段统计（T4）：管线按管径_毫米分段统计条数和长度（米），全区域或绘制区域；统计表和柱状图。
+    /// 管径分段统计：管线按管径_毫米分段统计条数和长度（米），全区域或绘制区域；统计表和柱状图。
     /// </summary>
     public class Frmpipediameterstatis : FrmStatisBase
     {

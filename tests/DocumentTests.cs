@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Zallavo.Tests
 {
-    /// <summary>文档管理 (D1) and its libraries (D2–D6), driven through the dialogs as a user does.</summary>
+    /// <summary>文档管理 and its libraries, driven through the dialogs as a user does.</summary>
     [Collection("ui")]
     public class DocumentTests
     {

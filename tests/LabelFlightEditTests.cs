@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Zallavo.Tests
 {
-    /// <summary>Right-click 标注, 飞行 and 编辑 (jobs L1–L8) on the seeded pipes.</summary>
+    /// <summary>Right-click 标注, 飞行 and 编辑 on the seeded pipes.</summary>
     [Collection("ui")]
     public class LabelFlightEditTests
     {

@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Zallavo.Tests
 {
-    /// <summary>管线探测, EMS信息管理 and 标识器管理 E1–E5 through the ribbon, each on a fresh copy of the seeded database.</summary>
+    /// <summary>管线探测, EMS信息管理 and 标识器管理 through the ribbon, each on a fresh copy of the seeded database.</summary>
     [Collection("ui")]
     public class ManageTests
     {

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Zallavo.Tests
 {
-    /// <summary>权限管理 P1–P7 through the ribbon of the main window, each on a fresh copy of the seeded database.</summary>
+    /// <summary>权限管理 through the ribbon of the main window, each on a fresh copy of the seeded database.</summary>
     [Collection("ui")]
     public class PermissionTests
     {

@@ -9,7 +9,7 @@ using ZedGraph;
 
 namespace Zallavo.Tests
 {
-    /// <summary>断面分析 A1–A4 on the seeded pipes. A line along lon 116.3912 crosses 燃气 RQ002 at lat 39.90046
+    /// <summary>断面分析 on the seeded pipes. A line along lon 116.3912 crosses 燃气 RQ002 at lat 39.90046
     /// (z = -0.95 - 0.05 * 0.0004 / 0.00175 = -0.9614) and 给水 JS002 at lat 39.90053 (z = -1.30 - 0.1 * 0.0007 / 0.00195
     /// = -1.3359); 0.0001° of latitude is 11.132 m; the ground is flat at 0.</summary>
     [Collection("ui")]
