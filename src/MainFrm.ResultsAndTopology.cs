@@ -1057,8 +1057,8 @@ namespace Zallavo
             string lineLayerCaption = lineLayer.Caption;
 
             // The valve layer is found by caption. The text before "管线" is kept and "阀门" is
-            // appended, so "给水管线" leads to "给水阀门".
-            lineLayerCaption = lineLayerCaption.Substring(0, lineLayerCaption.IndexOf("管线"));
+            // appended, so "给水管线" leads to "给水阀门". A caption without "管线" is used whole.
+            if (lineLayerCaption.IndexOf("管线") > -1) lineLayerCaption = lineLayerCaption.Substring(0, lineLayerCaption.IndexOf("管线"));
 
             GSOLayer valveLayer = globeControl1.Globe.Layers[lineLayerCaption + "阀门"];
 

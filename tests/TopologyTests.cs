@@ -122,6 +122,9 @@ namespace Zallavo.Tests
                 Assert.Null(valves.GetFeatureByID(1).Label);
                 Click(main, "清除分析");
                 Assert.Equal("", valves.GetFeatureByID(3).Label.Text);
+                Layer(main, "给水管线").Caption = "给水";
+                Assert.Empty(Click(main, "关阀分析"));
+                Assert.Equal("JS-V03", valves.GetFeatureByID(3).Label.Text);
             }
             finally { main.Close(); }
         }
