@@ -495,7 +495,7 @@ namespace Zallavo
             }
 
             //显示统计数，取整数部分
-            double disLen = Convert.ToDouble(dis.ToString().Substring(0, dis.ToString().IndexOf(".")));
+            double disLen = Math.Truncate(dis);
 
             // The truncated total is stored under the layer caption.
             pipeLineDis.Add(pipelineLayerCaption, disLen);

@@ -121,6 +121,11 @@ namespace Zallavo.Tests
 
                 Assert.Equal("给水管线|4|573;燃气管线|3|324", Run(main, "管线长度统计ToolStripMenuItem1", "FrmAllPipelineStatis", out form));
                 Assert.Equal(4, result.Rows.Count);
+
+                System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                try { Assert.Equal("给水管线|6|760;燃气管线|5|522", Run(main, "管线长度统计ToolStripMenuItem", "FrmAllPipelineStatis", out form)); }
+                finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
             }
             finally
             {
