@@ -16,7 +16,7 @@ namespace Zallavo
    {
        /// <summary>
        /// Returns false when the feature is not a 3D polyline, when its dataset or data source is
-       /// missing, when there is no network topology, or when the valve layer is absent. Otherwise
+       /// missing, when there is no network topology, when the analysis throws, or when the valve layer is absent. Otherwise
        /// it returns true, including when no valve has to be closed.
        /// </summary>
        private bool NetworkBoosterValvesAnalysis(GeoScene.Data.GSOFeature lineFeature, GeoScene.Data.GSOPoint3d pntBreak, GeoScene.Globe.GSOLayer lineLayer)
@@ -47,14 +47,15 @@ namespace Zallavo
 
            int[] junctionids = null;
            int[] linkids = null;
-           // If the valve analysis throws, the exception is dropped and both ID arrays stay null.
-           // The run then goes on to the valve-layer lookup.
+           // If the valve analysis throws, the exception is shown and the method returns false.
            try
            {
                ndataset.CloseValveAnalysis(lineFeature.ID, out junctionids, out linkids, false, true);
            }
-           catch (System.Exception)
+           catch (System.Exception ex)
            {
+               System.Windows.Forms.MessageBox.Show(ex.Message, "提示");
+               return false;
            }
            // The valve layer is found by name: the text before "管线" plus "阀门". So "给水管线" looks up
            // "给水阀门". A name without "管线" is used whole, so "给水" also looks up "给水阀门".

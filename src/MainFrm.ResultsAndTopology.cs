@@ -1042,15 +1042,15 @@ namespace Zallavo
 
             int[] FIDsFlowTo = null;
             int[] closeValvesFIDs = null;
-            // Exceptions from the analysis are dropped. closeValvesFIDs then stays null and the
-            // lookup below finds no valves.
+            // An exception from the analysis is shown and the analysis counts as not run.
             try
             {
                 network.CloseValveAnalysis(lineFeature.ID, out FIDsFlowTo, out closeValvesFIDs, false, true);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message, "提示");
+                return false;
             }
 
 
