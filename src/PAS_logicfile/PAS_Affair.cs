@@ -622,8 +622,8 @@ namespace Zallavo.PAS_logicfile
         public void DFiles_CleanUp(string Olddir, string Newdir, int n)
         {
             string sqlstr = "";
-            // Both cases compare NODEPATH with the last path segment only, so just rows whose
-            // NODEPATH equals that bare name are changed. Any n other than 1 or 2 does nothing.
+            // Both cases compare NODEPATH with the last path segment, which also matches the paths
+            // of the folders imported below it. Any n other than 1 or 2 does nothing.
             string fname = Files_Name(Newdir, n);
             string fname2 = "";
             switch (n)
@@ -631,12 +631,12 @@ namespace Zallavo.PAS_logicfile
                 case 1:
                     //更新数据库表名
                     fname2 = Files_Name(Olddir, n);
-                    OledbHelper.getsqlcom("update " + tablename + " set NODEPATH='" + SqlText(fname) + "' where NODEPATH = '" + SqlText(fname2) + "'");
+                    OledbHelper.getsqlcom("update " + tablename + " set NODEPATH='" + SqlText(fname) + "' || substr(NODEPATH, " + (fname2.Length + 1) + ") where NODEPATH = '" + SqlText(fname2) + "' or NODEPATH like :p0", fname2 + "\\%");
                     break;
                 case 2:
                     fname = Files_Name(Olddir, n);
-                    sqlstr = "delete " + tablename + " where NodePath='" + SqlText(fname) + "'";
-                    OledbHelper.getsqlcom(sqlstr);
+                    sqlstr = "delete " + tablename + " where NodePath='" + SqlText(fname) + "' or NodePath like :p0";
+                    OledbHelper.getsqlcom(sqlstr, fname + "\\%");
                     break;
             }
         }
