@@ -921,6 +921,7 @@ namespace Zallavo
             // The printer is chosen first, then a preview is shown, and the document is printed
             // only if both dialogs return OK.
             PrintDialog dialog = new PrintDialog();
+            dialog.Document = this.printDocument1;
             try
             {
                 if (dialog.ShowDialog() == DialogResult.OK)
