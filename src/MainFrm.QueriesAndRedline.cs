@@ -682,6 +682,7 @@ namespace Zallavo
         {
 
             GSOLayer cutLine = globeControl1.Globe.Layers.Add("D:\\data\\示例小区shp\\test.shp");
+            if (cutLine == null) return;
 
             ArrayList al = new ArrayList();
             GSOFeatures features = cutLine.GetAllFeatures();
@@ -740,6 +741,7 @@ namespace Zallavo
         private void buttonItem143_Click(object sender, EventArgs e)
         {
             GSOLayer cutLine = globeControl1.Globe.Layers.Add("d:\\lineAndPolygon.lgd");
+            if (cutLine == null) return;
 
             GSOLayer resultLine = globeControl1.Globe.Layers.GetLayerByCaption("d:\\lineAndPolygon.lgd");
 
