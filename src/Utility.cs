@@ -153,17 +153,11 @@ namespace Zallavo
 
         public static string MD5Encrypt(string pToEncrypt)
         {
-            string sKey = "12345678";
-            System.Security.Cryptography.DESCryptoServiceProvider des = new System.Security.Cryptography.DESCryptoServiceProvider();
             byte[] inputByteArray = System.Text.Encoding.Default.GetBytes(pToEncrypt);
-            des.Key = System.Text.Encoding.ASCII.GetBytes(sKey);
-            des.IV = System.Text.Encoding.ASCII.GetBytes(sKey);
-            System.IO.MemoryStream ms = new System.IO.MemoryStream();
-            System.Security.Cryptography.CryptoStream cs = new System.Security.Cryptography.CryptoStream(ms, des.CreateEncryptor(), System.Security.Cryptography.CryptoStreamMode.Write);
-            cs.Write(inputByteArray, 0, inputByteArray.Length);
-            cs.FlushFinalBlock();
+            // Protected for the current user (DPAPI), so no key is kept in the program.
+            byte[] protectedBytes = System.Security.Cryptography.ProtectedData.Protect(inputByteArray, null, System.Security.Cryptography.DataProtectionScope.CurrentUser);
             StringBuilder ret = new StringBuilder();
-            foreach (byte b in ms.ToArray())
+            foreach (byte b in protectedBytes)
             {
                 ret.AppendFormat("{0:X2}", b);
             }
