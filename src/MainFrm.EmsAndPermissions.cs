@@ -70,7 +70,7 @@ namespace Zallavo
                             XmlElement username = doc.CreateElement("shusername");
                             username.InnerText = cnn.User;
                             XmlElement password = doc.CreateElement("shpassword");
-                            password.InnerText = cnn.Password;
+                            password.InnerText = Utility.MD5Encrypt(cnn.Password);
                             XmlElement shtype = doc.CreateElement("shtype");
                             if(ds.Type == EnumDataSourceType.SqlServerSpatial)
                                 shtype.InnerText = "sqlserver";
