@@ -16,8 +16,8 @@ namespace Zallavo
    {
        /// <summary>
        /// Returns false when the feature is not a 3D polyline, when its dataset or data source is
-       /// missing, when there is no network topology, when the analysis throws, or when the valve layer is absent. Otherwise
-       /// it returns true, including when no valve has to be closed.
+       /// missing, when there is no network topology, when the analysis throws, or when the valve
+       /// layer is absent. Otherwise it returns true, including when no valve has to be closed.
        /// </summary>
        private bool NetworkBoosterValvesAnalysis(GeoScene.Data.GSOFeature lineFeature, GeoScene.Data.GSOPoint3d pntBreak, GeoScene.Globe.GSOLayer lineLayer)
        {
